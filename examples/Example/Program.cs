@@ -13,6 +13,7 @@ namespace Example
         {
             ClinicUsers();
             FinanceStocks();
+            AnalyserJob.Run();
         }
 
         static void ClinicUsers()

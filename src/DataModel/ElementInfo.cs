@@ -122,7 +122,7 @@ namespace DataModel
                     // counts over 100 give 5. A zero time keeps raw counts.
                     if (sp.ConditionInfoV.MeasureTime != 0)
                     {
-                        SpectrumData[j] = sp.Data[j] / sp.ConditionInfoV.MeasureTime;
+                        SpectrumData[j] = (double)sp.Data[j] / sp.ConditionInfoV.MeasureTime;
                     }
                     else
                     {

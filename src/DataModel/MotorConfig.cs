@@ -31,11 +31,18 @@ namespace DataModel
         public MotorMoveInfo[] motors = new MotorMoveInfo[6];
         #region Singleton
         private static MotorConfig _MotorConfigV = null;
+        private static bool _Loading = false;
 
         private MotorConfig()
         {
             this.InitSetting();
-            this.LoadConfig();
+            // XmlSerializer calls this constructor again while loading; only the outer call loads.
+            if (!_Loading)
+            {
+                _Loading = true;
+                this.LoadConfig();
+                _Loading = false;
+            }
         }
 
         /// <summary>

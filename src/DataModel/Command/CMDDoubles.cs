@@ -16,6 +16,7 @@ namespace DataModel.Command
             this.CmdCode = cmdCode;
             this.CmdType = cmdType;
             this.ParaDatas = data;
+            SetCommandDatas(false);
         }
         protected override void SetCommandDatas(bool ifOnlyBase)
         {

@@ -19,6 +19,7 @@ namespace DataModel.Command
             this.CmdCode = cmdCode;
             this.CmdType = cmdType;
             this.ParaText = s;
+            SetCommandDatas(false);
         }
 
         /// <summary>
