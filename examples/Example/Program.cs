@@ -14,6 +14,7 @@ namespace Example
             ClinicUsers();
             FinanceStocks();
             AnalyserJob.Run();
+            MudJob.Run();
         }
 
         static void ClinicUsers()

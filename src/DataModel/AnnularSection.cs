@@ -75,7 +75,7 @@ namespace DataModel
 				}
 				// The summed loss is multiplied by 1000 to convert units before it is turned into
 				// density at the section depth.
-				weight += Hydraulic.Calculator.PressureToDensity(pl * 1000, depth);
+				weight += CalcLibrary.Hydraulic.Calculator.PressureToDensity(pl * 1000, depth);
 				return weight;
 			}
 			return null;

@@ -2,6 +2,7 @@ using System;
 using Kernel;
 using Kernel.Data;
 using Kernel.Description;
+using Domain = Kernel.Description.Domain;
 using Kernel.Messages;
 
 namespace DataModel

@@ -249,5 +249,107 @@ namespace DataModel
         /// </summary>
         public static long sa_wbm_type_FMW { get { return (long)1; } }
         public static long sa_wbm_type_FMUW { get { return (long)2; } }
+        //==============================================
+        // Attribute codes of MudProperties and its details
+        public static string attMP_DSSG { get { return "DSSG"; } }
+        public static string attMP_WMSG { get { return "WMSG"; } }
+        public static string attMP_BOSG { get { return "BOSG"; } }
+        public static string attMP_DSSize { get { return "DSSize"; } }
+        public static string attMP_SampleFrom { get { return "SampleFrom"; } }
+        public static string attMP_MudWeight { get { return "MudWeight"; } }
+        public static string attMP_OilContent { get { return "OilContent"; } }
+        public static string attMP_WaterContent { get { return "WaterContent"; } }
+        public static string attMP_SolidsContent { get { return "SolidsContent"; } }
+        public static string attMP_Model { get { return "Model"; } }
+        public static string attMP_GS10sec { get { return "GS10sec"; } }
+        public static string attMP_GS10min { get { return "GS10min"; } }
+        public static string attMP_GS30min { get { return "GS30min"; } }
+        public static string attMP_YP { get { return "YP"; } }
+        public static string attMP_LSYP { get { return "LSYP"; } }
+        public static string attMP_PV { get { return "PV"; } }
+        public static string attMP_APIFluidLoss { get { return "APIFluidLoss"; } }
+        public static string attMP_HTHP { get { return "HTHP"; } }
+        public static string attMP_SuctionTemperature { get { return "SuctionTemperature"; } }
+        public static string attMP_RheologyTemperature { get { return "RheologyTemperature"; } }
+        public static string attMP_FunnelViscosity { get { return "FunnelViscosity"; } }
+        public static string attMP_CaCl2Conc { get { return "CaCl2Conc"; } }
+        public static string attMP_WaterRatio { get { return "WaterRatio"; } }
+        public static string attMP_APICake { get { return "APICake"; } }
+        public static string attMP_SandContent { get { return "SandContent"; } }
+        public static string attMP_OilRatio { get { return "OilRatio"; } }
+        public static string attMP_EmulsionStability { get { return "EmulsionStability"; } }
+        public static string attMP_PH { get { return "PH"; } }
+        public static string attMP_LGSConc { get { return "LGSConc"; } }
+        public static string attMP_Pm { get { return "Pm"; } }
+        public static string attMP_Pf { get { return "Pf"; } }
+        public static string attMP_Mf { get { return "Mf"; } }
+        public static string attMP_Chlorides { get { return "Chlorides"; } }
+        public static string attMP_TotalHardness { get { return "TotalHardness"; } }
+        public static string attMP_CECShale { get { return "CECShale"; } }
+        public static string attMP_CECMud { get { return "CECMud"; } }
+        public static string attMP_SilverNitrate { get { return "SilverNitrate"; } }
+        public static string attMP_FiltrateSG { get { return "FiltrateSG"; } }
+        public static string attMP_EDTAVolume { get { return "EDTAVolume"; } }
+        public static string attMP_KCL { get { return "KCL"; } }
+        public static string attMP_CorrectedSolids { get { return "CorrectedSolids"; } }
+        public static string attMP_SolidsAvgSG { get { return "SolidsAvgSG"; } }
+        public static string attMP_HGSVolP { get { return "HGSVolP"; } }
+        public static string attMP_HGSConc { get { return "HGSConc"; } }
+        public static string attMP_LGSVolP { get { return "LGSVolP"; } }
+        public static string attMP_SaltWaterVolP { get { return "SaltWaterVolP"; } }
+        public static string attMP_BentoniteVolP { get { return "BentoniteVolP"; } }
+        public static string attMP_BentoniteConc { get { return "BentoniteConc"; } }
+        public static string attMP_TotalSolids { get { return "TotalSolids"; } }
+        public static string attMP_DSolidsVolP { get { return "DSolidsVolP"; } }
+        public static string attMP_CaCl2BrineConc { get { return "CaCl2BrineConc"; } }
+        public static string attMP_ExcessLime { get { return "ExcessLime"; } }
+        public static string attMP_BrineVolP { get { return "BrineVolP"; } }
+        public static string attMP_R3 { get { return "R3"; } }
+        public static string attMP_R6 { get { return "R6"; } }
+        public static string attMP_HTHPCake { get { return "HTHPCake"; } }
+        //==============================================
+        // Attribute codes of the solids analyses
+        public static string attSolidsAnalysis_LGSVolP { get { return "LGSVolP"; } }
+        public static string attSolidsAnalysis_LGSCorrected { get { return "LGSCorrected"; } }
+        public static string attSolidsAnalysis_LGSConc { get { return "LGSConc"; } }
+        public static string attSolidsAnalysis_HGSVolP { get { return "HGSVolP"; } }
+        public static string attSolidsAnalysis_HGSConc { get { return "HGSConc"; } }
+        public static string attSolidsAnalysis_BentoniteVolP { get { return "BentoniteVolP"; } }
+        public static string attSolidsAnalysis_BentoniteConc { get { return "BentoniteConc"; } }
+        public static string attSolidsAnalysis_DSolidsVolP { get { return "DSolidsVolP"; } }
+        public static string attSolidsAnalysis_DSolidsConc { get { return "DSolidsConc"; } }
+        public static string attSolidsAnalysis_SolidsAvgSG { get { return "SolidsAvgSG"; } }
+        public static string attSolidsAnalysis_CorrectedSolids { get { return "CorrectedSolids"; } }
+        //==============================================
+        // Solids analysis kinds: the index of MPWaterBase.SolidsAnalysis
+        public const byte satDS_Chemical = 0;
+        public const byte satDS_Physical = 1;
+        public const byte satDS_CalculatedFromOil = 2;
+        //==============================================
+        // Rheology parameter names
+        public static string param_PV { get { return "PV"; } }
+        public static string param_YP { get { return "YP"; } }
+        public static string param_LSYP { get { return "LSYP"; } }
+        //==============================================
+        // PLData attribute codes
+        public static string attPLData_PressureLoss { get { return "PressureLoss"; } }
+        public static string attPLData_Velocity { get { return "Velocity"; } }
+        public static string attPLData_CriticalVelocity { get { return "CriticalVelocity"; } }
+        public static string attPLData_CriticalFlowRate { get { return "CriticalFlowRate"; } }
+        public static string attPLData_ReinoldsNumber { get { return "ReinoldsNumber"; } }
+        public static string attPLData_FlowType { get { return "FlowType"; } }
+        //==============================================
+        // SCEUnit attribute and relationship codes
+        public static string attSCEUnit_Name { get { return "Name"; } }
+        public static string attSCEUnit_Description { get { return "Description"; } }
+        public static string attSCEUnit_RPM { get { return "RPM"; } }
+        public static string attSCEUnit_ConeSize { get { return "ConeSize"; } }
+        public static string attSCEUnit_ConesQuantity { get { return "ConesQuantity"; } }
+        public static string attSCEUnit_ScreensQuantity { get { return "ScreensQuantity"; } }
+        public static string rel_SCEUnit_SCEType { get { return "SCEUnit_SCEType"; } }
+        public static string rel_SCEUnit_Manufacturer { get { return "SCEUnit_Manufacturer"; } }
+        public static string rel_SCEUnit_SCEScreensLayout { get { return "SCEUnit_SCEScreensLayout"; } }
+        public static string attWarehouse_Name { get { return "Name"; } }
+        public static string attWorkDuration_Duration { get { return "Duration"; } }
     }
 }

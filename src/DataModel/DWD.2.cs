@@ -115,7 +115,7 @@ namespace DataModel
 
             if (aDepth > sTopMD)
             {
-                result += Calculator.VerticalDisplacement(Deviations, sTopMD, aDepth - sTopMD);
+                result += CalcLibrary.WellSurvey.Calculator.VerticalDisplacement(Deviations, sTopMD, aDepth - sTopMD);
             }
 
             return result;

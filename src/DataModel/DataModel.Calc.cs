@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using Kernel;
 using Kernel.Data;
 using Kernel.Description;
 using CalcLibrary;

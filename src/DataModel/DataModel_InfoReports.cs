@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Kernel;
 using Kernel.Data;
 using Kernel.Description;
+using Domain = Kernel.Data.Domain;
 
 namespace DataModel
 {   

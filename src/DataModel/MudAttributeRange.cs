@@ -3,6 +3,7 @@ using System;
 using Kernel;
 using Kernel.Data;
 using Kernel.Description;
+using Domain = Kernel.Description.Domain;
 
 namespace DataModel
 {
@@ -80,6 +81,20 @@ namespace DataModel
       if (aValue == null)
         return true;
       return (sLowerBound == null || (double)aValue >= sLowerBound.Value) && (sUpperBound == null || (double)aValue <= sUpperBound.Value);
+    }
+
+    /// <summary>
+    /// The range as text in the current units, e.g. "between 5 and 10".
+    /// </summary>
+    public string GetRepresentation()
+    {
+      if (sLowerBound != null && sUpperBound != null)
+        return string.Format("between {0} and {1}", GetAsString("LowerBound"), GetAsString("UpperBound"));
+      if (sLowerBound != null)
+        return string.Format("not less than {0}", GetAsString("LowerBound"));
+      if (sUpperBound != null)
+        return string.Format("not greater than {0}", GetAsString("UpperBound"));
+      return "any value";
     }
     #endregion
   }

@@ -2,6 +2,7 @@ using Kernel;
 using Kernel.Data;
 using Kernel.Description;
 using CalcLibrary.Hydraulic;
+using Calculator = CalcLibrary.Hydraulic.Calculator;
 
 namespace DataModel
 {

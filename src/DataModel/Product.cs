@@ -3,6 +3,7 @@ using System;
 using Kernel;
 using Kernel.Data;
 using Kernel.Description;
+using Domain = Kernel.Description.Domain;
 using System.Windows.Forms;
 
 namespace DataModel

@@ -1,6 +1,7 @@
 using System;
 using Kernel;
 using Kernel.Description;
+using Domain = Kernel.Description.Domain;
 using Kernel.Data;
 using Resources;
 

@@ -151,7 +151,7 @@ namespace DataModel
 	#endregion PumpMode
 }
 
-namespace DataModel.DataModel.Links
+namespace DataModel.Links
 {
 	#region PumpMode_Pump
 	/// <summary>

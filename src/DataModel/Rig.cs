@@ -136,21 +136,21 @@ namespace DataModel
                 // first.
                 this.RigFirstSection.CheckBusinesRulle("BR_RigFirstSection_TypeIsNotSupported");
 
-                this.CheckAttributeBusinesRulle("RKB", "BR_Rig_RKB_GreaterThanZero", raiseException);
+                if (!this.CheckAttributeBusinesRulle("RKB", "BR_Rig_RKB_GreaterThanZero", raiseException)) return false;
 
                 // Throws if ODm has no value, before the range rules are checked.
                 ObjectValueIsNullException.Check(this.RigFirstSection, "ODm");
-                this.RigFirstSection.CheckAttributeBusinesRulle("ODm", "BR_RigFirstSection_ODmGreaterThanIDm", raiseException);
-                this.RigFirstSection.CheckAttributeBusinesRulle("ODm", "BR_RigFirstSection_ODm_GreaterThanZero", raiseException);
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("ODm", "BR_RigFirstSection_ODmGreaterThanIDm", raiseException)) return false;
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("ODm", "BR_RigFirstSection_ODm_GreaterThanZero", raiseException)) return false;
 
                 ObjectValueIsNullException.Check(this.RigFirstSection, "IDm");
-                this.RigFirstSection.CheckAttributeBusinesRulle("IDm", "BR_RigFirstSection_IDm_GreaterThanZero", raiseException);
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("IDm", "BR_RigFirstSection_IDm_GreaterThanZero", raiseException)) return false;
 
-                this.RigFirstSection.CheckAttributeBusinesRulle("Length", "BR_RigFirstSection_RiserLengthGreaterThanZero", raiseException);
-                this.RigFirstSection.CheckAttributeBusinesRulle("Length", "BR_RigFirstSection_ConductorLengthGreaterThanRKB", raiseException);
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("Length", "BR_RigFirstSection_RiserLengthGreaterThanZero", raiseException)) return false;
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("Length", "BR_RigFirstSection_ConductorLengthGreaterThanRKB", raiseException)) return false;
 
-                this.RigFirstSection.CheckAttributeBusinesRulle("BOPStackLength", "BR_RigFirstSection_BOPStackLengthLessRigRKB", raiseException);
-                this.RigFirstSection.CheckAttributeBusinesRulle("BOPStackLength", "BR_RigFirstSection_BOPStackLengthGreaterThanZero", raiseException);
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("BOPStackLength", "BR_RigFirstSection_BOPStackLengthLessRigRKB", raiseException)) return false;
+                if (!this.RigFirstSection.CheckAttributeBusinesRulle("BOPStackLength", "BR_RigFirstSection_BOPStackLengthGreaterThanZero", raiseException)) return false;
             }
             catch
             {

@@ -68,7 +68,7 @@ namespace DataModel
         public Object GetLGSConc()
         {
             ObjectValueIsNullException.Check(Owner.Owner, "DSSG");
-            return SolidsAnalysis.VolP_to_kgm3((double)GetLGSVolP(), (Owner.Owner.DSSG.Value + 2.4) / 2);
+            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetLGSVolP(), (Owner.Owner.DSSG.Value + 2.4) / 2);
         }
 
         public Object GetHGSVolP()
@@ -78,7 +78,7 @@ namespace DataModel
         public Object GetHGSConc()
         {
             ObjectValueIsNullException.Check(Owner.Owner, "WMSG");
-            return SolidsAnalysis.VolP_to_kgm3((double)GetHGSVolP(), Owner.Owner.WMSG.Value);
+            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetHGSVolP(), Owner.Owner.WMSG.Value);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace DataModel
             }
 
             ObjectValueIsNullException.Check(Owner.Owner, "DSSG");
-            return SolidsAnalysis.VolP_to_kgm3((double)GetBentoniteVolP(), Owner.Owner.DSSG.Value);
+            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetBentoniteVolP(), Owner.Owner.DSSG.Value);
         }
 
         public Object GetDSolidsVolP()
@@ -120,7 +120,7 @@ namespace DataModel
         public Object GetDSolidsConc()
         {
             ObjectValueIsNullException.Check(Owner.Owner, "DSSG");
-            return SolidsAnalysis.VolP_to_kgm3((double)GetDSolidsVolP(), Owner.Owner.DSSG.Value);
+            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetDSolidsVolP(), Owner.Owner.DSSG.Value);
         }
 
 

@@ -185,7 +185,7 @@ namespace DataModel
         {
             double maxDia = 0;
             foreach (WCDetail d in Details)
-                maxDia = Math.Max(d.DetailType == WCDetailType.OpenHole ? d.IDm : d.ODm, maxDia);
+                maxDia = Math.Max(d.DetailType == (byte)WCDetailType.OpenHole ? d.IDm : d.ODm, maxDia);
             return maxDia;
         }
         

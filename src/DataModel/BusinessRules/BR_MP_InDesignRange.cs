@@ -1,6 +1,7 @@
 using System;
 using Kernel.Data;
 using Kernel.Description;
+using Attribute = Kernel.Description.Attribute;
 
 namespace DataModel.BusinessRules
 {

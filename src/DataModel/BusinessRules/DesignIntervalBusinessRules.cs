@@ -1,6 +1,7 @@
 using System;
 using Kernel;
 using Kernel.Data;
+using Kernel.Description;
 using DataModel;
 
 namespace DataModel.BusinessRules

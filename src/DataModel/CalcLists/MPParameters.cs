@@ -1,6 +1,7 @@
 using Kernel.Data;
 using CalcLibrary.Hydraulic;
 using Kernel.Description;
+using Domain = Kernel.Data.Domain;
 
 namespace DataModel.CalcLists
 {

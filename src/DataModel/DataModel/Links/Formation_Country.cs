@@ -4,7 +4,7 @@ using Kernel.Data;
 using Kernel.Description;
 using Kernel.Script;
 
-namespace DataModel.DataModel.Links
+namespace DataModel.Links
 {
   [RealisationOf("Formation_Country")]
   public class Formation_Country : DMLink

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Kernel.Data;
 using Kernel.Description;
 
-namespace DataModel.DataModel.Links
+namespace DataModel.Links
 {
     [Kernel.RealisationOf( "WorkDuration_Activity" )]
     public class WorkDuration_Activity : DMLink
