@@ -49,23 +49,9 @@ namespace DataModel
     /// A volume of a dilution product in a package at a price.
     /// </summary>
     [RealisationOf("ProductVolume")]
-    public class ProductVolume : ProductPackageQuantityCost
+    public class ProductVolume : FluidAmount
     {
         public ProductVolume(DMObjectList aList) : base(aList) { }
-
-        public double sVolume
-        {
-            get { return GetDouble("Volume", true) ?? 0; }
-            set { SetValue("Volume", value, true); }
-        }
-
-        protected override object CalcQuantity()
-        {
-            CheckAttributeBusinesRulles("Volume", true);
-            if (sVolume == 0)
-                return 0.0;
-            return ProductPackagePair.GetQuantity(this, sVolume);
-        }
 
         public override DMLink ProductLink { get { return GetLink("ProductVolume_Product"); } }
         public override DMLink PackageLink { get { return GetLink("ProductVolume_ProductPackage"); } }
