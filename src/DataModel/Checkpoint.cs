@@ -137,11 +137,10 @@ using Calculator = CalcLibrary.Hydraulic.Calculator;
             if (currentActivity != null && currentActivity.BitRun != null)
             {
 
-                // The exception object is created but never thrown, so a zero TFA still falls
-                // through to the velocity call.
+                // A zero TFA has no nozzle velocity.
                 if (currentActivity.BitRun.Bit.sTFA == 0)
                 {
-                    new ObjectCustomException(currentActivity.BitRun,
+                    throw new ObjectCustomException(currentActivity.BitRun,
                                               "TFA of current run eqaul 0.0");
                 }
                 // TFA is divided by 1,000,000, treating it as square millimetres and giving square
@@ -158,7 +157,7 @@ using Calculator = CalcLibrary.Hydraulic.Calculator;
             {
                 if (currentActivity.BitRun.Bit.sTFA == 0)
                 {
-                    new ObjectCustomException(currentActivity.BitRun,
+                    throw new ObjectCustomException(currentActivity.BitRun,
                                               "TFA of current run eqaul 0.0");
                 }
                 return Calculator.Bit.JetImpactForce(sFlowRate, MudProperties.MudWeight,
@@ -468,8 +467,23 @@ using Calculator = CalcLibrary.Hydraulic.Calculator;
 			SurfaceSection.Add(aList, 3, rse.sKellyID, rse.sKellyLength);
 		}
 
+		/// <summary>
+		/// The surveys of the drilling interval's section down to hole depth, its parents' first.
+		/// </summary>
 		public void FillProfile(DMCalcObjectList aList)
 		{
+			ObjectRSNotSpecifiedException.Check(MudReport.DrillingIntervalLink);
+			ObjectRSNotSpecifiedException.Check(MudReport.DrillingInterval.WellSectionLink);
+			AddProfile(aList, MudReport.DrillingInterval.WellSection, sHoleDepth);
+		}
+
+		static void AddProfile(DMObjectList aList, WellSection aSection, double aBottom)
+		{
+			if (aSection.ParentWellSection != null)
+				AddProfile(aList, aSection.ParentWellSection, Math.Min(aSection.sTopMD, aBottom));
+			foreach (Deviation d in aSection.Deviations)
+				if (d.sMD <= aBottom && (aList.Last == null || d.sMD > (aList.Last as Deviation).sMD))
+					d.CopyTo(aList.New(), false);
 		}
 
 		public void FillVolumeAccounting(DMCalcObjectList aList)

@@ -19,9 +19,17 @@ namespace DataModel
             if (this.IsRunCasing) return this.RunCasing.Name;
             return "Unknown activity";
         }
+        /// <summary>
+        /// A bit run's hole depth is the depth its own run reaches; a casing run works in the hole
+        /// left before it, as does any other activity.
+        /// </summary>
         public object GetHoleMD()
         {
-            return 0.0;
+            if (BitRun != null && BitRun.Bit != null)
+                return AWD.GetRunDepth(this, DateTime.MaxValue);
+            if (RunCasing != null)
+                return RunCasing.GetHoleMD();
+            return GetInitialHoleMD();
         }
 
         /// <summary>
