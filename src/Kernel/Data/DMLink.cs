@@ -73,11 +73,35 @@ namespace Kernel.Data
         }
 
         /// <summary>
-        /// Candidates: the root list named by the relationship.
+        /// Candidates: the root list named by the relationship; without one, the nearest owned
+        /// list of the target type, held by an owner up the chain or else by an object the owner
+        /// links to.
         /// </summary>
         public virtual DMObjectList GetList()
         {
-            return string.IsNullOrEmpty(m_Descriptor.ListCode) ? null : m_Owner.DataManager.GetObjects(m_Descriptor.ListCode);
+            if (!string.IsNullOrEmpty(m_Descriptor.ListCode))
+                return m_Owner.DataManager.GetObjects(m_Descriptor.ListCode);
+            if (m_Descriptor.Entity == null) return null;
+            for (DMObject o = m_Owner; o != null; o = o.Owner)
+            {
+                DMObjectList res = FindChilds(o);
+                if (res != null) return res;
+            }
+            foreach (RelationShip rs in m_Owner.Descriptor.Links)
+            {
+                DMObject o = rs == m_Descriptor ? null : m_Owner.GetLink(rs).Object;
+                DMObjectList res = o == null ? null : FindChilds(o);
+                if (res != null) return res;
+            }
+            return null;
+        }
+
+        private DMObjectList FindChilds(DMObject aObject)
+        {
+            foreach (RelationShip rs in aObject.Descriptor.RelationShips)
+                if (rs.Kind == RelationShipKind.Childs && rs.Entity == m_Descriptor.Entity)
+                    return aObject.Childs(rs.Code);
+            return null;
         }
 
         /// <summary>

@@ -53,11 +53,11 @@ namespace Kernel.Data
             Attribute attr = m_Descriptor.Attributes[aIndex];
             if (!attr.Calculated)
                 return m_Values[aIndex];
-            if (m_CalcModification != DataManager.LastModification)
+            if (m_CalcModification != DataManager.ValueModification)
             {
                 m_CalcValues.Clear();
                 m_CalcErrors.Clear();
-                m_CalcModification = DataManager.LastModification;
+                m_CalcModification = DataManager.ValueModification;
             }
             object res;
             if (m_CalcValues.TryGetValue(aIndex, out res))
@@ -203,7 +203,7 @@ namespace Kernel.Data
             value = CalculateSource(attr, value);
             object old = m_Values[attr.Index];
             if (Equals(old, value)) return;
-            foreach (AttachedBusinessRule abr in AllRules(attr))
+            foreach (AttachedBusinessRule abr in attr.AttachedBusinessRules)
             {
                 IAttributeChangingBR br = abr.BusinessRule.GetRealisation() as IAttributeChangingBR;
                 if (br != null && !br.Check(this, attr, value))
@@ -239,7 +239,7 @@ namespace Kernel.Data
         {
             m_Values = new object[m_Descriptor.Attributes.Count];
             foreach (Attribute a in m_Descriptor.Attributes)
-                m_Values[a.Index] = a.Default;
+                m_Values[a.Index] = a.ValueType == AttributeType.File ? new FileData(this, a) : a.Default;
         }
 
         /// <summary>
@@ -256,16 +256,11 @@ namespace Kernel.Data
             return aValue is int ? (object)(int)Math.Round(v) : v;
         }
 
-        private IEnumerable<AttachedBusinessRule> AllRules(Attribute aAttribute)
-        {
-            foreach (AttachedBusinessRule abr in aAttribute.AttachedBusinessRules) yield return abr;
-            foreach (AttachedBusinessRule abr in m_Descriptor.AttachedBusinessRules) yield return abr;
-        }
-
         /// <summary>
-        /// Error text of an attribute or a relationship, "" when it is valid: the failure of a
-        /// calculation, the message of a failing rule (attribute rules, IAttributeBR rules and the
-        /// owners' IChildAttributeBR rules; relationship rules), or the link's searching error.
+        /// Error text of an attribute or a relationship, "" when it is valid: the message of a
+        /// failing rule (attribute rules, IAttributeBR rules and the owners' IChildAttributeBR
+        /// rules; rules of a link or an owned list), else the failure of a calculation or the
+        /// link's searching error.
         /// </summary>
         public string this[string aCode]
         {
@@ -274,12 +269,7 @@ namespace Kernel.Data
                 if (m_Descriptor.Attributes.Contains(aCode))
                 {
                     Attribute attr = m_Descriptor.Attributes[aCode];
-                    if (attr.Calculated)
-                    {
-                        GetSourceValue(attr.Index, true);
-                        string error;
-                        if (m_CalcErrors.TryGetValue(attr.Index, out error)) return error;
-                    }
+                    if (attr.Calculated) GetSourceValue(attr.Index, true);
                     foreach (AttachedBusinessRule abr in attr.AttachedBusinessRules)
                     {
                         CustomBusinessRule br = abr.BusinessRule.GetRealisation();
@@ -295,18 +285,20 @@ namespace Kernel.Data
                             if (br != null && br.IsApplicable(owner, this, attr) && Failed(() => br.Check(owner, this, attr)))
                                 return br.GetMessage(abr.BusinessRule, owner, this, attr);
                         }
-                    return string.Empty;
+                    string error;
+                    return attr.Calculated && m_CalcErrors.TryGetValue(attr.Index, out error) ? error : string.Empty;
                 }
                 RelationShip rs = m_Descriptor.GetRS(aCode);
-                if (rs.Kind != RelationShipKind.Link) return string.Empty;
-                DMLink link = GetLink(rs);
+                if (rs.Kind == RelationShipKind.CalcChilds) return string.Empty;
+                object source = rs.Kind == RelationShipKind.Link ? (object)GetLink(rs) : Childs(aCode);
                 foreach (AttachedBusinessRule abr in rs.AttachedBusinessRules)
                 {
                     CustomBusinessRule br = abr.BusinessRule.GetRealisation();
-                    if (Failed(() => br.Check(abr.BusinessRule, link)))
-                        return br.GetMessage(abr.BusinessRule, link);
+                    if (Failed(() => br.Check(abr.BusinessRule, source)))
+                        return br.GetMessage(abr.BusinessRule, source);
                 }
-                return link.Object == null ? link.GetErrorObjectSearching() : string.Empty;
+                DMLink link = source as DMLink;
+                return link != null && link.Object == null ? link.GetErrorObjectSearching() : string.Empty;
             }
         }
 
@@ -388,7 +380,7 @@ namespace Kernel.Data
 
         /// <summary>
         /// Copies the stored values and links into aTarget (matched by code), with the owned child
-        /// lists when aDeep, then lets the target complete the copy.
+        /// lists when aDeep.
         /// </summary>
         public void CopyTo(DMObject aTarget, bool aDeep)
         {
@@ -413,7 +405,6 @@ namespace Kernel.Data
                         to.AddCopy(child, true);
                 }
             }
-            aTarget.CopyComplite(this);
         }
 
         /// <summary>

@@ -64,25 +64,43 @@ namespace Kernel.Data
 
         /// <summary>
         /// Creates an object at aIndex, fills it (InternalFillNew) and lets the owner fill its new
-        /// child (InternalFillNewChild); the object is New while it is being filled.
+        /// child (InternalFillNewChild); the object is New while it is being filled. The rules
+        /// attached to the list are checked first; a failing fill undoes the creation.
         /// </summary>
         public DMObject New(int aIndex)
         {
+            foreach (AttachedBusinessRule abr in m_Descriptor.AttachedBusinessRules)
+                if (!abr.BusinessRule.GetRealisation().Check(abr.BusinessRule, this))
+                    throw new ObjectListCustomException(this, abr.BusinessRule.GetRealisation().GetMessage(abr.BusinessRule, this));
+            ModificationList mods = m_DataManager.Modifications;
+            int pos = mods.Count;
             DMObject res = Create(aIndex);
-            res.InternalFillNew();
-            if (m_Owner != null) m_Owner.InternalFillNewChild(res);
+            try
+            {
+                res.InternalFillNew();
+                if (m_Owner != null) m_Owner.InternalFillNewChild(res);
+            }
+            catch
+            {
+                if (mods.Count > pos) mods.UndoTo(pos);
+                else Remove(res);
+                throw;
+            }
             res.Status = eObjectStatus.Stored;
             return res;
         }
 
         /// <summary>
-        /// Creates an object of the item type without the filling hooks.
+        /// Creates an object of the item type without the filling hooks, with the one object of
+        /// each of its single child lists.
         /// </summary>
         internal DMObject Create(int aIndex)
         {
             DMObject res = m_DataManager.CreateObject(this);
             res.ID = m_DataManager.NewID();
             Insert(aIndex, res);
+            foreach (RelationShip rs in res.Descriptor.RelationShips)
+                if (rs.Single) res.Childs(rs.Code).New();
             return res;
         }
 
@@ -91,9 +109,12 @@ namespace Kernel.Data
             for (int i = m_Items.Count - 1; i >= 0; i--) Remove(m_Items[i]);
         }
 
+        /// <summary>
+        /// Sum of the source values (base units) of an attribute.
+        /// </summary>
         public double SumDouble(string aCode)
         {
-            return SumDouble(aCode, false);
+            return SumDouble(aCode, true);
         }
 
         public double SumDouble(string aCode, bool aSource)
@@ -117,19 +138,20 @@ namespace Kernel.Data
         }
 
         /// <summary>
-        /// Appends a copy of every object to aTarget.
+        /// Pastes a copy of every object into aTarget; each copy completes itself (CopyComplite).
         /// </summary>
         public void CopyTo(DMObjectList aTarget, bool aDeep)
         {
             foreach (DMObject o in this)
-                aTarget.AddCopy(o, aDeep);
+                aTarget.AddCopy(o, aDeep).CopyComplite(o);
         }
 
-        internal void AddCopy(DMObject aSource, bool aDeep)
+        internal DMObject AddCopy(DMObject aSource, bool aDeep)
         {
             DMObject res = Create(m_Items.Count);
             aSource.CopyTo(res, aDeep);
             res.Status = eObjectStatus.Stored;
+            return res;
         }
 
         public IEnumerator GetEnumerator()

@@ -22,6 +22,7 @@ namespace Kernel.Data
         private ModificationList m_Modifications;
         private DataSource m_DataSource;
         private int m_LastModification;
+        private int m_ValueModification;
         private long m_LastID;
         private int m_Calculations;
         private bool m_Loading;
@@ -34,6 +35,12 @@ namespace Kernel.Data
         /// Counter bumped by every change of the data (changes made while a list calculates do not count).
         /// </summary>
         public int LastModification { get { return m_LastModification; } }
+
+        /// <summary>
+        /// Counter bumped by every change of a value, also while a list calculates: calculated
+        /// values are cached against it.
+        /// </summary>
+        internal int ValueModification { get { return m_ValueModification; } }
 
         /// <summary>
         /// Unit system of the plain (non-source) values; a change counts as a change of the data,
@@ -103,6 +110,7 @@ namespace Kernel.Data
 
         internal void Modified(CustomModification aModification)
         {
+            m_ValueModification++;
             if (m_Loading || m_Calculations > 0) return;
             m_LastModification++;
             m_Modifications.Add(aModification);
@@ -114,6 +122,7 @@ namespace Kernel.Data
         internal void Touch()
         {
             m_LastModification++;
+            m_ValueModification++;
         }
 
         internal void BeginCalculation() { m_Calculations++; }

@@ -24,7 +24,7 @@ namespace Kernel.Data
     /// <summary>
     /// Error about an object, shown to the user.
     /// </summary>
-    public class ObjectCustomException : Exception
+    public class ObjectCustomException : ApplicationException
     {
         private DMObject m_Object;
 
@@ -47,7 +47,7 @@ namespace Kernel.Data
     /// <summary>
     /// Error about a list.
     /// </summary>
-    public class ObjectListCustomException : Exception
+    public class ObjectListCustomException : ApplicationException
     {
         private DMObjectList m_List;
 

@@ -188,6 +188,7 @@ namespace Kernel.Description
         private RelationShipKind m_Kind;
         private string m_ListCode;
         private int m_Index;
+        private bool m_Single;
         private AttachedBusinessRules m_AttachedBusinessRules = new AttachedBusinessRules();
 
         /// <summary>Item type of a list, target type of a link (may be null for a link).</summary>
@@ -197,6 +198,8 @@ namespace Kernel.Description
         public string ListCode { get { return m_ListCode; } }
         /// <summary>Position among the links of the owner type.</summary>
         public int Index { get { return m_Index; } }
+        /// <summary>Owned list holding exactly one object, created with its owner.</summary>
+        public bool Single { get { return m_Single; } internal set { m_Single = value; } }
         public AttachedBusinessRules AttachedBusinessRules { get { return m_AttachedBusinessRules; } }
 
         internal string EntityCode { get { return m_EntityCode; } }

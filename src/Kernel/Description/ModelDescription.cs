@@ -161,6 +161,7 @@ namespace Kernel.Description
                         RelationShip rs = new RelationShip(x.GetAttribute("code"), x.GetAttribute("name"), kind,
                             kind == RelationShipKind.Link ? x.GetAttribute("target") : x.GetAttribute("item"),
                             x.GetAttribute("list"), kind == RelationShipKind.Link ? links++ : -1);
+                        rs.Single = kind == RelationShipKind.Childs && x.GetAttribute("single") == "true";
                         ReadRules(x, rs.AttachedBusinessRules);
                         e.Add(rs);
                         break;
