@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using Kernel.Data;
+
+namespace DataModel.Tests
+{
+    /// <summary>
+    /// The data the mud job tests share: a land rig (RKB 10 m, 30 m conductor) with three pits and two
+    /// triplex pumps, a well with a water-base 8.5 in interval drilled by one bit run from 100 to 1000 m
+    /// with a vertical-then-building survey, an operator's contract, and two daily reports.
+    /// </summary>
+    class MudFixture
+    {
+        public readonly DataManager dm = new DataManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataModel.xml"));
+        public Well Well;
+        public AWD AWD;
+        public Rig Rig;
+        public WellSection Section;
+        public HoleSize Hole;
+        public ActualInterval Interval;
+        public RigActivity Run;
+        public MudReport Report1, Report2;
+        public Contract Contract;
+
+        public T New<T>(string aList) where T : DMObject { return dm.GetObjects(aList).New() as T; }
+
+        public static DMObject One(DMObject aOwner, string aChilds) { return aOwner.Childs(aChilds).First ?? aOwner.Childs(aChilds).New(); }
+
+        public Pipe NewPipe(long aPipeType, double aODm, double aIDm)
+        {
+            Pipe pipe = New<Pipe>("DM_Pipes");
+            pipe.GetLink("Pipe_PipeType").Object = dm.GetObjects("DM_PipeTypes").GetObject(aPipeType);
+            pipe.SetValue("ODm", aODm, true);
+            pipe.SetValue("IDm", aIDm, true);
+            return pipe;
+        }
+
+        public Product NewProduct(string aName, double aSG, long aGroup)
+        {
+            Product product = New<Product>("DM_Products");
+            product.SetValue("Name", aName);
+            product.SetValue("SpecificGravity", aSG, true);
+            product.GetLink("Product_ProductsGroup").Object = dm.GetObjects("DM_ProductsGroups").GetObject(aGroup);
+            return product;
+        }
+
+        public MudFixture()
+        {
+            Contract = New<Organization>("DM_Organizations").Contracts.New() as Contract;
+            Well = Well.Objects(dm).New() as Well;
+            Well.Contract = Contract;
+            AWD = Well.Childs("Well_AWD").New() as AWD;
+
+            RigType rigType = New<RigType>("DM_RigTypes");
+            rigType.RigFirstSectionType = dm.GetObjects("DM_RigFirstSectionTypes").GetObject(DMConstants.rfst_Conductor) as RigFirstSectionType;
+            Rig = AWD.Childs("AWD_Rig").New() as Rig;
+            Rig.Name = "Rig 7";
+            Rig.RigType = rigType;
+            Rig.sRKB = 10;
+            RigFirstSection conductor = Rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
+            conductor.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 508, 485);
+            conductor.SetValue("Length", 30.0, true);
+
+            RSE rse = One(Rig, "Rig_RSE") as RSE;
+            foreach (string part in new[] { "StandPipe", "Hose", "Swivel", "Kelly" })
+            {
+                rse.SetValue(part + "Length", 10.0, true);
+                rse.SetValue(part + "ID", 76.2, true);
+            }
+            for (int i = 1; i <= 3; i++)
+            {
+                Pit pit = Rig.Pits.New() as Pit;
+                pit.Name = "Pit " + i;
+                pit.sCapacity = 40;
+            }
+            PumpModel model = PumpModel.New(dm);
+            model.SetValue("Name", "Triplex 6x12");
+            model.SetValue("StrokeLength", 30.48, true);
+            model.GetLink("PumpModel_PumpType").Object = dm.GetObjects("DM_PumpTypes").GetObject(DMConstants.pt_Triplex);
+            model.GetLink("PumpModel_PumpAction").Object = dm.GetObjects("DM_PumpActions").GetObject(DMConstants.pa_Single);
+            for (int i = 1; i <= 2; i++)
+                (Rig.Pumps.New() as Pump).PumpModel = model;
+
+            Section = AWD.WellSections.New() as WellSection;
+            Section.Name = "Main";
+            foreach (double[] s in new[] { new[] { 0.0, 0, 0 }, new[] { 500.0, 0, 0 }, new[] { 1000.0, 30, 90 }, new[] { 1200.0, 30, 90 } })
+            {
+                Deviation d = Section.Deviations.New() as Deviation;
+                d.sMD = s[0]; d.sAngle = s[1]; d.sAzimuth = s[2];
+            }
+            Hole = New<HoleSize>("DM_HoleSizes");
+            Hole.SetValue("Diameter", 215.9, true);
+
+            Interval = AWD.Intervals.New() as ActualInterval;
+            Interval.WellSection = Section;
+            Interval.HoleSize = Hole;
+            Interval.FluidBase = dm.GetObjects("DM_FluidBaseTypes").GetObject(DMConstants.fbt_Water) as FluidBaseType;
+            Interval.FluidType = NewProduct("KCl polymer", 1.1, DMConstants.pg_WaterBaseFluidTypes);
+
+            Run = RigActivity.NewBitRun(dm, AWD);
+            Run.WellSection = Section;
+            Run.StartDate = new DateTime(2021, 5, 1);
+            Bit bit = One(Run.BitRun, "BitRun_Bit") as Bit;
+            bit.GetLink("Bit_HoleSize").Object = Hole;
+            BitSize bitSize = New<BitSize>("DM_BitSizes");
+            bitSize.SetValue("Diameter", 215.9, true);
+            bit.GetLink("Bit_BitSize").Object = bitSize;
+            bit.SetValue("MDIn", 100.0, true);
+            BitNozzle nozzle = bit.BitNozzles.New() as BitNozzle;
+            nozzle.Size = 12 * 25.4 / 32;
+            nozzle.Quantity = 3;
+            PipesSection dp = (One(Run.BitRun, "BitRun_DrillString") as DrillString).PipeSections.New() as PipesSection;
+            dp.GetLink("PipesSection_Pipe").Object = NewPipe(DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
+            dp.SetValue("Length", 1000.0, true);
+
+            Report1 = AWD.MudReports.New() as MudReport;
+            Report1.EndDate = new DateTime(2021, 5, 1, 23, 59, 59);
+            One(Report1, "MudReport_DataAtReportTime");
+            Report1.DrillingInterval = Interval;
+        }
+
+        /// <summary>
+        /// The report-time data of a report: hole and bit at aDepth in the bit run, two pumps at
+        /// 152.4 mm liner, 95 % and 100 spm (the second a booster at 50 spm), a 1200 kg/m3 Bingham mud.
+        /// </summary>
+        public Checkpoint AtReportTime(MudReport aReport, double aDepth)
+        {
+            Checkpoint cp = One(aReport, "MudReport_DataAtReportTime") as Checkpoint;
+            cp.GetLink("Checkpoint_CurrentRA").Object = Run;
+            cp.sHoleDepth = aDepth;
+            cp.sBitDepth = aDepth;
+            for (int i = 0; i < 2; i++)
+            {
+                PumpMode mode = cp.PumpsModes.New() as PumpMode;
+                mode.Pump = Rig.Pumps[i] as Pump;
+                mode.sLinerSize = 152.4;
+                mode.sEffeciency = 95;
+                mode.sRate = i == 0 ? 100 : 50;
+                mode.SetValue("Booster", i == 1);
+            }
+            MudProperties mp = One(cp, "Checkpoint_MudProperties") as MudProperties;
+            mp.MudWeight = 1200;
+            mp.SetValue("Model", "Bingham plastic");
+            MudRheology rh = One(mp, "MudProperties_MudRheology") as MudRheology;
+            rh.SetValue("R600", 50.0, true);
+            rh.SetValue("R300", 30.0, true);
+            rh.SetValue("R200", 24.0, true);
+            rh.SetValue("R100", 16.0, true);
+            rh.SetValue("R6", 6.0, true);
+            rh.SetValue("R3", 5.0, true);
+            One(cp, "Checkpoint_WellConstruction");
+            return cp;
+        }
+
+        public MudReport NextReport()
+        {
+            return Report2 = AWD.MudReports.New() as MudReport;
+        }
+    }
+}

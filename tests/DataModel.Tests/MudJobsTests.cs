@@ -1,0 +1,158 @@
+using System;
+using System.Linq;
+using Kernel.Data;
+using Xunit;
+
+namespace DataModel.Tests
+{
+    /// <summary>
+    /// One test per mud job, through the mud classes as a caller joins them, on the data of MudFixture.
+    /// </summary>
+    public class MudJobsTests
+    {
+        // Each triplex pump gives 3 * pi/4 * 0.1524^2 * 0.3048 * 0.95 = 15.846 l per stroke.
+        const double VPS = 0.015845999505926918;
+
+        static double[] Values(DMObjectList aList, string aCode)
+        {
+            return aList.Cast<DMObject>().Select(o => Math.Round(o.GetDouble(aCode, true).Value, 4)).ToArray();
+        }
+
+        [Fact]
+        public void CheckpointHydraulicsAndTheWellConstructionCutToDepth()
+        {
+            MudFixture f = new MudFixture();
+            Checkpoint cp = f.AtReportTime(f.Report1, 1000);
+
+            // 1.5846 m3/min through 3 x 12/32 in nozzles (213.77 mm2): v = 123.55 m/s, dP = rho v^2 / (2 * 0.95^2)
+            Assert.Equal(1200 * 123.5456 * 123.5456 / (2 * 0.95 * 0.95) / 1000, cp.GetDouble("BitPressureLoss", true).Value, 3);
+            // Bingham PV 20 cP, YP 10 (API RP 13D): annular loss 2.604 kPa in the 30 m conductor, 464.507 kPa in the open hole
+            Assert.Equal(1200 + (2.60376 + 464.50711) * 1000 / (9.80665 * 977.4648), cp.GetDouble("BottomECD", true).Value, 3);
+
+            cp.sBitDepth = 600;
+            WellConstruction wc = cp.WellConstruction;
+            Assert.Equal(new[] { 0.0, 30 }, Values(wc.HoleSections, "Top"));
+            Assert.Equal(new[] { 30.0, 1000 }, Values(wc.HoleSections, "Bottom"));
+            Assert.Equal(new[] { 600.0 }, Values(wc.PipeSections, "Length"));
+            Assert.Equal(new[] { 0.0, 500, 1000 }, Values(wc.Profile, "MD"));
+            Assert.Equal(977.4648, wc.Profile.Last.GetDouble("TVD", true).Value, 4);
+        }
+
+        [Fact]
+        public void PumpOutputStrokesToFillTheHoleAndAPressureGradient()
+        {
+            MudFixture f = new MudFixture();
+            Checkpoint cp = f.AtReportTime(f.Report1, 1000);
+
+            Assert.Equal(100 * VPS, cp.sFlowRate, 6);
+            Assert.Equal(150 * VPS, PumpMode.GetFR(cp.PumpsModes, true), 6);
+            // hole: pi/4 (0.485^2 * 30 + 0.2159^2 * 970) = 41.054 m3
+            VolumeData hole = cp.Childs("Checkpoint_Volumes").First as VolumeData;
+            Assert.Equal(41.0537, hole.sVolume, 4);
+            Assert.Equal(Math.Ceiling(41.05368539 / VPS), hole.GetDouble("Strokes", true));
+
+            DMObjectList pore = f.Well.Childs("Well_DWD").New().Childs("DWD_PoreGradients");
+            foreach (double[] p in new[] { new[] { 1000.0, 1050 }, new[] { 2000.0, 1150 } })
+            {
+                PressureGradient g = pore.New() as PressureGradient;
+                g.sTVD = p[0];
+                g.sEqDensity = p[1];
+            }
+            Assert.Equal(1100 * 9.8 * 1500 / 1000, PressureGradient.Pressure(pore, 1500).Value, 6);
+            Assert.Equal(1100 * 9.8 / 1000, PressureGradient.Gradient(pore, 1500).Value, 6);
+        }
+
+        [Fact]
+        public void SidetrackTvdSectionBottomFromBitRunsAndHoleVolumeWithPipe()
+        {
+            MudFixture f = new MudFixture();
+            f.Run.EndDate = new DateTime(2021, 5, 3);
+            f.Run.BitRun.Bit.SetValue("MDOut", 1000.0, true);
+            WellSection sidetrack = f.AWD.WellSections.New() as WellSection;
+            sidetrack.ParentWellSection = f.Section;
+            sidetrack.sTopMD = 700;
+            foreach (double md in new[] { 700.0, 900 })
+            {
+                Deviation d = sidetrack.Deviations.New() as Deviation;
+                d.sMD = md; d.sAngle = 20; d.sAzimuth = 270;
+            }
+
+            // minimum curvature, 0 to 30 deg over 500-1000 m: 500 + 250 (1 + cos 30) 2/b tan(b/2), b = 30 deg
+            Assert.Equal(977.4648, f.Section.GetTVD(1000, true), 4);
+            // the parent's arc to 700 m (12 deg: 500 + 500/b sin 12), then 200 m straight at 20 deg
+            Assert.Equal(500 + 500 / (Math.PI / 6) * Math.Sin(Math.PI / 15) + 200 * Math.Cos(Math.PI / 9), sidetrack.GetTVD(900, true), 4);
+            Assert.Equal(1000, f.Section.sBottomMD);
+            Assert.Equal(1000, f.Run.sHoleMD);
+            Assert.Equal(977.4648, f.Run.sHoleTVD.Value, 4);
+
+            WellConstruction wc = f.AtReportTime(f.Report1, 1000).WellConstruction;
+            // pipe displacement pi/4 (0.127^2 - 0.1086^2) * 1000 = 3.405 m3
+            Assert.Equal(41.0537 - 3.4047, wc.sHoleVolumeWithPipe, 4);
+        }
+    
+        [Fact]
+        public void BusinessRulesOfAProductADesignRangeAnIntervalAndAReport()
+        {
+            MudFixture f = new MudFixture();
+            Product barite = f.NewProduct("Barite", 0, 16000);
+            string msg = null;
+            Assert.False(barite.CheckAttributeBusinesRulles("SpecificGravity", ref msg));
+            Assert.Equal("Specific Gravity of product 'Barite' should be greater than zero", msg);
+            barite.SetValue("SpecificGravity", 4.2, true);
+            Assert.True(barite.CheckAttributeBusinesRulles("SpecificGravity", true));
+
+            MudAttributeRange range = (f.Interval.Childs("AI_ProgramData").New() as SpecificProgramData).MudSpecs.New() as MudAttributeRange;
+            range.MudAttribute = f.dm.GetObjects("DM_MudAttributes").GetObject(1000) as MudAttribute;
+            range.sLowerBound = 1150;
+            range.sUpperBound = 1100;
+            Assert.Equal("Upper Bound of Mud Weight should be not less than Lower Bound",
+                Assert.Throws<ObjectValueCustomException>(() => range.CheckBusinesRulles()).Message);
+            range.sUpperBound = 1250;
+            range.CheckBusinesRulles();
+
+            Checkpoint cp = f.AtReportTime(f.Report1, 1000);
+            DMObject weights = MudAttributeRange.Find(f.Interval.Childs("AI_MudProperties"), 1000);
+            Assert.Equal(string.Empty, weights["UpperBound"]);
+            cp.MudProperties.MudWeight = 1300;
+            weights = MudAttributeRange.Find(f.Interval.Childs("AI_MudProperties"), 1000);
+            Assert.Equal("Value must be between 1150 and 1250", weights["UpperBound"]);
+
+            Checkpoint first = f.Report1.Checkpoints.New() as Checkpoint;
+            Assert.Equal(30, first.sHoleDepth);
+            Assert.Equal(string.Empty, first["HoleDepth"]);
+            first.sHoleDepth = 1100;
+            Assert.Equal("Hole depth should be between 30 and 1000", first["HoleDepth"]);
+        }
+
+        [Fact]
+        public void SecondDailyReportFollowsTheFirstAndSumsTheCosts()
+        {
+            MudFixture f = new MudFixture();
+            Organization office = f.New<Organization>("DM_Organizations");
+            Employee engineer = office.Employees.New() as Employee;
+            engineer.FullName = "J. Smith";
+            f.Report1.MudEngineer = engineer;
+            f.AtReportTime(f.Report1, 600);
+            AdditionalCharge charge = f.dm.GetObjects("DM_AdditionalCharges").GetObject(4000) as AdditionalCharge;
+            ChargePrice price = f.Contract.ChargePrices.New() as ChargePrice;
+            price.AdditionalCharge = charge;
+            price.Price = 250;
+            AdditionalChargeAmount.Add(f.Report1.AdditionalCosts, charge, 1);
+
+            MudReport r2 = f.NextReport();
+            r2.DataAtReportTime.sHoleDepth = 1000;
+            AdditionalChargeAmount.Add(r2.AdditionalCosts, charge, 2);
+
+            Assert.Equal("2", r2.Number);
+            Assert.Equal(new DateTime(2021, 5, 2), r2.StartDate);
+            Assert.Equal(new DateTime(2021, 5, 2, 23, 59, 59), r2.EndDate);
+            Assert.Same(f.Interval, r2.DrillingInterval);
+            Assert.Same(engineer, r2.MudEngineer);
+            Assert.Equal(2, r2.DataAtReportTime.PumpsModes.Count);
+            Assert.Equal(600, r2.sStartMD);
+            Assert.Equal(400, r2.sProgress);
+            Assert.Equal(500, r2.TotalCost);
+            Assert.Equal(750, r2.CumTotalCost);
+        }
+    }
+}
