@@ -113,7 +113,7 @@ namespace CalcLibrary
 			/// </summary>
 			public static double ExcessLime(double aPom)
 			{
-				return 2.853 * aPom;
+				return 2.853 * 1.295 * aPom;
 			}
 
 			/// <summary>

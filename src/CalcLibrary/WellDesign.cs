@@ -20,15 +20,17 @@ namespace CalcLibrary.WellDesign
 	}
 
 	/// <summary>
-	/// Annulus hole types compared with the stored byte; the riser is the marine conductor.
+	/// Annulus hole types compared with the stored byte: Conductor is the open hole below the last shoe, so
+	/// the sections of any other type end at the shoe.
 	/// </summary>
 	public static class HoleTypes
 	{
-		public const byte Conductor = (byte)WCDetailType.Certing;
+		public const byte Conductor = (byte)WCDetailType.OpenHole;
 	}
 
 	/// <summary>
-	/// One interval of a well construction: depths in m, diameters in mm. Open hole keeps its diameter in ID.
+	/// One interval of a well construction: depths in m, diameters in mm. An open-hole run keeps its diameter in
+	/// OD (a solid cylinder); a hole interval keeps its bore in ID.
 	/// </summary>
 	public class WCDetail
 	{
@@ -68,7 +70,7 @@ namespace CalcLibrary.WellDesign
 		/// </summary>
 		public void AddRun(double aTop, double aBottom, double aDiameter, object aTag)
 		{
-			Details.Add(new WCDetail(aTop, aBottom, 0, aDiameter, aTag, WCDetailType.OpenHole));
+			Details.Add(new WCDetail(aTop, aBottom, aDiameter, 0, aTag, WCDetailType.OpenHole));
 		}
 
 		public void AddCasingSection(double aTop, double aBottom, double aOD, double aID, object aTag)
@@ -109,7 +111,7 @@ namespace CalcLibrary.WellDesign
 					switch (d.DetailType)
 					{
 						case WCDetailType.OpenHole:
-							if (state == null || state.DetailType == WCDetailType.Cement || (state.DetailType == WCDetailType.OpenHole && d.ID > state.ID))
+							if (state == null || state.DetailType == WCDetailType.Cement || (state.DetailType == WCDetailType.OpenHole && d.OD > state.OD))
 								state = d;
 							break;
 						case WCDetailType.Casing:
@@ -125,11 +127,13 @@ namespace CalcLibrary.WellDesign
 				}
 				if (state == null || state.DetailType == WCDetailType.Cement)
 					continue;
+				// An open-hole interval carries its bore in ID like the lined ones.
+				double od = state.DetailType == WCDetailType.OpenHole ? 0 : state.OD, id = state.DetailType == WCDetailType.OpenHole ? state.OD : state.ID;
 				WCDetail last = intervals.LastOrDefault();
-				if (last != null && last.Bottom == seg[0] && last.DetailType == state.DetailType && last.OD == state.OD && last.ID == state.ID)
+				if (last != null && last.Bottom == seg[0] && last.DetailType == state.DetailType && last.OD == od && last.ID == id)
 					intervals[intervals.Count - 1] = new WCDetail(last.Top, seg[1], last.OD, last.ID, last.Tag, last.DetailType);
 				else
-					intervals.Add(new WCDetail(seg[0], seg[1], state.OD, state.ID, state.Tag, state.DetailType));
+					intervals.Add(new WCDetail(seg[0], seg[1], od, id, state.Tag, state.DetailType));
 			}
 		}
 

@@ -49,6 +49,10 @@ namespace DataModel
             get { return GetAsString("FullName"); }
             set { SetValue("FullName", value); }
         }
+        public override string ToString()
+        {
+            return FullName;
+        }
         public Employee(DMObjectList aList) : base(aList) { }
     }
 }

@@ -7,8 +7,16 @@ namespace DataModel
     /// A contract of an organization: holds the product prices and the prices of additional charges.
     /// </summary>
     [RealisationOf("Contract")]
-    public class Contract : DMObjectEx, IProductPriceSource
+    public class Contract : DMObjectEx, IProductPriceSource, ICurrencySource
     {
+        /// <summary>
+        /// Currency the contract prices are given in.
+        /// </summary>
+        public Currency Currency
+        {
+            get { return GetLink("Contract_Currency").Object as Currency; }
+            set { GetLink("Contract_Currency").Object = value; }
+        }
         /// <summary>
         /// Date the contract prices are taken on; null means the latest prices.
         /// </summary>

@@ -85,5 +85,13 @@ namespace DataModel
             get { return GetDouble("Length", true).Value; }
             set { SetValue("Length", value, true); }
         }
+
+        /// <summary>
+        /// Bore volume; the diameter is in millimetres.
+        /// </summary>
+        public object GetVolume()
+        {
+            return CalcLibrary.Volume.Cilinder(sDiameter / 1000, sLength);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace DataModel
     /// the well is drilled under.
     /// </summary>
     [RealisationOf("Well")]
-    public class Well : DMObject, IProductPriceSource
+    public class Well : DMObject, IProductPriceSource, ICurrencySource
     {
         public static DMObjectList Objects(DataManager dm)
         {
@@ -34,6 +34,11 @@ namespace DataModel
             set { GetLink("Well_Contract").Object = value; }
         }
         public DWD DWD { get { return Childs("Well_DWD").First as DWD; } }
+
+        /// <summary>
+        /// The currency of the well's contract; null when no contract is set.
+        /// </summary>
+        public Currency Currency { get { return Contract == null ? null : Contract.Currency; } }
 
         #region IProductPriceSource Members
         /// <summary>

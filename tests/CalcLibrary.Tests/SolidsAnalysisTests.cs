@@ -32,7 +32,7 @@ namespace CalcLibrary.Tests
             Assert.Equal(0.9759, SolidsAnalysis.OBM.CaCl2PercentVolume(39125, 20, 1.14), 4);
             Assert.Equal(13.5875, SolidsAnalysis.OBM.LGSVolumePercent(1300, 21, 1.14, 60, 0.8, 4.2, 2.6), 4);
             Assert.Equal(5.4125, SolidsAnalysis.OBM.HGSVolumePercent(21, 60, 13.5875), 4);
-            Assert.Equal(5.706, SolidsAnalysis.OBM.ExcessLime(2), 6);
+            Assert.Equal(2.853 * 1.295 * 2, SolidsAnalysis.OBM.ExcessLime(2), 6);
             Assert.Equal(300000, SolidsAnalysis.OBM.CaCl2ConcInBrine(25, 1.2), 6);
             Assert.Equal(300000 * 0.6389, SolidsAnalysis.OBM.Salinity(25, 1.2), 0);
         }
