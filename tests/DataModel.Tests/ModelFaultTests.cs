@@ -1,0 +1,262 @@
+using System;
+using System.IO;
+using System.Linq;
+using Kernel.Data;
+using Xunit;
+
+namespace DataModel.Tests
+{
+    /// <summary>
+    /// Mud jobs that gave wrong numbers or stopped because of the model description, the added mud types or
+    /// CalcLibrary, each checked against a hand calculation.
+    /// </summary>
+    public class ModelFaultTests
+    {
+        private readonly DataManager dm = new DataManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataModel.xml"));
+
+        private void UseUS()
+        {
+            dm.UnitSystem = dm.GetUnitSystem(2000);
+        }
+
+        private AWD NewAWD()
+        {
+            return Well.Objects(dm).New().Childs("Well_AWD").New() as AWD;
+        }
+
+        /// <summary>
+        /// A checkpoint of a report on a water-based interval; it comes with its mud properties and water-base
+        /// detail.
+        /// </summary>
+        private Checkpoint NewCheckpoint()
+        {
+            return NewCheckpoint(DMConstants.fbt_Water);
+        }
+
+        private Checkpoint NewCheckpoint(long aFluidBase)
+        {
+            AWD awd = NewAWD();
+            ActualInterval interval = awd.Childs("AWD_Intervals").New() as ActualInterval;
+            interval.GetLink("AI_FluidBaseType").Object = dm.GetObjects("DM_FluidBaseTypes").GetObject(aFluidBase);
+            MudReport report = awd.Childs("AWD_MudReports").New() as MudReport;
+            report.DrillingInterval = interval;
+            return report.Childs("MudReport_Checkpoints").New() as Checkpoint;
+        }
+
+        /// <summary>
+        /// A fluid-maintenance recipe of a design interval's P50 cost option.
+        /// </summary>
+        private FluidMaintenance NewRecipe()
+        {
+            WellDraft draft = (Well.Objects(dm).New().Childs("Well_DWD").New() as DWD).WellDrafts.New() as WellDraft;
+            DesignInterval interval = draft.DesignIntervals.New() as DesignInterval;
+            return interval.CostP50.Childs("CostOption_FluidMaintenance").New() as FluidMaintenance;
+        }
+
+        /// <summary>
+        /// Triplex single-acting pump, 7 in liner, 12 in stroke, 95 %, 100 spm.
+        /// </summary>
+        private PumpMode NewPumpMode()
+        {
+            PumpModel model = PumpModel.New(dm);
+            model.GetLink("PumpModel_PumpType").Object = dm.GetObjects("DM_PumpTypes").GetObject(DMConstants.pt_Triplex);
+            model.GetLink("PumpModel_PumpAction").Object = dm.GetObjects("DM_PumpActions").GetObject(DMConstants.pa_Single);
+            UseUS();
+            model.SetValue("StrokeLength", 12.0);
+            Pump pump = NewAWD().Childs("AWD_Rig").New().Childs("Rig_Pumps").New() as Pump;
+            pump.GetLink("Pump_PumpModel").Object = model;
+            PumpMode mode = NewCheckpoint().Childs("Checkpoint_PumpsModes").New() as PumpMode;
+            mode.Pump = pump;
+            mode.SetValue("LinerSize", 7.0);
+            mode.sEffeciency = 95;
+            mode.sRate = 100;
+            return mode;
+        }
+
+        // 3 * pi/4 * 0.1778^2 m2 * 0.3048 m * 0.95 = 0.021568 m3 a stroke
+        private const double Stroke = 3 * Math.PI / 4 * 0.1778 * 0.1778 * 0.3048 * 0.95;
+
+        [Fact]
+        public void PumpOutputOfA7x12TriplexIs570Gpm()
+        {
+            PumpMode mode = NewPumpMode();
+
+            Assert.Equal(Stroke * 100, mode.GetDouble("FlowRate", true).Value, 6);
+            Assert.Equal(569.8, mode.GetDouble("FlowRate").Value, 1);
+        }
+
+        [Fact]
+        public void VolumePerStrokeIsShownInBarrels()
+        {
+            PumpMode mode = NewPumpMode();
+
+            Assert.Equal("bbl/stk", dm.GetMUAbreviation(DMConstants.domain_StrokeDisplacement));
+            Assert.Equal(Stroke / 0.158987294928, mode.GetDouble("VolumePerStroke").Value, 6);
+        }
+        /// <summary>
+        /// 1200 kg/m3 mud, 88 % fresh water, no oil: solids 12 %, average SG (120 - 88) / 12, LGS
+        /// 12 * (4.2 - 2.667) / (4.2 - 2.4) = 10.222 %; MBT 5 meq/100 ml gives bentonite
+        /// (50 - 70/9/100 * 10.222 * 26) / ((70 - 70/9) / 100) / 26 = 1.8129 %, whatever system it is entered in.
+        /// </summary>
+        [Fact]
+        public void BentoniteFromTheMudCECIsTheSameInBothUnitSystems()
+        {
+            MudProperties mud = NewCheckpoint().MudProperties;
+            mud.MudWeight = 1200;
+            mud.WaterContent = 88;
+            mud.OilContent = 0;
+            mud.DSSG = 2.6;
+            mud.WMSG = 4.2;
+            MPWaterBase wb = mud.Childs("MudProperties_WBDetail").First as MPWaterBase;
+            wb.SetValue("Chlorides", 0.0, true);
+            UseUS();
+            wb.SetValue("CECMud", 5.0);
+
+            Assert.Equal(1.8129, wb.SA.GetDouble("BentoniteVolP").Value, 4);
+            dm.UnitSystem = dm.GetUnitSystem(1000);
+            Assert.Equal(1.8129, wb.SA.GetDouble("BentoniteVolP").Value, 4);
+        }
+
+        /// <summary>
+        /// 0.21 gal/bbl = 5 l/m3 of a liquid of SG 0.9 in 100 m3: 4.5 kg/m3 dry, 0.5 m3, 0.5 / 0.208 = 2.4 drums.
+        /// </summary>
+        [Fact]
+        public void LiquidTreatmentOf5LitresPerCubicMetreTakes2Point4Drums()
+        {
+            FluidMaintenance recipe = NewRecipe();
+            recipe.sInitialVolume = 100;
+            Product lubricant = dm.GetObjects("DM_Products").New() as Product;
+            lubricant.ProductsGroup = dm.GetObjects("DM_ProductsGroups").GetObject(DMConstants.pg_Lubricants) as ProductsGroup;
+            lubricant.SetValue("SpecificGravity", 0.9, true);
+            lubricant.SetValue("ConcentrationType", (byte)1);
+            ProductPackage drum = lubricant.Packages.New() as ProductPackage;
+            drum.ProductQuantity = 0.208;
+            drum.QuantityMU = dm.GetObjects("Measures").GetObject(230000).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
+            ProductConcentration treatment = recipe.Childs("FluidMaintenance_ProductsConcentration").New() as ProductConcentration;
+            treatment.ProductLink.Object = lubricant;
+            treatment.PackageLink.Object = drum;
+            UseUS();
+            treatment.SetValue("Concentration", 0.21);
+
+            Assert.Equal(4.5, treatment.GetDouble("DryConcentration", true).Value, 6);
+            Assert.Equal(0.5, treatment.GetDouble("Volume", true).Value, 6);
+            Assert.Equal(0.5 / 0.208, treatment.GetDouble("Quantity", true).Value, 6);
+        }
+
+        [Fact]
+        public void NewMaintenanceRecipeHasOneWeightingMaterial()
+        {
+            FluidMaintenance recipe = NewRecipe();
+
+            Assert.Equal(MaintenanceType.DesiredDensity, recipe.MaintenanceType);
+            Assert.Equal(1, recipe.Childs("FluidMaintenance_WeightingMaterial").Count);
+        }
+
+        [Fact]
+        public void PipeSectionOfAPipeWithODBelowIDTellsWhy()
+        {
+            Pipe pipe = dm.GetObjects("DM_Pipes").New() as Pipe;
+            pipe.SetValue("ODm", 100.0, true);
+            pipe.SetValue("IDm", 120.0, true);
+            DrillString ds = RigActivity.NewBitRun(dm, NewAWD()).BitRun.Childs("BitRun_DrillString").New() as DrillString;
+            PipesSection section = ds.PipeSections.New() as PipesSection;
+            section.Pipe = pipe;
+            section.sLength = 100;
+
+            ObjectValueCustomException e = Assert.Throws<ObjectValueCustomException>(() => section.CheckBusinesRulles());
+            Assert.EndsWith("\n[Pipe].[ODm] should be greate than [Pipe].[IDm]", e.Message);
+        }
+
+        /// <summary>
+        /// A row of the calcium bromide table: SG 1.5 gives 1500 kg/m3; 100 salt in 0.5 fresh water weighs
+        /// 100 * 2.853009789 in the base system.
+        /// </summary>
+        [Fact]
+        public void CalciumBromideTableRowComputes()
+        {
+            DMObjectList table = dm.GetObjects("DM_CaBr");
+            CaBr row = table.New() as CaBr;
+            row.SetValue("SpecificGravity", 1.5, true);
+            row.SetValue("Salt", 100.0, true);
+            row.SetValue("FreshWater", 0.5, true);
+
+            Assert.Equal(1, table.Count);
+            Assert.Equal(1500, row.GetDouble("Density", true).Value, 6);
+            Assert.Equal(285.3009789, row.GetDouble("SaltWeight", true).Value, 6);
+        }
+
+        [Fact]
+        public void AnalysisKindsFollowTheConstants()
+        {
+            MPWaterBase wb = NewCheckpoint().MudProperties.Childs("MudProperties_WBDetail").First as MPWaterBase;
+
+            wb.SolidsAnalysis = (byte)DMConstants.sa_wbm_type_FMW;
+            Assert.IsType<SolidsAnalysisFMW>(wb.SA);
+            wb.SolidsAnalysis = (byte)DMConstants.sa_wbm_type_FMUW;
+            Assert.IsType<SolidsAnalysisFMUW>(wb.SA);
+        }
+
+        [Fact]
+        public void CostCaptionsNameTheContractCurrency()
+        {
+            Currency usd = Currency.Objects(dm).New() as Currency;
+            usd.Abbreviation = "USD";
+            Contract contract = (dm.GetObjects("DM_Organizations").New() as Organization).Contracts.New() as Contract;
+            contract.Currency = usd;
+            Well well = Well.Objects(dm).New() as Well;
+            well.Contract = contract;
+            AWD awd = well.Childs("Well_AWD").New() as AWD;
+
+            Assert.Equal("Total Cost (USD)", Currency.GetCaption(awd, awd.Descriptor.Attributes["TotalCost"]));
+            Assert.Equal("Cost Per Depth (USD/m)", Currency.GetCaption(awd, awd.Descriptor.Attributes["CostPerDepth"]));
+        }
+
+        [Fact]
+        public void MudEngineerPickListShowsFullNames()
+        {
+            Organization office = dm.GetObjects("DM_Organizations").New() as Organization;
+            Employee engineer = office.Employees.New() as Employee;
+            engineer.FullName = "Ivan Petrov";
+            engineer.GetLink("Employee_JobRole").Object = dm.GetObjects("DM_JobRoles").GetObject(DMConstants.jr_MudEngineer);
+            Well well = Well.Objects(dm).New() as Well;
+            well.RepresentativeOffice = office;
+            MudReport report = well.Childs("Well_AWD").New().Childs("AWD_MudReports").New() as MudReport;
+
+            Assert.Equal(new[] { "Ivan Petrov" }, report.MudEngineerLink.GetVariants().Select(o => o.ToString()));
+        }
+
+        /// <summary>
+        /// API RP 13B-2: excess lime 1.295 * Pom lb/bbl = 2.853 * 1.295 * 2.4 = 8.867 kg/m3.
+        /// </summary>
+        [Fact]
+        public void ExcessLimeOfAnOilMud()
+        {
+            SolidsAnalysisOBM analysis = NewCheckpoint(DMConstants.fbt_Oil).MudProperties.Childs("MudProperties_SolidsAnalysisOBM").First as SolidsAnalysisOBM;
+            analysis.Alkalinity = 2.4;
+
+            Assert.Equal(8.867, analysis.GetDouble("ExcessLime", true).Value, 3);
+        }
+
+        /// <summary>
+        /// 17 1/2 in hole from 30 to 800 m: pi / 4 * 0.4445^2 * 770 = 119.488 m3.
+        /// </summary>
+        [Fact]
+        public void OpenHoleOfADesignSectionHasItsVolume()
+        {
+            WellDraft draft = (Well.Objects(dm).New().Childs("Well_DWD").New() as DWD).WellDrafts.New() as WellDraft;
+            DesignWellSection section = draft.Childs("WellDraft_DesignWellSections").New() as DesignWellSection;
+            section.sBottomMD = 800;
+            HoleSize hole = dm.GetObjects("DM_HoleSizes").New() as HoleSize;
+            hole.SetValue("Diameter", 444.5, true);
+            DesignInterval interval = draft.DesignIntervals.New() as DesignInterval;
+            interval.WellSection = section;
+            interval.HoleSize = hole;
+            interval.sTopMD = 30;
+            interval.sBottomMD = 800;
+
+            WCDetail openHole = section.WCDetails.First as WCDetail;
+            Assert.Equal(1, section.WCDetails.Count);
+            Assert.Equal(Math.PI / 4 * 0.4445 * 0.4445 * 770, openHole.GetDouble("Volume", true).Value, 3);
+        }
+    }
+}
