@@ -36,6 +36,8 @@ namespace DataModel.Tests
             Assert.Equal(new[] { 600.0 }, Values(wc.PipeSections, "Length"));
             Assert.Equal(new[] { 0.0, 500, 1000 }, Values(wc.Profile, "MD"));
             Assert.Equal(977.4648, wc.Profile.Last.GetDouble("TVD", true).Value, 4);
+            // the shoe is the bottom of the conductor
+            Assert.Equal(1200 + 2.60376 * 1000 / (9.80665 * 30), cp.GetDouble("ShoeECD", true).Value, 3);
         }
 
         [Fact]
