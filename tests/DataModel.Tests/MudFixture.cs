@@ -21,6 +21,8 @@ namespace DataModel.Tests
         public RigActivity Run;
         public MudReport Report1, Report2;
         public Contract Contract;
+        public Product Mud, Water, Polymer;
+        public ProductPackage MudM3, WaterM3, Sack;
 
         public T New<T>(string aList) where T : DMObject { return dm.GetObjects(aList).New() as T; }
 
@@ -42,6 +44,27 @@ namespace DataModel.Tests
             product.SetValue("SpecificGravity", aSG, true);
             product.GetLink("Product_ProductsGroup").Object = dm.GetObjects("DM_ProductsGroups").GetObject(aGroup);
             return product;
+        }
+
+        /// <summary>
+        /// A package of aQuantity units (aUnit of measure aMeasure) with a contract price from 2020 when
+        /// aPrice is given.
+        /// </summary>
+        public ProductPackage NewPackage(Product aProduct, double aQuantity, long aMeasure, long aUnit, double? aPrice)
+        {
+            ProductPackage package = aProduct.Packages.New() as ProductPackage;
+            package.ProductQuantity = aQuantity;
+            package.QuantityMU = dm.GetObjects("Measures").GetObject(aMeasure).Childs("Measure_MeasureUnits").GetObject(aUnit) as MeasureUnit;
+            if (aPrice.HasValue)
+            {
+                ProductPrice price = Contract.ProductPrices.New() as ProductPrice;
+                price.Product = aProduct;
+                price.ProductPackage = package;
+                TDPrice onDate = price.TDPrices.New() as TDPrice;
+                onDate.SetValue("StartDate", new DateTime(2020, 1, 1));
+                onDate.SetValue("Price", aPrice.Value, true);
+            }
+            return package;
         }
 
         public MudFixture()
@@ -95,7 +118,13 @@ namespace DataModel.Tests
             Interval.WellSection = Section;
             Interval.HoleSize = Hole;
             Interval.FluidBase = dm.GetObjects("DM_FluidBaseTypes").GetObject(DMConstants.fbt_Water) as FluidBaseType;
-            Interval.FluidType = NewProduct("KCl polymer", 1.1, DMConstants.pg_WaterBaseFluidTypes);
+            Interval.FluidType = Mud = NewProduct("KCl polymer", 1.1, DMConstants.pg_WaterBaseFluidTypes);
+            MudM3 = NewPackage(Mud, 1, 230000, 232000, 100);
+            Water = NewProduct("Drill water", 1, DMConstants.pg_BaseFluidsWater);
+            WaterM3 = NewPackage(Water, 1, 230000, 232000, 2);
+            Polymer = NewProduct("PAC", 1.5, 15000);
+            Polymer.GetLink("Product_ProductType").Object = dm.GetObjects("DM_ProductTypes").GetObject(DMConstants.productType_Dry);
+            Sack = NewPackage(Polymer, 25, 100000, 101000, 40);
 
             Run = RigActivity.NewBitRun(dm, AWD);
             Run.WellSection = Section;
@@ -150,6 +179,82 @@ namespace DataModel.Tests
             rh.SetValue("R3", 5.0, true);
             One(cp, "Checkpoint_WellConstruction");
             return cp;
+        }
+
+        public CustomActionDetail Act(MudReport aReport, byte aType)
+        {
+            MudAction action = aReport.MudOperations.New() as MudAction;
+            action.ActionType = aType;
+            return action.Detail;
+        }
+
+        /// <summary>
+        /// A day of pit actions: 30 m3 of mud received into pit 1 at 100 a m3, 20 m3 of water and 8 sacks
+        /// of PAC (40 a sack) mixed in pit 2, 10 m3 moved from pit 1 to the active system, pit 2 made
+        /// active, 2 m3 lost on the shakers and 1 m3 by seepage, 4 m3 dumped and 5 m3 returned from pit 1.
+        /// </summary>
+        public void PitActions(MudReport aReport)
+        {
+            Pit pit1 = Rig.Pits[0] as Pit, pit2 = Rig.Pits[1] as Pit;
+            CustomActionDetail receive = Act(aReport, 2);
+            receive.GetLink("MAFluidReceive_MudType").Object = Mud;
+            receive.GetLink("MAFluidReceive_MudPackage").Object = MudM3;
+            receive.GetLink("MAFluidReceive_MudBase").Object = Water;
+            receive.SetValue("AddToCost", true);
+            PitVolume share = receive.Childs("MAFluidReceive_Destribution").New() as PitVolume;
+            share.GetLink("PitVolume_Pit").Object = pit1;
+            share.sVolume = 30;
+
+            CustomActionDetail mix = Act(aReport, 0);
+            mix.SetValue("PreparationType", (byte)2);
+            mix.GetLink("MAFluidPreparation_Pit").Object = pit2;
+            foreach (object[] c in new[] { new object[] { "MAFluidPreparation_Fluids", Water, WaterM3, 20.0 }, new object[] { "MAFluidPreparation_Products", Polymer, Sack, 8.0 } })
+            {
+                FPComponent component = mix.Childs((string)c[0]).New() as FPComponent;
+                component.ProductLink.Object = (Product)c[1];
+                component.PackageLink.Object = (ProductPackage)c[2];
+                component.SetValue("Quantity", c[3], true);
+                component.SetValue("AddToConc", true);
+                component.SetValue("AddToCost", c[1] == Polymer);
+            }
+
+            CustomActionDetail transfer = Act(aReport, 3);
+            transfer.GetLink("MAFluidTransfere_FromPit").Object = pit1;
+            transfer.SetValue("Volume", 10.0, true);
+
+            CustomActionDetail status = Act(aReport, 1);
+            status.GetLink("MAPitStatusChange_Pit").Object = pit2;
+            status.GetLink("MAPitStatusChange_NewStatus").Object = PitStatus.GetInstance(dm, PitStatus.Active);
+
+            CustomActionDetail losses = Act(aReport, 4);
+            losses.SetValue("Shakers", 2.0, true);
+            losses.SetValue("Seepage", 1.0, true);
+
+            CustomActionDetail dump = Act(aReport, 5);
+            dump.GetLink("MAFluidDump_Pit").Object = pit1;
+            dump.SetValue("Volume", 4.0, true);
+
+            CustomActionDetail back = Act(aReport, 7);
+            back.GetLink("MAFluidReturn_Mud").Object = Mud;
+            back.GetLink("MAFluidReturn_MudPackage").Object = MudM3;
+            back.GetLink("MAFluidReturn_Pit").Object = pit1;
+            back.SetValue("AddToCost", true);
+            back.SetValue("Volume", 5.0, true);
+        }
+
+        /// <summary>
+        /// The mud engineer's day rate of 250 on the contract, charged aDays on aReport.
+        /// </summary>
+        public void ChargeEngineer(MudReport aReport, double aDays)
+        {
+            AdditionalCharge charge = dm.GetObjects("DM_AdditionalCharges").GetObject(4000) as AdditionalCharge;
+            if (Contract.ChargePrices.Count == 0)
+            {
+                ChargePrice price = Contract.ChargePrices.New() as ChargePrice;
+                price.AdditionalCharge = charge;
+                price.Price = 250;
+            }
+            AdditionalChargeAmount.Add(aReport.AdditionalCosts, charge, aDays);
         }
 
         public MudReport NextReport()

@@ -135,15 +135,11 @@ namespace DataModel.Tests
             engineer.FullName = "J. Smith";
             f.Report1.MudEngineer = engineer;
             f.AtReportTime(f.Report1, 600);
-            AdditionalCharge charge = f.dm.GetObjects("DM_AdditionalCharges").GetObject(4000) as AdditionalCharge;
-            ChargePrice price = f.Contract.ChargePrices.New() as ChargePrice;
-            price.AdditionalCharge = charge;
-            price.Price = 250;
-            AdditionalChargeAmount.Add(f.Report1.AdditionalCosts, charge, 1);
+            f.ChargeEngineer(f.Report1, 1);
 
             MudReport r2 = f.NextReport();
             r2.DataAtReportTime.sHoleDepth = 1000;
-            AdditionalChargeAmount.Add(r2.AdditionalCosts, charge, 2);
+            f.ChargeEngineer(r2, 2);
 
             Assert.Equal("2", r2.Number);
             Assert.Equal(new DateTime(2021, 5, 2), r2.StartDate);
@@ -155,6 +151,112 @@ namespace DataModel.Tests
             Assert.Equal(400, r2.sProgress);
             Assert.Equal(500, r2.TotalCost);
             Assert.Equal(750, r2.CumTotalCost);
+        }
+    
+        [Fact]
+        public void PitActionsOfADayMoveVolumeAndCostAndAreAccounted()
+        {
+            MudFixture f = new MudFixture();
+            f.AtReportTime(f.Report1, 1000);
+            f.PitActions(f.Report1);
+
+            CirculationSystem cs = f.Report1.CirculationSystem;
+            // 10 m3 from pit 1, then pit 2's 20 m3 of water and 200 kg / 1500 kg/m3 of PAC, less 3 m3 lost
+            Assert.Equal(10 + 20 + 0.2 / 1.5 - 3, cs.ActiveSytem.sVolume, 6);
+            // the hole with pipe (37.649 m3), the surface lines (4 x 10 m of 76.2 mm) and pit 2
+            Assert.Equal(37.64895 + 4 * Math.PI / 4 * 0.0762 * 0.0762 * 10 + 40, cs.ActiveSytem.sCapacity, 4);
+            Assert.Equal(new[] { 11.0, 0, 0 }, Values(cs.Pits, "Volume"));
+            // pit 1 keeps 11 of its 30 m3 of mud at 100 a m3
+            Assert.Equal(1100, (cs.Pits[0] as Pit).Cost, 6);
+            VolumeAccounting va = f.Report1.DailyVolumeAccounting;
+            Assert.Equal(new[] { 30.0, 20, 5, 2, 1, 4 }, new[] { va.sMudRecieved, va.sWaterAdded, va.sMudReturned, va.sShakerLosses, va.sSeepage, va.sMudDumped });
+        }
+
+        [Fact]
+        public void PriceFromTheWellContractOnTheReportDateAndStockAfterUsage()
+        {
+            MudFixture f = new MudFixture();
+            ProductPrice pac = f.Contract.ProductPrices.Cast<ProductPrice>().Single(p => p.Product == f.Polymer);
+            TDPrice raised = pac.TDPrices.New() as TDPrice;
+            raised.SetValue("StartDate", new DateTime(2021, 5, 2));
+            raised.SetValue("Price", 45.0, true);
+            f.AtReportTime(f.Report1, 1000);
+            ProductAmount delivery = f.Report1.RecievedProducts.New() as ProductAmount;
+            delivery.ProductLink.Object = f.Polymer;
+            delivery.PackageLink.Object = f.Sack;
+            delivery.SetValue("Quantity", 40.0, true);
+            f.PitActions(f.Report1);
+            MudReport r2 = f.NextReport();
+
+            ProductSummary day1 = ProductPackagePair.Find(f.Report1.Inventory, f.Polymer.ID, f.Sack.ID) as ProductSummary;
+            ProductSummary day2 = ProductPackagePair.Find(r2.Inventory, f.Polymer.ID, f.Sack.ID) as ProductSummary;
+            Assert.Equal(40 - 8, day1.GetDouble("Stock", true));
+            Assert.Equal(32 * 40, day1.GetDouble("StockCost", true));
+            Assert.Equal(32, day2.GetDouble("Initial", true));
+            Assert.Equal(32 * 45, day2.GetDouble("StockCost", true));
+        }
+
+        [Fact]
+        public void ActualIntervalCostsOverTwoReportsAndDesignPValues()
+        {
+            MudFixture f = new MudFixture();
+            f.AtReportTime(f.Report1, 600);
+            f.PitActions(f.Report1);
+            f.ChargeEngineer(f.Report1, 1);
+            MudReport r2 = f.NextReport();
+            r2.DataAtReportTime.sHoleDepth = 1000;
+            f.ChargeEngineer(r2, 2);
+
+            // 8 sacks at 40 + 30 m3 of mud at 100 - 5 m3 returned, and 3 engineer days at 250
+            Assert.Equal(320 + 3000 - 500, f.Interval.ProductsCost);
+            Assert.Equal(2820 + 750, f.Interval.TotalCost);
+            Assert.Equal(TimeSpan.FromDays(2), f.Interval.TotalDuration);
+            Assert.Equal(2820 / 2.0, f.Interval.CostPerDays);
+            Assert.Equal(2820 / (1000 - 30.0), f.Interval.CostPerDepth, 6);
+
+            WellDraft draft = (f.Well.Childs("Well_DWD").New() as DWD).WellDrafts.New() as WellDraft;
+            draft.CalculationDate = new DateTime(2021, 5, 1);
+            draft.SetValue("CostSystem", DMConstants.cs_P105090);
+            DesignInterval design = draft.DesignIntervals.New() as DesignInterval;
+            design.WellSection = draft.WellSections.New() as DesignWellSection;
+            double volume = 10;
+            foreach (CostOption option in new[] { design.CostP10, design.CostP50, design.CostP90 })
+            {
+                FluidAmount received = option.RecievedFluids.New() as FluidAmount;
+                received.ProductLink.Object = f.Mud;
+                received.PackageLink.Object = f.MudM3;
+                received.sVolume = volume;
+                volume += 10;
+            }
+            Assert.Equal(new double?[] { 1000, 2000, 3000 }, new[] { "P10", "P50", "P90" }.Select(p => design.GetDouble(p, true)));
+            Assert.Equal(new double?[] { 1000, 2000, 3000 }, new[] { "P10", "P50", "P90" }.Select(p => draft.GetDouble(p, true)));
+        }
+
+        [Fact]
+        public void IntervalCollectsChemicalsAndChargesFromItsReports()
+        {
+            MudFixture f = new MudFixture();
+            f.AtReportTime(f.Report1, 600);
+            f.PitActions(f.Report1);
+            f.ChargeEngineer(f.Report1, 1);
+            MudReport r2 = f.NextReport();
+            r2.DataAtReportTime.sHoleDepth = 1000;
+            f.ChargeEngineer(r2, 2);
+            CustomActionDetail treatment = f.Act(r2, 0);
+            treatment.SetValue("PreparationType", (byte)1);
+            FPComponent pac = treatment.Childs("MAFluidPreparation_Products").New() as FPComponent;
+            pac.ProductLink.Object = f.Polymer;
+            pac.PackageLink.Object = f.Sack;
+            pac.SetValue("Quantity", 4.0, true);
+            pac.SetValue("AddToCost", true);
+
+            ProductUsage used = f.Interval.UsedChemicals.Cast<ProductUsage>().Single(u => u.Product == f.Polymer);
+            Assert.Equal(12, used.GetDouble("Total", true));
+            Assert.Equal(12 * 40, used.GetDouble("Cost", true));
+            AdditionalChargeAmount engineer = f.Interval.AdditionalCosts.First as AdditionalChargeAmount;
+            Assert.Equal(1, f.Interval.AdditionalCosts.Count);
+            Assert.Equal(3, engineer.GetDouble("Quantity", true));
+            Assert.Equal(750, engineer.Cost);
         }
     }
 }

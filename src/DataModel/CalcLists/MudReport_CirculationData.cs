@@ -48,10 +48,10 @@ namespace DataModel.CalcLists
                     {
                         lCS.ActiveSytem.Products.Clear();
                         lCS.ActiveSytem.Cost = 0;
-                        // Active capacity starts at well volume; active pits are added to it
-                        // below.
-                        lCS.ActiveSytem.sCapacity = lCS.sWellVolume;
                     }
+                    // Active capacity starts at well volume, a new active system's too; active
+                    // pits are added to it below.
+                    lCS.ActiveSytem.sCapacity = lCS.sWellVolume;
                     if (lCS.UnholdVolumes == null)
                     {
                         lCS.Childs("CirculationSystem_UnholdVolumes").New();
