@@ -63,14 +63,100 @@ namespace DataModel.Tests
             model.GetLink("PumpModel_PumpAction").Object = dm.GetObjects("DM_PumpActions").GetObject(DMConstants.pa_Single);
             UseUS();
             model.SetValue("StrokeLength", 12.0);
-            Pump pump = NewAWD().Childs("AWD_Rig").New().Childs("Rig_Pumps").New() as Pump;
+            Checkpoint cp = NewCheckpoint();
+            Pump pump = cp.AWD.Childs("AWD_Rig").New().Childs("Rig_Pumps").New() as Pump;
             pump.GetLink("Pump_PumpModel").Object = model;
-            PumpMode mode = NewCheckpoint().Childs("Checkpoint_PumpsModes").New() as PumpMode;
+            PumpMode mode = cp.Childs("Checkpoint_PumpsModes").New() as PumpMode;
             mode.Pump = pump;
             mode.SetValue("LinerSize", 7.0);
             mode.sEffeciency = 95;
             mode.sRate = 100;
             return mode;
+        }
+
+        private Pipe NewPipe(long aPipeType, double aODm, double aIDm)
+        {
+            Pipe pipe = dm.GetObjects("DM_Pipes").New() as Pipe;
+            pipe.GetLink("Pipe_PipeType").Object = dm.GetObjects("DM_PipeTypes").GetObject(aPipeType);
+            pipe.SetValue("ODm", aODm, true);
+            pipe.SetValue("IDm", aIDm, true);
+            return pipe;
+        }
+
+        private T Size<T>(string aList, double aDiameter) where T : Kernel.Data.DMObject
+        {
+            T size = dm.GetObjects(aList).New() as T;
+            size.SetValue("Diameter", aDiameter, true);
+            return size;
+        }
+
+        private RigActivity NewBitRun(AWD aAWD, double aDiameter, double aMDIn, double? aMDOut, int aStartHour, int? aEndHour)
+        {
+            RigActivity run = RigActivity.NewBitRun(dm, aAWD);
+            run.WellSection = aAWD.WellSections.First as WellSection;
+            run.StartDate = DateTime.Now.Date.AddHours(aStartHour);
+            run.EndDate = aEndHour.HasValue ? DateTime.Now.Date.AddHours(aEndHour.Value) : (DateTime?)null;
+            Bit bit = run.BitRun.Childs("BitRun_Bit").New() as Bit;
+            bit.BitSize = Size<BitSize>("DM_BitSizes", aDiameter);
+            bit.HoleSize = Size<HoleSize>("DM_HoleSizes", aDiameter);
+            bit.SetValue("MDIn", aMDIn, true);
+            bit.SetValue("MDOut", aMDOut, true);
+            return run;
+        }
+
+        /// <summary>
+        /// A land rig (RKB 10 m, 30 m of 20 in conductor, a 100 m x 76.2 mm standpipe) drilled 17 1/2 in to 995 m,
+        /// cased 13 3/8 in (313.6 mm ID) to the shoe at 995 m and drilling 12 1/4 in at 1500 m on 1500 m of 5 in drill
+        /// pipe (108.6 mm ID) with the 7 x 12 triplex at 100 spm; the checkpoint of the day's report, 1300 kg/m3
+        /// Bingham mud, PV 20, YP 10.
+        /// </summary>
+        private Checkpoint NewDrillingCheckpoint()
+        {
+            PumpMode mode = NewPumpMode();
+            dm.UnitSystem = dm.GetUnitSystem(1000);
+            AWD awd = mode.Checkpoint.AWD;
+            Rig rig = awd.Rig;
+            RigType rigType = dm.GetObjects("DM_RigTypes").New() as RigType;
+            rigType.RigFirstSectionType = dm.GetObjects("DM_RigFirstSectionTypes").GetObject(DMConstants.rfst_Conductor) as RigFirstSectionType;
+            rig.RigType = rigType;
+            rig.sRKB = 10;
+            RigFirstSection conductor = rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
+            conductor.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 508, 485);
+            conductor.SetValue("Length", 30.0, true);
+            RSE rse = rig.Childs("Rig_RSE").New() as RSE;
+            rse.sStandPipeLength = 100;
+            rse.sStandPipeID = 76.2;
+
+            NewBitRun(awd, 444.5, 30, 995, -100, -80);
+            RigActivity casing = RigActivity.NewRunCasing(dm, awd);
+            casing.WellSection = awd.WellSections.First as WellSection;
+            casing.StartDate = DateTime.Now.Date.AddHours(-79);
+            casing.EndDate = DateTime.Now.Date.AddHours(-60);
+            CasingString cs = casing.RunCasing.Childs("RunCasing_CasingString").New() as CasingString;
+            cs.sMDTop = 0;
+            cs.sMDShoe = 995;
+            PipesSection csSection = cs.PipesSections.New() as PipesSection;
+            csSection.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 339.7, 313.6);
+            csSection.sLength = 995;
+            // the run ends at the checkpoint, so the hole reaches its out depth
+            RigActivity drilling = NewBitRun(awd, 311.1, 995, 1500, -59, null);
+            drilling.EndDate = mode.Checkpoint.FullTime;
+            PipesSection dp = (drilling.BitRun.Childs("BitRun_DrillString").New() as DrillString).PipeSections.New() as PipesSection;
+            dp.Pipe = NewPipe(DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
+            dp.sLength = 1500;
+
+            Checkpoint cp = mode.Checkpoint;
+            ActualInterval interval = cp.MudReport.DrillingInterval;
+            interval.GetLink("AI_WellSection").Object = awd.WellSections.First;
+            interval.GetLink("AI_HoleSize").Object = (drilling.BitRun.Childs("BitRun_Bit").First as Bit).HoleSize;
+            cp.GetLink("Checkpoint_CurrentRA").Object = drilling;
+            cp.sHoleDepth = 1500;
+            cp.sBitDepth = 1500;
+            cp.MudProperties.MudWeight = 1300;
+            cp.MudProperties.SetValue("Model", "Bingham plastic");
+            cp.MudProperties.MudRheology.SetValue("R600", 50.0, true);
+            cp.MudProperties.MudRheology.SetValue("R300", 30.0, true);
+            return cp;
         }
 
         // 3 * pi/4 * 0.1778^2 m2 * 0.3048 m * 0.95 = 0.021568 m3 a stroke
@@ -93,6 +179,7 @@ namespace DataModel.Tests
             Assert.Equal("bbl/stk", dm.GetMUAbreviation(DMConstants.domain_StrokeDisplacement));
             Assert.Equal(Stroke / 0.158987294928, mode.GetDouble("VolumePerStroke").Value, 6);
         }
+
         /// <summary>
         /// 1200 kg/m3 mud, 88 % fresh water, no oil: solids 12 %, average SG (120 - 88) / 12, LGS
         /// 12 * (4.2 - 2.667) / (4.2 - 2.4) = 10.222 %; MBT 5 meq/100 ml gives bentonite
@@ -257,6 +344,32 @@ namespace DataModel.Tests
             WCDetail openHole = section.WCDetails.First as WCDetail;
             Assert.Equal(1, section.WCDetails.Count);
             Assert.Equal(Math.PI / 4 * 0.4445 * 0.4445 * 770, openHole.GetDouble("Volume", true).Value, 3);
+        }
+        /// <summary>
+        /// The report's well volume is the hole (pi / 4 * 0.3136^2 * 995 cased + pi / 4 * 0.3111^2 * 505 open
+        /// = 76.854 + 38.387 m3) plus the surface equipment (pi / 4 * 0.0762^2 * 100 = 0.456 m3): 115.697 m3.
+        /// </summary>
+        [Fact]
+        public void ReportWellVolumeHoldsTheSurfaceEquipment()
+        {
+            MudReport report = NewDrillingCheckpoint().MudReport;
+
+            Assert.Equal(0.456, report.DataAtReportTime.WellConstruction.GetDouble("SEVolume", true).Value, 3);
+            Assert.Equal(115.697, report.CirculationSystem.sWellVolume, 3);
+        }
+
+        /// <summary>
+        /// The shoe ECD is the ECD of the cased annulus ending at the 995 m shoe, below the ECD at the bottom.
+        /// </summary>
+        [Fact]
+        public void ShoeECDIsTakenAtTheShoe()
+        {
+            Checkpoint cp = NewDrillingCheckpoint();
+            AnnularSection cased = cp.WellConstruction.AnnularSections.First as AnnularSection;
+
+            Assert.Equal(995, cased.sBottom);
+            Assert.Equal(cased.GetDouble("ECD", true).Value, cp.GetDouble("ShoeECD", true).Value, 6);
+            Assert.True(cp.GetDouble("ShoeECD", true) < cp.GetDouble("BottomECD", true));
         }
     }
 }
