@@ -258,5 +258,114 @@ namespace DataModel.Tests
             Assert.Equal(3, engineer.GetDouble("Quantity", true));
             Assert.Equal(750, engineer.Cost);
         }
+    
+        [Fact]
+        public void SolidsAnalysisOfAnOilAndAWaterMudRheologyAndASpecRange()
+        {
+            MudFixture f = new MudFixture();
+            MudProperties mud = f.AtReportTime(f.Report1, 1000).MudProperties;
+            mud.MudWeight = 1300;
+            mud.WaterContent = 85;
+            mud.OilContent = 0;
+            mud.DSSG = 2.6;
+            mud.WMSG = 4.2;
+            (MudFixture.One(mud, "MudProperties_WBDetail") as MPWaterBase).SetValue("Chlorides", 20000.0, true);
+            // salt water 85 (1 + 5.88e-8 * 20000^1.2) = 85.7245 %, its SG 1 + 1.94e-6 * 20000^0.95 = 1.02365;
+            // solids 14.2755 % of average SG (130 - 85.7245 * 1.02365) / 14.2755 = 2.9595: LGS 14.2755 (4.2 - 2.9595) / (4.2 - 2.4)
+            Assert.Equal(14.2755, MudProperties.SolidsAnalysisAdapter.GetCorrectedSolids(mud).Value, 4);
+            Assert.Equal(9.8382, MudProperties.SolidsAnalysisAdapter.GetLGSVolP(mud).Value, 4);
+            Assert.Equal(14.2755 - 9.8382, MudProperties.SolidsAnalysisAdapter.GetHGSVolP(mud).Value, 4);
+            // PV = R600 - R300, YP = R300 - PV
+            Assert.Equal(20, mud.MudRheology.GetDouble("PV", true));
+            Assert.Equal(10, mud.MudRheology.GetDouble("YP", true));
+
+            MudAttributeRange range = (f.Interval.Childs("AI_ProgramData").New() as SpecificProgramData).MudSpecs.New() as MudAttributeRange;
+            range.MudAttribute = f.dm.GetObjects("DM_MudAttributes").GetObject(1000) as MudAttribute;
+            range.sLowerBound = 1150;
+            range.sUpperBound = 1250;
+            Assert.Equal("Value must be between 1150 and 1250", mud["MudWeight"]);
+
+            f.Interval.FluidBase = f.dm.GetObjects("DM_FluidBaseTypes").GetObject(DMConstants.fbt_Oil) as FluidBaseType;
+            mud.MudWeight = 1500;
+            mud.WaterContent = 20;
+            mud.OilContent = 60;
+            mud.BOSG = 0.84;
+            SolidsAnalysisOBM obm = MudFixture.One(mud, "MudProperties_SolidsAnalysisOBM") as SolidsAnalysisOBM;
+            obm.SilverNitrate = 3;
+            // CaCl2 1.565e4 * 3 = 46950 mg/l: 100 * 46950 / (46950 + 200000) = 19.01 wt%, brine 1165.63 kg/m3 (SG 1.16731)
+            // adds (4.695 + 20) / 1.16731 - 20 = 1.1554 vol%; LGS (18.8446 * 4.2 + 21.1554 * 1.16731 + 60 * 0.84 - 150) / 1.6
+            Assert.Equal(75, obm.GetDouble("OilRatio", true));
+            Assert.Equal(19.01, obm.GetDouble("CaCl2WeightP", true));
+            Assert.Equal(18.8446, obm.GetDouble("CorrectedSolids", true).Value, 4);
+            Assert.Equal(2.6514, MudProperties.SolidsAnalysisAdapter.GetLGSVolP(mud).Value, 4);
+            Assert.Equal(16.1932, MudProperties.SolidsAnalysisAdapter.GetHGSVolP(mud).Value, 4);
+        }
+
+        [Fact]
+        public void SodiumChlorideTableRow()
+        {
+            DMObjectList table = new MudFixture().dm.GetObjects("DM_SodiumChlorides");
+            DMObject row = table[39];
+
+            Assert.Equal(54, table.Count);
+            Assert.Equal(20, row.GetDouble("NaClPW", true));
+            // SG = 1.000029 + 0.007077645 W + 1.569988e-5 W^2 + 1.69733e-7 W^3 + 3.672277e-9 W^4, chlorides 0.606628 of 10000 W SG mg/l
+            Assert.Equal(1.149807, row.GetDouble("SpGravity", true).Value, 6);
+            Assert.Equal(139501.06, row.GetDouble("Chlorides", true).Value, 2);
+            Assert.Equal(1147.685, row.GetDouble("Density", true).Value, 3);
+        }
+
+        [Fact]
+        public void RiserRigFirstSectionAndOrganisationRoles()
+        {
+            MudFixture f = new MudFixture();
+            RigType floater = f.New<RigType>("DM_RigTypes");
+            floater.RigFirstSectionType = f.dm.GetObjects("DM_RigFirstSectionTypes").GetObject(DMConstants.rfst_Raiser) as RigFirstSectionType;
+            f.Rig.RigType = floater;
+            f.Rig.sRKB = 25;
+            f.Rig.RigFirstSection.Pipe = f.NewPipe(DMConstants.pipetype_id_Riser, 533, 483);
+            f.Rig.RigFirstSection.sBOPStackLength = 10;
+
+            Assert.Equal(25 - 10, f.Rig.RigFirstSection.sLength);
+            Assert.Equal(25, f.Section.sTopMD);
+
+            Country country = Country.Objects(f.dm).New() as Country;
+            Organization supplier = f.New<Organization>("DM_Organizations");
+            supplier.GetLink("Organization_Type").Object = f.dm.GetObjects("DM_OrganizationTypes").GetObject(6000);
+            supplier.GetLink("Organization_Country").Object = country;
+            Assert.True(supplier.IsSupplier);
+            Assert.False(supplier.IsOperator);
+            Assert.True(supplier.HasRoleInCountry(6000, country));
+            Assert.False(supplier.HasRoleInCountry(6000, Country.Objects(f.dm).New() as Country));
+        }
+
+        [Fact]
+        public void FluidMaintenanceFinalVolumeAndTreatmentCost()
+        {
+            MudFixture f = new MudFixture();
+            WellDraft draft = (f.Well.Childs("Well_DWD").New() as DWD).WellDrafts.New() as WellDraft;
+            draft.CalculationDate = new DateTime(2021, 5, 1);
+            FluidMaintenance recipe = draft.DesignIntervals.New().Childs("DesignInterval_CostP50").First.Childs("CostOption_FluidMaintenance").New() as FluidMaintenance;
+            recipe.sInitialVolume = 100;
+            recipe.sInitialDensity = 1200;
+            recipe.sDesiredDensity = 1300;
+            Product barite = f.NewProduct("Barite", 4.2, 16000);
+            recipe.WeightingMaterial.ProductLink.Object = barite;
+            recipe.WeightingMaterial.PackageLink.Object = f.NewPackage(barite, 1000, 100000, 101000, 200);
+            ProductVolume water = recipe.DilutionProducts.New() as ProductVolume;
+            water.ProductLink.Object = f.Water;
+            water.PackageLink.Object = f.WaterM3;
+            water.sVolume = 10;
+            ProductConcentration pac = recipe.TreatmentProducts.New() as ProductConcentration;
+            pac.ProductLink.Object = f.Polymer;
+            pac.PackageLink.Object = f.Sack;
+            pac.SetValue("Concentration", 2.0, true);
+
+            // (100 + 10 - 100 * 1200/4200 - 10 * 1000/4200) / (1 - 2/1500 - 1300/4200 + 2/4200)
+            Assert.Equal((110 - 130000 / 4200.0) / (1 - 2 / 1500.0 - 1298 / 4200.0), recipe.sFinalVolume.Value, 6);
+            // 2 kg/m3 in the 100 m3 treated: 8 sacks at 40
+            Assert.Equal(320, recipe.GetDouble("TreatmentCost", true));
+            Assert.Equal(20, recipe.GetDouble("DelutionCost", true));
+        }
     }
 }
