@@ -7,7 +7,8 @@ namespace Example
 {
     /// <summary>
     /// Mud data model: loads the model description, builds a rig with pits and a pump, runs the
-    /// rig's geometry check and a bit's TFA calculation, and prints the results.
+    /// rig's geometry check and a bit's TFA calculation, then costs two daily reports charged by the
+    /// well's contract, and prints the results.
     /// </summary>
     static class MudJob
     {
@@ -24,7 +25,9 @@ namespace Example
             casing.SetValue("ODm", 508.0, true);
             casing.SetValue("IDm", 485.0, true);
 
-            AWD awd = Well.Objects(dm).New().Childs("Well_AWD").New() as AWD;
+            Well well = Well.Objects(dm).New() as Well;
+            well.Contract = (dm.GetObjects("DM_Organizations").New() as Organization).Contracts.New() as Contract;
+            AWD awd = well.Childs("Well_AWD").New() as AWD;
             Rig rig = awd.Childs("AWD_Rig").New() as Rig;
             rig.Name = "Rig 7";
             rig.RigType = rigType;
@@ -59,11 +62,25 @@ namespace Example
                 Console.WriteLine("Mud: with RKB 40 m: {0}", e.Message);
             }
 
-            Bit bit = RigActivity.NewBitRun(dm, awd).BitRun.Childs("BitRun_Bit").New() as Bit;
+            RigActivity run = RigActivity.NewBitRun(dm, awd);
+            run.StartDate = new DateTime(2021, 5, 1);
+            Bit bit = run.BitRun.Childs("BitRun_Bit").New() as Bit;
             BitNozzle nozzle = bit.BitNozzles.New() as BitNozzle;
             nozzle.Size = 12 * 25.4 / 32;
             nozzle.Quantity = 3;
             Console.WriteLine("Mud: bit nozzles {0}, TFA {1} {2}", BitNozzle.GetStringRepresentation(bit.BitNozzles), bit.GetAsString("TFA"), dm.GetMUAbreviation(DMConstants.domain_TotalFlowArea));
+            AdditionalCharge engineer = dm.GetObjects("DM_AdditionalCharges").GetObject(4000) as AdditionalCharge;
+            ChargePrice dayRate = well.Contract.ChargePrices.New() as ChargePrice;
+            dayRate.AdditionalCharge = engineer;
+            dayRate.Price = 250;
+            MudReport first = awd.MudReports.New() as MudReport;
+            first.EndDate = new DateTime(2021, 5, 1, 23, 59, 59);
+            AdditionalChargeAmount.Add(first.AdditionalCosts, engineer, 1);
+            MudReport second = awd.MudReports.New() as MudReport;
+            AdditionalChargeAmount.Add(second.AdditionalCosts, engineer, 2);
+            foreach (MudReport report in awd.MudReports)
+                Console.WriteLine("Mud: daily report {0} ending {1:yyyy-MM-dd HH:mm:ss}: cost {2}, cumulative {3}", report.Number, report.EndDate, report.TotalCost, report.CumTotalCost);
+
             dm.UnitSystem = dm.GetUnitSystem(2000);
             Console.WriteLine("Mud: in {0}: nozzles {1}, TFA {2} {3}, RKB {4} {5}", dm.UnitSystem, BitNozzle.GetStringRepresentation(bit.BitNozzles), bit.GetAsString("TFA"),
                 dm.GetMUAbreviation(DMConstants.domain_TotalFlowArea), rig.GetAsString("RKB"), dm.GetMUAbreviation(DMConstants.domain_Depth_Length));
