@@ -209,6 +209,12 @@ namespace DataModel.Tests
             Assert.Equal(new DMObject[] { report.DrillingInterval }, report.DrillingIntervalLink.GetVariants());
             Assert.Equal(new DMObject[] { awd.WellSections.First }, report.DrillingInterval.WellSectionLink.GetVariants());
             Assert.Equal(new DMObject[] { awd.WellSections.First }, run.GetLink("RigActivity_WellSection").GetVariants());
+
+            Product brine = dm.GetObjects("DM_Products").New() as Product;
+            ProductPackage tank = brine.Packages.New() as ProductPackage;
+            ProductPrice price = NewDesignInterval().WellDraft.DWD.Well.Contract.ProductPrices.New() as ProductPrice;
+            price.Product = brine;
+            Assert.Equal(new DMObject[] { tank }, price.GetLink("ProductPrice_ProductPackage").GetVariants());
         }
 
         [Fact]

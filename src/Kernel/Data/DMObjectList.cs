@@ -74,9 +74,10 @@ namespace Kernel.Data
                     throw new ObjectListCustomException(this, abr.BusinessRule.GetRealisation().GetMessage(abr.BusinessRule, this));
             ModificationList mods = m_DataManager.Modifications;
             int pos = mods.Count;
-            DMObject res = Create(aIndex);
+            DMObject res = null;
             try
             {
+                res = Create(aIndex);
                 res.InternalFillNew();
                 if (m_Owner != null) m_Owner.InternalFillNewChild(res);
             }
