@@ -89,7 +89,7 @@ namespace DataModel.Tests
         }
 
         [Fact]
-        public void FirstCheckpointOfTheNextReportStartsFromTheReportTimeData()
+        public void CheckpointAndSurveyPointCopiedFromTheirPredecessorsCompleteTheCopy()
         {
             AWD awd = NewAWD();
             NewFirstReport(awd);
@@ -98,6 +98,10 @@ namespace DataModel.Tests
             Checkpoint checkpoint = second.Checkpoints.New() as Checkpoint;
             Assert.Equal(1200, checkpoint.sHoleDepth);
             Assert.True(checkpoint.Time < second.EndDate.TimeOfDay);
+
+            DMObjectList survey = awd.WellSections.First.Childs("WellSection_Deviations");
+            Assert.Equal(10, (survey.New() as Deviation).sMD);
+            Assert.Equal(50, (survey.New() as Deviation).sMD);
         }
 
         [Fact]

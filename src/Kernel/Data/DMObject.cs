@@ -379,8 +379,9 @@ namespace Kernel.Data
         }
 
         /// <summary>
-        /// Copies the stored values and links into aTarget (matched by code), with the owned child
-        /// lists when aDeep.
+        /// Copies the source values as this object gives them (GetSourceValue) and the links into
+        /// aTarget (matched by code), with the owned child lists when aDeep, then lets the target
+        /// complete the copy.
         /// </summary>
         public void CopyTo(DMObject aTarget, bool aDeep)
         {
@@ -388,8 +389,9 @@ namespace Kernel.Data
                 if (!a.Calculated && m_Descriptor.Attributes.Contains(a.Code))
                 {
                     Attribute src = m_Descriptor.Attributes[a.Code];
-                    if (!src.Calculated && !Equals(aTarget.m_Values[a.Index], m_Values[src.Index]))
-                        aTarget.StoreValue(a, m_Values[src.Index]);
+                    object value = src.Calculated ? null : GetSourceValue(src.Index, true);
+                    if (!src.Calculated && !Equals(aTarget.m_Values[a.Index], value))
+                        aTarget.StoreValue(a, value);
                 }
             foreach (RelationShip rs in aTarget.Descriptor.RelationShips)
             {
@@ -405,6 +407,7 @@ namespace Kernel.Data
                         to.AddCopy(child, true);
                 }
             }
+            aTarget.CopyComplite(this);
         }
 
         /// <summary>

@@ -139,20 +139,19 @@ namespace Kernel.Data
         }
 
         /// <summary>
-        /// Pastes a copy of every object into aTarget; each copy completes itself (CopyComplite).
+        /// Appends a copy of every object to aTarget.
         /// </summary>
         public void CopyTo(DMObjectList aTarget, bool aDeep)
         {
             foreach (DMObject o in this)
-                aTarget.AddCopy(o, aDeep).CopyComplite(o);
+                aTarget.AddCopy(o, aDeep);
         }
 
-        internal DMObject AddCopy(DMObject aSource, bool aDeep)
+        internal void AddCopy(DMObject aSource, bool aDeep)
         {
             DMObject res = Create(m_Items.Count);
             aSource.CopyTo(res, aDeep);
             res.Status = eObjectStatus.Stored;
-            return res;
         }
 
         public IEnumerator GetEnumerator()
