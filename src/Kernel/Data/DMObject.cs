@@ -389,8 +389,9 @@ namespace Kernel.Data
                 if (!a.Calculated && m_Descriptor.Attributes.Contains(a.Code))
                 {
                     Attribute src = m_Descriptor.Attributes[a.Code];
-                    object value = src.Calculated ? null : GetSourceValue(src.Index, true);
-                    if (!src.Calculated && !Equals(aTarget.m_Values[a.Index], value))
+                    if (src.Calculated) continue;
+                    object value = GetSourceValue(src.Index, true);
+                    if (!Equals(aTarget.m_Values[a.Index], value))
                         aTarget.StoreValue(a, value);
                 }
             foreach (RelationShip rs in aTarget.Descriptor.RelationShips)
