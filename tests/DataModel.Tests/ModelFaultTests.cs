@@ -371,5 +371,25 @@ namespace DataModel.Tests
             Assert.Equal(cased.GetDouble("ECD", true).Value, cp.GetDouble("ShoeECD", true).Value, 6);
             Assert.True(cp.GetDouble("ShoeECD", true) < cp.GetDouble("BottomECD", true));
         }
+
+        /// <summary>
+        /// A received mud holding 100 lb/bbl of barite (SG 4.2), entered with the US system current:
+        /// 100 * 2.853 / 4.2 / 1000 * 100 = 6.793 vol%; the value is in the unit the row names, not in a domain.
+        /// </summary>
+        [Fact]
+        public void ReceivedMudContentIsInItsOwnUnit()
+        {
+            MudAction action = NewCheckpoint().MudReport.Childs("MudReport_MudActions").New() as MudAction;
+            action.SetValue("ActionType", (byte)2);
+            OptionalConcentration content = action.Childs("MudAction_FluidReceive").First.Childs("MAFluidReceive_ProductsContent").New() as OptionalConcentration;
+            Product barite = dm.GetObjects("DM_Products").New() as Product;
+            barite.SetValue("SpecificGravity", 4.2, true);
+            content.Product = barite;
+            content.MeasureUnit = dm.GetObjects("Measures").GetObject(50000).Childs("Measure_MeasureUnits").GetObject(58000) as MeasureUnit;
+            UseUS();
+            content.SetValue("Concentration", 100.0);
+
+            Assert.Equal(100 * 2.8530101742118243 / 4.2 / 1000 * 100, content.GetDouble("VolumePercents", true).Value, 6);
+        }
     }
 }
