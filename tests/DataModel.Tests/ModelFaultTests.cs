@@ -359,7 +359,9 @@ namespace DataModel.Tests
         }
 
         /// <summary>
-        /// The shoe ECD is the ECD of the cased annulus ending at the 995 m shoe, below the ECD at the bottom.
+        /// The shoe ECD is the ECD of the cased annulus ending at the 995 m shoe: 2.1568 m3/min in 313.6 x 127 mm runs
+        /// at 0.5567 m/s, laminar (generalised Re 385), so f = 16/Re and dP/dL = 179.66 Pa/m; 995 m give 178.76 kPa and
+        /// 1300 + 178760 / (9.80665 * 995) = 1318.32 kg/m3, below the ECD at the bottom.
         /// </summary>
         [Fact]
         public void ShoeECDIsTakenAtTheShoe()
@@ -368,6 +370,7 @@ namespace DataModel.Tests
             AnnularSection cased = cp.WellConstruction.AnnularSections.First as AnnularSection;
 
             Assert.Equal(995, cased.sBottom);
+            Assert.Equal(1318.32, cp.GetDouble("ShoeECD", true).Value, 2);
             Assert.Equal(cased.GetDouble("ECD", true).Value, cp.GetDouble("ShoeECD", true).Value, 6);
             Assert.True(cp.GetDouble("ShoeECD", true) < cp.GetDouble("BottomECD", true));
         }
