@@ -40,7 +40,7 @@ namespace Example
             }
             PumpModel model = PumpModel.New(dm);
             model.SetValue("Name", "Triplex 6x12");
-            model.SetValue("StrokeLength", 304.8, true);
+            model.SetValue("StrokeLength", 30.48, true);
             (rig.Pumps.New() as Pump).PumpModel = model;
 
             Console.WriteLine("Mud: {0}, RKB {1} {2}, first section {3}", rig, rig.RKB, dm.GetMUAbreviation(DMConstants.domain_Depth_Length), conductor);
