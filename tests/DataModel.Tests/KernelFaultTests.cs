@@ -89,7 +89,7 @@ namespace DataModel.Tests
         }
 
         [Fact]
-        public void FirstCheckpointOfTheNextReportStartsFromTheReportTimeData()
+        public void CheckpointAndSurveyPointCopiedFromTheirPredecessorsCompleteTheCopy()
         {
             AWD awd = NewAWD();
             NewFirstReport(awd);
@@ -98,6 +98,10 @@ namespace DataModel.Tests
             Checkpoint checkpoint = second.Checkpoints.New() as Checkpoint;
             Assert.Equal(1200, checkpoint.sHoleDepth);
             Assert.True(checkpoint.Time < second.EndDate.TimeOfDay);
+
+            DMObjectList survey = awd.WellSections.First.Childs("WellSection_Deviations");
+            Assert.Equal(10, (survey.New() as Deviation).sMD);
+            Assert.Equal(50, (survey.New() as Deviation).sMD);
         }
 
         [Fact]
@@ -209,6 +213,12 @@ namespace DataModel.Tests
             Assert.Equal(new DMObject[] { report.DrillingInterval }, report.DrillingIntervalLink.GetVariants());
             Assert.Equal(new DMObject[] { awd.WellSections.First }, report.DrillingInterval.WellSectionLink.GetVariants());
             Assert.Equal(new DMObject[] { awd.WellSections.First }, run.GetLink("RigActivity_WellSection").GetVariants());
+
+            Product brine = dm.GetObjects("DM_Products").New() as Product;
+            ProductPackage tank = brine.Packages.New() as ProductPackage;
+            ProductPrice price = NewDesignInterval().WellDraft.DWD.Well.Contract.ProductPrices.New() as ProductPrice;
+            price.Product = brine;
+            Assert.Equal(new DMObject[] { tank }, price.GetLink("ProductPrice_ProductPackage").GetVariants());
         }
 
         [Fact]
