@@ -483,7 +483,12 @@ using Calculator = CalcLibrary.Hydraulic.Calculator;
 				AddProfile(aList, aSection.ParentWellSection, Math.Min(aSection.sTopMD, aBottom));
 			foreach (Deviation d in aSection.Deviations)
 				if (d.sMD <= aBottom && (aList.Last == null || d.sMD > (aList.Last as Deviation).sMD))
-					d.CopyTo(aList.New(), false);
+				{
+					// A copied point moves on the grid; the profile keeps the survey's depth.
+					Deviation point = aList.New() as Deviation;
+					d.CopyTo(point, false);
+					point.sMD = d.sMD;
+				}
 		}
 
 		public void FillVolumeAccounting(DMCalcObjectList aList)
