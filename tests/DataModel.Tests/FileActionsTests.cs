@@ -11,10 +11,15 @@ namespace DataModel.Tests
     /// The file actions of countries, organisations and products, with the file dialog answered the way a
     /// user answers it: the file name typed in and the dialog's Save or Open button pressed.
     /// </summary>
-    public class FileActionsTests
+    public class FileActionsTests : IDisposable
     {
         private readonly MudFixture f = new MudFixture();
         private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
 
         /// <summary>
         /// Answers the next file dialog with aPath from the dialog's own message loop.
