@@ -7,7 +7,8 @@ namespace DataModel.Tests
     /// <summary>
     /// The data the mud job tests share: a land rig (RKB 10 m, 30 m conductor) with three pits and two
     /// triplex pumps, a well with a water-base 8.5 in interval drilled by one bit run from 100 to 1000 m
-    /// with a vertical-then-building survey, an operator's contract, and two daily reports.
+    /// (surveys vertical to 500 m, then building to 30 deg at 1000 m), a contract pricing mud, water and PAC,
+    /// and the first daily report (1 May 2021) on that interval.
     /// </summary>
     class MudFixture
     {
@@ -19,7 +20,7 @@ namespace DataModel.Tests
         public HoleSize Hole;
         public ActualInterval Interval;
         public RigActivity Run;
-        public MudReport Report1, Report2;
+        public MudReport Report1;
         public Contract Contract;
         public Product Mud, Water, Polymer;
         public ProductPackage MudM3, WaterM3, Sack;
@@ -155,7 +156,6 @@ namespace DataModel.Tests
         public Checkpoint AtReportTime(MudReport aReport, double aDepth)
         {
             Checkpoint cp = One(aReport, "MudReport_DataAtReportTime") as Checkpoint;
-            cp.GetLink("Checkpoint_CurrentRA").Object = Run;
             cp.sHoleDepth = aDepth;
             cp.sBitDepth = aDepth;
             for (int i = 0; i < 2; i++)
@@ -259,7 +259,7 @@ namespace DataModel.Tests
 
         public MudReport NextReport()
         {
-            return Report2 = AWD.MudReports.New() as MudReport;
+            return AWD.MudReports.New() as MudReport;
         }
     }
 }
