@@ -91,7 +91,7 @@ namespace DataModel.Tests
             // pipe displacement pi/4 (0.127^2 - 0.1086^2) * 1000 = 3.405 m3
             Assert.Equal(41.0537 - 3.4047, wc.sHoleVolumeWithPipe, 4);
         }
-    
+
         [Fact]
         public void BusinessRulesOfAProductADesignRangeAnIntervalAndAReport()
         {
@@ -152,7 +152,7 @@ namespace DataModel.Tests
             Assert.Equal(500, r2.TotalCost);
             Assert.Equal(750, r2.CumTotalCost);
         }
-    
+
         [Fact]
         public void PitActionsOfADayMoveVolumeAndCostAndAreAccounted()
         {
@@ -258,7 +258,7 @@ namespace DataModel.Tests
             Assert.Equal(3, engineer.GetDouble("Quantity", true));
             Assert.Equal(750, engineer.Cost);
         }
-    
+
         [Fact]
         public void SolidsAnalysisOfAnOilAndAWaterMudRheologyAndASpecRange()
         {
