@@ -63,12 +63,12 @@ namespace DataModel
                             string value = "";
                             for (int j = 1; j < datas.Length; j++)
                             {
-                                // Extra value pieces are rejoined with single tabs, so "Name  A
-                                // B" becomes key "Name", value "A\tB"; original spacing is not
+                                // Extra value pieces are rejoined with single spaces, so "Name  A
+                                // B" becomes key "Name", value "A B"; original spacing is not
                                 // preserved.
-                                value += datas[j] + "\t";
+                                value += datas[j] + " ";
                             }
-                            AddConfigValue(key, value.Trim('\t'));
+                            AddConfigValue(key, value.Trim(' '));
                         }
                         datas = null;
                     }

@@ -317,15 +317,13 @@ namespace DataModel
                     break;
                 }
             }
-            int sum = 0, count = 0;
+            double sum = 0, count = 0;
             for (i = halfChannL; i <= halfChannR; i++)
             {
                 if (Data[i] != 0 && Spectrum.time != 0)
                 {
-                    // Integer division: counts below Spectrum.time contribute nothing, e.g. 7/10
-                    // gives 0.
-                    sum += (Data[i] / Spectrum.time) * i;
-                    count += (Data[i] / Spectrum.time);
+                    sum += (Data[i] * 1.0 / Spectrum.time) * i;
+                    count += (Data[i] * 1.0 / Spectrum.time);
                 }
                 else
                 {
@@ -417,8 +415,8 @@ namespace DataModel
             {
                 // Linear interpolation of each crossing from the slope to the next channel; FWHM
                 // is the distance between the two interpolated edges.
-                double sr = halfChannL + (Data[halfChannL] - Data[tempMaxChann] / 2.0) / (Data[halfChannL + 1] - Data[halfChannL]);
-                double sl = halfChannR + (Data[halfChannR] - Data[tempMaxChann] / 2.0) / (Data[halfChannR] - Data[halfChannR - 1]);
+                double sr = halfChannL + (Data[tempMaxChann] / 2.0 - Data[halfChannL]) / (Data[halfChannL + 1] - Data[halfChannL]);
+                double sl = halfChannR + (Data[tempMaxChann] / 2.0 - Data[halfChannR]) / (Data[halfChannR] - Data[halfChannR - 1]);
                 fwhm = sl - sr;
 
             }

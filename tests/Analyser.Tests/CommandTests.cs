@@ -16,6 +16,16 @@ namespace Analyser.Tests
             Assert.Equal(new[] { "0", "COM3", "115200" }, back.ConnectPara);
             Assert.False(back.Connected);
             Assert.True(CMDConnection.CreateCmdConnection(new byte[] { 0xAA, 3, 0, 1, 0, 0, 0, 1, 0xFF }).Connected);
+            CMDConnection reply = new CMDConnection(CommandCode.CmdConnect, 1, 0, 0, ECommandTye.Data);
+            Assert.True(CMDConnection.CreateCmdConnection(reply.CommandDatas).Connected);
+        }
+
+        [Fact]
+        public void ReusedCommandWithoutDataSendsNoData()
+        {
+            CommandInfo cmd = new CommandInfo(CommandCode.CmdScanData, ECommandTye.SetCommand, new byte[] { 1, 2, 3 });
+            cmd.SetCommand(CommandCode.CmdConnect, ECommandTye.SetCommand, null);
+            Assert.Equal("AA-00-00-00-00-00-00-FF", BitConverter.ToString(cmd.CommandDatas));
         }
 
         [Fact]
@@ -70,10 +80,12 @@ namespace Analyser.Tests
             Assert.Null(CMDSampleInfo.CreateCmdScanConfigInfo(other.CommandDatas));
         }
 
-        [Fact]
-        public void ScanDataRoundTripsVoltagesAsWords()
+        [Theory]
+        [InlineData(CommandCode.CmdScanData)]
+        [InlineData(CommandCode.CmdLDSample)]
+        public void ScanDataRoundTripsVoltagesAsWords(int code)
         {
-            CMDSampleScanData cmd = new CMDSampleScanData(2, new byte[] { 0, 1 }, 2, new[] { 0.5, 1.0, -0.25, 2.0 }, CommandCode.CmdScanData);
+            CMDSampleScanData cmd = new CMDSampleScanData(2, new byte[] { 0, 1 }, 2, new[] { 0.5, 1.0, -0.25, 2.0 }, (byte)code);
             Assert.Equal(8 + 2 + 1 + 4 + 8, cmd.CommandDatas.Length);
             CMDSampleScanData back = CMDSampleScanData.CreateCmdScanDataInfo(cmd.CommandDatas);
             Assert.Equal(2, back.EveryChanDataCount);

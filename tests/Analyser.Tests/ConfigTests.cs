@@ -68,11 +68,11 @@ namespace Analyser.Tests
         }
 
         [Fact]
-        public void ConfigLineKeepsFirstKeyJoinsSpacedValueWithTabsAndDropsKeyWithoutValue()
+        public void ConfigLineKeepsFirstKeyAndSpacedValueAndDropsKeyWithoutValue()
         {
             WriteFile("Config/EHMXInitConfig.ini", "ConditionName  A B\nConditionName X\nChannel\nStartChannel\tabc\n");
             EHMXInitConfig e = EHMXInitConfig.EHMXInitConfigV;
-            Assert.Equal("A\tB", e.ConditionName);
+            Assert.Equal("A B", e.ConditionName);
             Assert.Equal(553, e.Channel);
             Assert.Equal(0, e.StartChannel);
         }

@@ -32,6 +32,12 @@ namespace Analyser.Tests
             Assert.Equal(553, back.ChannOfMaxValue);
             Assert.Equal(553, back.FitChannOfMaxValue(), 0);
             Assert.InRange(back.HalfHeightWidth(), 23, 26);
+            double fwhm = 0, ph = 0;
+            back.FitPeakGauss(553, 30, ref fwhm, ref ph);
+            Assert.InRange(fwhm, 23, 26);
+            Spectrum.time = 20000;
+            Assert.Equal(553, back.FitChannOfMaxValue(), 0);
+            Spectrum.time = 0;
             Assert.Equal(1.0, back.Matching(back.Data), 6);
             Assert.True(back.Matching(Gauss(600, 10, 10000)) < 0.1);
         }

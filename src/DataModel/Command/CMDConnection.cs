@@ -79,7 +79,13 @@ namespace DataModel.Command
 
         protected override void SetCommandDatas(bool ifOnlyBase)
         {
-            if (!ifOnlyBase)
+            if (!ifOnlyBase && CmdType == ECommandTye.Data)
+            {
+                // A Data reply carries only the 1-byte connected state.
+                DataLength = 1;
+                CmdData = new byte[] { _Connected };
+            }
+            else if (!ifOnlyBase)
             {
                 // 1 byte way, 1 byte index, 4 bytes baud rate.
                 DataLength = 1+1+4;

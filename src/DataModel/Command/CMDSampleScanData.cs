@@ -128,11 +128,6 @@ namespace DataModel.Command
             // Computed in long so a large point count cannot overflow; 2 channels × 100 points × 2
             // gives 400 bytes.
             long scanDataLength = (long)scanConfig.ChanCounts * scanConfig.EveryChanDataCount * 2;
-            if (cmd.CmdCode == CommandCode.CmdLDSample)
-            {
-                // CmdLDSample samples take four bytes each instead of two.
-                scanDataLength = scanDataLength * 2;
-            }
             // A negative count or one exceeding the remaining payload returns null.
             if (scanDataLength < 0 || scanDataLength > d.Length - index)
             {

@@ -89,12 +89,7 @@ namespace DataModel.Command
         {
             CmdCode = cmdCode;
             CmdData = cmdData;
-            // A null cmdData leaves DataLength at its previous value, so a frame reused with null
-            // keeps the old length and zero-filled data.
-            if (cmdData != null)
-            {
-                DataLength = CmdData.Length;
-            }
+            DataLength = cmdData != null ? CmdData.Length : 0;
             CmdType = cmdType;
             SetCommandDatas(false);
         }
