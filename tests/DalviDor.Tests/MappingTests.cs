@@ -16,6 +16,8 @@ namespace DalviDor.Tests
         [Fact]
         public void MappingLoadsAndMatchesTheEntityClasses()
         {
+            // A program makes the context first, which brings in its Entity Framework configuration.
+            new db_dalviDorEntities().Dispose();
             // The metadata paths the application config gives the context.
             string metadata = new EntityConnectionStringBuilder(
                 ConfigurationManager.ConnectionStrings["db_dalviDorEntities"].ConnectionString).Metadata;
