@@ -15,6 +15,7 @@ namespace Example
             FinanceStocks();
             AnalyserJob.Run();
             MudJob.Run();
+            DalviDorJob.Run();
         }
 
         static void ClinicUsers()
