@@ -107,7 +107,7 @@ namespace DataModel
                         request.Content = new StringContent(p_EntityJson, System.Text.Encoding.UTF8, "application/json");
                     }
 
-                    HttpResponseMessage response = client.Send(request);
+                    HttpResponseMessage response = await client.SendAsync(request);
 
                     var contentResult = await response.Content.ReadAsStringAsync();
 
@@ -171,7 +171,7 @@ namespace DataModel
                         request.Content = new StringContent(p_EntityJson, System.Text.Encoding.UTF8, "application/json");
                     }
 
-                    HttpResponseMessage response = client.Send(request);
+                    HttpResponseMessage response = await client.SendAsync(request);
 
                     var contentResult = await response.Content.ReadAsStringAsync();
 

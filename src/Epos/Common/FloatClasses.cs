@@ -1,0 +1,8 @@
+namespace Common.FloatClasses
+{
+    public class FloatClass
+    {
+        public int UserID { get; set; }
+        public double FloatAmount { get; set; }
+    }
+}

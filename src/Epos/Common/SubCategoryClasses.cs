@@ -1,0 +1,6 @@
+namespace Common.SubCategoryClasses
+{
+    public class SubCategoryClass
+    {
+    }
+}

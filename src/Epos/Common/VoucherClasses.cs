@@ -1,0 +1,7 @@
+namespace Common.VoucherClasses
+{
+    public class Voucher
+    {
+        public int ID { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.ClearDataClasses
+{
+    public interface IRepisotoryClearData
+    {
+    }
+}

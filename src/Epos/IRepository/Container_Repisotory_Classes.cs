@@ -1,0 +1,6 @@
+namespace IRepository.Container_Repisotory_Classes
+{
+    public interface IRepisotoryContainer
+    {
+    }
+}

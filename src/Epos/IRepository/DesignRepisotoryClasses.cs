@@ -1,0 +1,6 @@
+namespace IRepository.DesignRepisotoryClasses
+{
+    public interface IRepisotoryTheames
+    {
+    }
+}

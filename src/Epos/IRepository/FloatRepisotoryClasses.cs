@@ -1,0 +1,6 @@
+namespace IRepository.FloatRepisotoryClasses
+{
+    public interface IRepisotoryFloat
+    {
+    }
+}

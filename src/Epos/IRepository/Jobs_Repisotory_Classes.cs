@@ -1,0 +1,6 @@
+namespace IRepository.Jobs_Repisotory_Classes
+{
+    public interface IRepisotoryJobs
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.LayawayRepisotoryClasses
+{
+    public interface IRepisotoryLayaway
+    {
+    }
+}

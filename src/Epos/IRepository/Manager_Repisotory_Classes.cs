@@ -1,0 +1,6 @@
+namespace IRepository.Manager_Repisotory_Classes
+{
+    public interface IRepisotoryManagerAccount
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.Payment_Type_Repisotory_Classes
+{
+    public interface IRepisotoryPaymentType
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.SettingsRepistoryClasses.PrinterNameRepisotoryClasses
+{
+    public interface IPrinterNameRepisotory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.Product_Category_Repisotory_Classes
+{
+    public interface IRepisotoryPaging
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.Product_Repisotory_Classes
+{
+    public interface IRepisotoryStockHistory
+    {
+    }
+}

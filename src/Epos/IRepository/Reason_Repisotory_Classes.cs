@@ -1,0 +1,6 @@
+namespace IRepository.Reason_Repisotory_Classes
+{
+    public interface IRepisotoryReason
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Common.ShopInfoClasses;
+
+namespace IRepository.ShopInfoRepisotoryClasses
+{
+    public interface IShpInfoRepisotory
+    {
+        ShopInfo GetAllShopInfo();
+    }
+}

@@ -1,0 +1,12 @@
+namespace IRepository.SqlHleperRepisotoryClasses
+{
+    public interface IRepisotorySqlHelper
+    {
+        bool IsConnection();
+    }
+
+    public interface IRepisotoryAppSettings
+    {
+        void SaveConnectionStrinng(string _Name, string _Connection);
+    }
+}

@@ -1,0 +1,6 @@
+namespace IRepository.User_Repisotory_Classes
+{
+    public interface IRepisotoryUserAtt
+    {
+    }
+}

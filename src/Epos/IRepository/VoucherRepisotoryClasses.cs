@@ -1,0 +1,6 @@
+namespace IRepository.VoucherRepisotoryClasses
+{
+    public interface IRepisotoryVoucher
+    {
+    }
+}
