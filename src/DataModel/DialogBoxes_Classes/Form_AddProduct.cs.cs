@@ -159,14 +159,6 @@ namespace DataModel.DialogBoxes_Classes
         private void txtRetail_TextChanged(object sender, EventArgs e)
         {
         }
-        private void txtRetail_Leave(object sender, EventArgs e)
-        {
-
-        }
-        private void txtRetailE_Leave(object sender, EventArgs e)
-        {
-
-        }
 
         private void panel3_Paint(object sender, PaintEventArgs e)
         {
@@ -724,7 +716,7 @@ namespace DataModel.DialogBoxes_Classes
             {
                 // Starts from a fresh product object before GenericMethod runs, so values edited
                 // earlier are dropped.
-                _Products = new ProdClass();
+                _Products = new global::Common.ProductsClasses.Product();
                 var g = await this.GenericMethod();
                 tabControl1.SelectedTab = tabProduct;
             }

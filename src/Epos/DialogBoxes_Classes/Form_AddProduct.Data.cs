@@ -1,0 +1,191 @@
+using Common.ProductsClasses;
+using DataModel.Department_Data_Classes;
+using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
+using DataModel.Supplier_Data_Classes;
+using DataModel.VatType_Data_Classes;
+using IRepository.ProductRepisotoryClasses;
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace DataModel.DialogBoxes_Classes
+{
+    public partial class Form_AddProduct : Form
+    {
+        public Form_AddProduct()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The product being edited. The caller's own instance is handed in, so every change made
+        /// here is seen by the caller after the dialog closes.
+        /// </summary>
+        public Product _Products { get; set; }
+        public List<ProductPosition> _ProductPos { get; set; }
+
+        ReadWriteData _TextFiles = new ReadWriteData();
+        IRepisotoryProduct _RepProducts;
+
+        private async void Form_AddProduct_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                await GenericMethod();
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Shows _Products in the boxes, then fills the supplier, department and VAT lists. Boxes
+        /// that the price handlers read themselves only show the product; the rest also write back
+        /// into it as they change. Runs again for a new product, so old bindings are dropped first.
+        /// </summary>
+        public async Task<bool> GenericMethod()
+        {
+            ClearBindings(this);
+
+            txtProductName.DataBindings.Add("Text", _Products, "ProductName", true, DataSourceUpdateMode.OnPropertyChanged);
+            txtBarcode.DataBindings.Add("Text", _Products, "Barcode", true, DataSourceUpdateMode.OnPropertyChanged);
+            txtPerKg.DataBindings.Add("Text", _Products, "KgPrice", true, DataSourceUpdateMode.OnPropertyChanged, null, "N2");
+            txtCaseQty.DataBindings.Add("Text", _Products, "CaseQty", true, DataSourceUpdateMode.OnPropertyChanged);
+            txtCostPrice.DataBindings.Add("Text", _Products, "Cost", true, DataSourceUpdateMode.Never, null, "N2");
+            txtCostPriceExc.DataBindings.Add("Text", _Products, "CostPriceExcl", true, DataSourceUpdateMode.Never, null, "N2");
+            txtCasePriceEx.DataBindings.Add("Text", _Products, "CasePriceExc", true, DataSourceUpdateMode.Never, null, "N2");
+            txtMargin.DataBindings.Add("Text", _Products, "Margin", true, DataSourceUpdateMode.Never, null, "N2");
+            txtRetail.DataBindings.Add("Text", _Products, "Retail", true, DataSourceUpdateMode.Never, null, "N2");
+            txtRetailE.DataBindings.Add("Text", _Products, "RetailEx", true, DataSourceUpdateMode.Never, null, "N2");
+            txtVatAmt.DataBindings.Add("Text", _Products, "VatAmt", true, DataSourceUpdateMode.Never, null, "N2");
+            txtProfit.DataBindings.Add("Text", _Products, "ProfitMargin", true, DataSourceUpdateMode.Never, null, "N2");
+            txtStock.DataBindings.Add("Text", _Products, "Stock", true, DataSourceUpdateMode.Never);
+            chkAge.DataBindings.Add("Checked", _Products, "AgeRes", true, DataSourceUpdateMode.Never);
+            chkLabel.DataBindings.Add("Checked", _Products, "PrintLabel", true, DataSourceUpdateMode.Never);
+            chkViewText.DataBindings.Add("Checked", _Products, "ViewOnlyText", true, DataSourceUpdateMode.Never);
+            cmbSupplier.DataBindings.Add("EditValue", _Products, "SupplierID", true, DataSourceUpdateMode.OnPropertyChanged);
+            cmbDep.DataBindings.Add("EditValue", _Products, "DID", true, DataSourceUpdateMode.OnPropertyChanged);
+            cmbVatTypes.DataBindings.Add("SelectedValue", _Products, "VatTypeID", true, DataSourceUpdateMode.OnPropertyChanged);
+
+            // The rate box is copied into the product only by button7, so it is filled once here.
+            txtVat.Text = _Products.Vat.ToString("N2");
+            txtAge.Enabled = _Products.AgeRes;
+            dgvPosition.DataSource = _ProductPos;
+
+            button4.Product_Name = txtProductName.Text;
+            button4.Product_Price = _Products.KgPrice > 0 ? txtPerKg.Text : txtRetail.Text;
+
+            await LoadSupplier();
+            await LoadDepartment();
+            await LoadAllVatTypes();
+            return true;
+        }
+
+        private static void ClearBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                control.DataBindings.Clear();
+                ClearBindings(control);
+            }
+        }
+
+        /// <summary>
+        /// Reloads the supplier list and selects the product's supplier again. Without a database
+        /// the list stays as it was.
+        /// </summary>
+        public async Task LoadSupplier()
+        {
+            try
+            {
+                var _RepSupplier = new SupplierData();
+                cmbSupplier.Properties.DataSource = (await _RepSupplier.GetAllSupplier()).ToList();
+                cmbSupplier.EditValue = _Products.SupplierID;
+            }
+            catch
+            {
+
+            }
+        }
+
+        public async Task LoadDepartment()
+        {
+            try
+            {
+                var _RepDepartment = new DepartmentData();
+                cmbDep.Properties.DataSource = (await _RepDepartment.GetAllDepartment()).ToList();
+                cmbDep.EditValue = _Products.DID;
+            }
+            catch
+            {
+
+            }
+        }
+
+        public async Task LoadAllVatTypes()
+        {
+            try
+            {
+                var _RepVatType = new VatTypeData();
+                cmbVatTypes.DataSource = (await _RepVatType.GetAllVatTypes()).ToList();
+                cmbVatTypes.SelectedValue = _Products.VatTypeID;
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Shows a name and a total on the customer pole display, a 20 by 2 character display on
+        /// the serial port named by the "PolePort" setting. "NA" (the default) means the till has
+        /// no display, so nothing is sent.
+        /// </summary>
+        public async Task SendDisplay_Total(string _Name, string _Total)
+        {
+            _TextFiles = new ReadWriteData();
+            string port = _TextFiles.Read("PolePort", "Pole");
+            if (port == "NA" || port == string.Empty)
+            {
+                return;
+            }
+
+            string top = _Name.Length > 20 ? _Name.Substring(0, 20) : _Name.PadRight(20);
+            string bottom = _Total.Length > 20 ? _Total.Substring(0, 20) : _Total.PadLeft(20);
+            // 0x0C clears the display and puts the cursor at the start of the top line.
+            byte[] data = Encoding.ASCII.GetBytes("\x0C" + top + bottom);
+
+            using (SerialPort pole = new SerialPort(port, 9600, Parity.None, 8, StopBits.One))
+            {
+                pole.Open();
+                await pole.BaseStream.WriteAsync(data, 0, data.Length);
+            }
+        }
+
+        /// <summary>
+        /// Puts the colour picked on conColor into the panel that opened it; chkActiveColor then
+        /// carries the panels' colours to the preview button.
+        /// </summary>
+        private void conColor_ColorSelected(object sender, EventArgs e)
+        {
+            if (conColor.ControlName == "PrdNameFore")
+            {
+                pnlPrdNameCol.BackColor = conColor.SelectedColor;
+            }
+            else if (conColor.ControlName == "PrdPrFore")
+            {
+                pnlPrdPrCol.BackColor = conColor.SelectedColor;
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}
