@@ -6,6 +6,7 @@ using DataModel.VatType_Data_Classes;
 using IRepository.ProductRepisotoryClasses;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
@@ -51,26 +52,32 @@ namespace DataModel.DialogBoxes_Classes
         public async Task<bool> GenericMethod()
         {
             ClearBindings(this);
+            _ProductBindings = new List<Binding>();
 
-            txtProductName.DataBindings.Add("Text", _Products, "ProductName", true, DataSourceUpdateMode.OnPropertyChanged);
-            txtBarcode.DataBindings.Add("Text", _Products, "Barcode", true, DataSourceUpdateMode.OnPropertyChanged);
-            txtPerKg.DataBindings.Add("Text", _Products, "KgPrice", true, DataSourceUpdateMode.OnPropertyChanged, null, "N2");
-            txtCaseQty.DataBindings.Add("Text", _Products, "CaseQty", true, DataSourceUpdateMode.OnPropertyChanged);
-            txtCostPrice.DataBindings.Add("Text", _Products, "Cost", true, DataSourceUpdateMode.Never, null, "N2");
-            txtCostPriceExc.DataBindings.Add("Text", _Products, "CostPriceExcl", true, DataSourceUpdateMode.Never, null, "N2");
-            txtCasePriceEx.DataBindings.Add("Text", _Products, "CasePriceExc", true, DataSourceUpdateMode.Never, null, "N2");
-            txtMargin.DataBindings.Add("Text", _Products, "Margin", true, DataSourceUpdateMode.Never, null, "N2");
-            txtRetail.DataBindings.Add("Text", _Products, "Retail", true, DataSourceUpdateMode.Never, null, "N2");
-            txtRetailE.DataBindings.Add("Text", _Products, "RetailEx", true, DataSourceUpdateMode.Never, null, "N2");
-            txtVatAmt.DataBindings.Add("Text", _Products, "VatAmt", true, DataSourceUpdateMode.Never, null, "N2");
-            txtProfit.DataBindings.Add("Text", _Products, "ProfitMargin", true, DataSourceUpdateMode.Never, null, "N2");
-            txtStock.DataBindings.Add("Text", _Products, "Stock", true, DataSourceUpdateMode.Never);
-            chkAge.DataBindings.Add("Checked", _Products, "AgeRes", true, DataSourceUpdateMode.Never);
-            chkLabel.DataBindings.Add("Checked", _Products, "PrintLabel", true, DataSourceUpdateMode.Never);
-            chkViewText.DataBindings.Add("Checked", _Products, "ViewOnlyText", true, DataSourceUpdateMode.Never);
-            cmbSupplier.DataBindings.Add("EditValue", _Products, "SupplierID", true, DataSourceUpdateMode.OnPropertyChanged);
-            cmbDep.DataBindings.Add("EditValue", _Products, "DID", true, DataSourceUpdateMode.OnPropertyChanged);
-            cmbVatTypes.DataBindings.Add("SelectedValue", _Products, "VatTypeID", true, DataSourceUpdateMode.OnPropertyChanged);
+            Bind(txtProductName, "Text", "ProductName", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(txtBarcode, "Text", "Barcode", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(txtPerKg, "Text", "KgPrice", DataSourceUpdateMode.OnPropertyChanged, "N2");
+            Bind(txtCaseQty, "Text", "CaseQty", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(txtCostPrice, "Text", "Cost", DataSourceUpdateMode.Never, "N2");
+            Bind(txtCostPriceExc, "Text", "CostPriceExcl", DataSourceUpdateMode.Never, "N2");
+            Bind(txtCasePriceEx, "Text", "CasePriceExc", DataSourceUpdateMode.Never, "N2");
+            Bind(txtMargin, "Text", "Margin", DataSourceUpdateMode.Never, "N2");
+            Bind(txtRetail, "Text", "Retail", DataSourceUpdateMode.Never, "N2");
+            Bind(txtRetailE, "Text", "RetailEx", DataSourceUpdateMode.Never, "N2");
+            Bind(txtVatAmt, "Text", "VatAmt", DataSourceUpdateMode.Never, "N2");
+            Bind(txtProfit, "Text", "ProfitMargin", DataSourceUpdateMode.Never, "N2");
+            Bind(txtStock, "Text", "Stock", DataSourceUpdateMode.Never);
+            Bind(chkAge, "Checked", "AgeRes", DataSourceUpdateMode.Never);
+            Bind(chkLabel, "Checked", "PrintLabel", DataSourceUpdateMode.Never);
+            Bind(chkViewText, "Checked", "ViewOnlyText", DataSourceUpdateMode.Never);
+            Bind(cmbSupplier, "EditValue", "SupplierID", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(cmbDep, "EditValue", "DID", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(cmbVatTypes, "SelectedValue", "VatTypeID", DataSourceUpdateMode.OnPropertyChanged);
+
+            // Simple bindings under Mono do not follow PropertyChanged, so the boxes that only show
+            // a property are read again whenever the product reports a change to it.
+            _Products.PropertyChanged -= _Products_PropertyChanged;
+            _Products.PropertyChanged += _Products_PropertyChanged;
 
             // The rate box is copied into the product only by button7, so it is filled once here.
             txtVat.Text = _Products.Vat.ToString("N2");
@@ -84,6 +91,28 @@ namespace DataModel.DialogBoxes_Classes
             await LoadDepartment();
             await LoadAllVatTypes();
             return true;
+        }
+
+        private List<Binding> _ProductBindings = new List<Binding>();
+
+        private void Bind(Control control, string property, string member, DataSourceUpdateMode mode, string format = null)
+        {
+            _ProductBindings.Add(control.DataBindings.Add(property, _Products, member, true, mode, null, format));
+        }
+
+        private void _Products_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (sender != _Products)
+            {
+                return;
+            }
+            foreach (Binding binding in _ProductBindings)
+            {
+                if (binding.DataSourceUpdateMode == DataSourceUpdateMode.Never && binding.BindingMemberInfo.BindingField == e.PropertyName)
+                {
+                    binding.ReadValue();
+                }
+            }
         }
 
         private static void ClearBindings(Control parent)
