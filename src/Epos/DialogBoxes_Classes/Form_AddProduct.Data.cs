@@ -58,10 +58,12 @@ namespace DataModel.DialogBoxes_Classes
             Bind(txtBarcode, "Text", "Barcode", DataSourceUpdateMode.OnPropertyChanged);
             Bind(txtPerKg, "Text", "KgPrice", DataSourceUpdateMode.OnPropertyChanged, "N2");
             Bind(txtCaseQty, "Text", "CaseQty", DataSourceUpdateMode.OnPropertyChanged);
-            Bind(txtCostPrice, "Text", "Cost", DataSourceUpdateMode.Never, "N2");
-            Bind(txtCostPriceExc, "Text", "CostPriceExcl", DataSourceUpdateMode.Never, "N2");
-            Bind(txtCasePriceEx, "Text", "CasePriceExc", DataSourceUpdateMode.Never, "N2");
-            Bind(txtMargin, "Text", "Margin", DataSourceUpdateMode.Never, "N2");
+            // The cost, case price and margin boxes keep the plain number, since the price handlers
+            // take "" or "0" there as no value.
+            Bind(txtCostPrice, "Text", "Cost", DataSourceUpdateMode.Never);
+            Bind(txtCostPriceExc, "Text", "CostPriceExcl", DataSourceUpdateMode.Never);
+            Bind(txtCasePriceEx, "Text", "CasePriceExc", DataSourceUpdateMode.Never);
+            Bind(txtMargin, "Text", "Margin", DataSourceUpdateMode.Never);
             Bind(txtRetail, "Text", "Retail", DataSourceUpdateMode.Never, "N2");
             Bind(txtRetailE, "Text", "RetailEx", DataSourceUpdateMode.Never, "N2");
             Bind(txtVatAmt, "Text", "VatAmt", DataSourceUpdateMode.Never, "N2");

@@ -1,0 +1,195 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Common.ProductsClasses;
+using DataModel.DialogBoxes_Classes;
+using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
+using Xunit;
+
+namespace Epos.Tests
+{
+    /// <summary>
+    /// The add-product dialog's price, VAT and margin maths, run through its own handlers on the
+    /// shown form. Expected values are worked out by hand in each comment.
+    /// </summary>
+    public class AddProductTests
+    {
+        const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static void WithForm(Product product, bool inclusive, Action<Form_AddProduct> test)
+        {
+            new ReadWriteData().Write(inclusive, "ActiveInclusive");
+            using (Form_AddProduct form = new Form_AddProduct())
+            {
+                form._Products = product;
+                form.Show();
+                Application.DoEvents();
+                test(form);
+                form.Close();
+            }
+        }
+
+        static T Field<T>(Form_AddProduct form, string name) => (T)typeof(Form_AddProduct).GetField(name, Own).GetValue(form);
+
+        static string Box(Form_AddProduct form, string name) => Field<Control>(form, name).Text;
+
+        static void Type(Form_AddProduct form, string name, string text) => Field<Control>(form, name).Text = text;
+
+        static void Near(double[] expected, params double[] actual)
+        {
+            for (int i = 0; i < expected.Length; i++)
+            {
+                Assert.Equal(expected[i], actual[i], 6);
+            }
+        }
+
+        static void Run(Form_AddProduct form, string handler) =>
+            typeof(Form_AddProduct).GetMethod(handler, Own).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public void OpensWithItsResourcesShowingTheProductAndCloses()
+        {
+            new ReadWriteData().Write(true, "ActiveInclusive");
+            using (Form_AddProduct form = new Form_AddProduct())
+            {
+                form._Products = new Product { ProductName = "Tea", Retail = 2.5 };
+                form.Show();
+                Application.DoEvents();
+                Assert.NotNull(Field<Button>(form, "button1").Image);
+                Assert.Equal("Tea", Box(form, "txtProductName"));
+                Assert.Equal("2.50", Box(form, "txtRetail"));
+                Run(form, "button1_Click");
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void CalculateFromInclusiveCostWithAndWithoutMargin()
+        {
+            WithForm(new Product { Vat = 20, CaseQty = 6 }, true, form =>
+            {
+                // No margin: 12.00 / 1.20 = 10.00 ex VAT, VAT 2.00, retail 12.00 + 2.00 = 14.00.
+                Type(form, "txtCostPrice", "12.00");
+                Type(form, "txtMargin", "");
+                Run(form, "button6_Click");
+                Near(new[] { 14.0, 10.0, 2.0, 10.0, 60.0 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.CostPriceExcl, form._Products.CasePriceExc);
+                Assert.Equal("14.00", Box(form, "txtRetail"));
+
+                // Margin 50 on 10.00 gives 15.00, VAT 3.00, retail 18.00; ex-VAT cost 12.00 - 3.00.
+                Type(form, "txtMargin", "50");
+                Run(form, "button6_Click");
+                Near(new[] { 18.0, 15.0, 3.0, 9.0 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.CostPriceExcl);
+                Assert.Equal("18.00", Box(form, "txtRetail"));
+            });
+        }
+
+        [Fact]
+        public void CalculateFromExclusiveCostWithMarginAndWithoutVat()
+        {
+            WithForm(new Product { Vat = 20, CaseQty = 1 }, false, form =>
+            {
+                // 10.00 + 50% = 15.00, VAT 3.00, retail 18.00, cost with VAT 12.00.
+                Type(form, "txtCostPriceExc", "10");
+                Type(form, "txtMargin", "50");
+                Run(form, "button6_Click");
+                Near(new[] { 18.0, 15.0, 3.0, 12.0 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.Cost);
+
+                // Zero VAT with a margin: retail 15.00 and the cost is set to the marked-up price.
+                form._Products.Vat = 0;
+                Run(form, "button6_Click");
+                Near(new[] { 15.0, 15.0, 0.0, 15.0 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.Cost);
+            });
+        }
+
+        [Fact]
+        public void RetailPairFloorsVatToPenceInBothModes()
+        {
+            WithForm(new Product { Vat = 20, ProductID = 1 }, true, form =>
+            {
+                // 1.00 inclusive at 20%: VAT 0.1666 floors to 0.16 (not 0.17), so ex VAT is 0.84.
+                Type(form, "txtRetail", "1.00");
+                Run(form, "txtRetailE_Leave");
+                Assert.Equal("0.84", Box(form, "txtRetailE"));
+                Assert.Equal("0.16", Box(form, "txtVatAmt"));
+                Near(new[] { 1.0, 0.84, 0.16 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt);
+            });
+            WithForm(new Product { Vat = 15, ProductID = 1 }, false, form =>
+            {
+                // 99.99 exclusive at 15%: VAT 14.9985 floors to 14.99, retail 114.98.
+                Type(form, "txtRetailE", "99.99");
+                Run(form, "txtRetailE_Leave");
+                Assert.Equal("114.98", Box(form, "txtRetail"));
+                Near(new[] { 114.98, 99.99, 14.99 },
+                    form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt);
+            });
+        }
+
+        [Fact]
+        public void MarginIsMarkupOnExVatCostAndZeroWithoutCost()
+        {
+            // 115.00 at 15% is 100.00 ex VAT; on a cost of 80.00 that is (100 - 80) / 80 = 25%.
+            WithForm(new Product { Vat = 15, Retail = 115, CostPriceExcl = 80 }, true, form =>
+            {
+                Run(form, "txtRetail_Leave");
+                Assert.Equal(25.0, form._Products.Margin);
+                Assert.Equal("25", Box(form, "txtMargin"));
+
+                form._Products.CostPriceExcl = 0;
+                Run(form, "txtRetail_Leave");
+                Assert.Equal(0.0, form._Products.Margin);
+            });
+        }
+
+        [Fact]
+        public void CasePriceGivesCostThenRecalculates()
+        {
+            WithForm(new Product { Vat = 20, CaseQty = 12 }, false, form =>
+            {
+                // 24.00 a case of 12 is 2.00 each ex VAT; Calculate then adds VAT: retail 2.40.
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabProductDetail");
+                Application.DoEvents();
+                Type(form, "txtCasePriceEx", "24");
+                Type(form, "txtMargin", "");
+                Run(form, "btncheck_Click");
+                Near(new[] { 2.0, 2.4, 2.4 },
+                    form._Products.CostPriceExcl, form._Products.Retail, form._Products.Cost);
+            });
+        }
+
+        [Fact]
+        public void ProfitIsFlooredToWholeUnits()
+        {
+            WithForm(new Product { Vat = 20, Retail = 12, Cost = 7.01, ProductID = 1 }, true, form =>
+            {
+                // VAT inside 12.00 at the rate typed (20%) is 2.00; profit 4.99 floors to 4.00.
+                Type(form, "txtRetailE", "10.00");
+                Type(form, "txtVat", "20");
+                Run(form, "button11_Click");
+                Assert.Equal("2.00", Box(form, "txtVatAmt"));
+                Assert.Equal(4.0, form._Products.ProfitMargin);
+                Assert.Equal("4.00", Box(form, "txtProfit"));
+            });
+        }
+
+        [Fact]
+        public void NewProductReplacesTheEditedOneAndShowsIt()
+        {
+            Product edited = new Product { ProductName = "Tea", Retail = 2.5 };
+            WithForm(edited, true, form =>
+            {
+                Run(form, "button9_Click");
+                Application.DoEvents();
+                Assert.NotSame(edited, form._Products);
+                Assert.Equal("", Box(form, "txtProductName"));
+                Assert.Equal("0.00", Box(form, "txtRetail"));
+                Assert.Equal(2.5, edited.Retail);
+            });
+        }
+    }
+}
