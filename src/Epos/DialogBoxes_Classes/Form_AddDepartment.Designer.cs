@@ -1,0 +1,202 @@
+namespace DataModel.DialogBoxes_Classes
+{
+    partial class Form_AddDepartment
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        protected override System.Windows.Forms.CreateParams CreateParams
+        {
+            get
+            {
+                var cp = base.CreateParams;
+                cp.ExStyle |= 0x02000000;
+                return cp;
+            }
+        }
+        private Panel panel1;
+        private TextBox txtDepartment;
+        private Label label2;
+        private CheckBox chkShowInReport;
+        private CheckBox chkAgeRes;
+        private Button button2;
+        private Panel panel2;
+        private Button button1;
+        private Label label1;
+        private System.Windows.Forms.Timer timer1;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            panel1 = new Panel();
+            txtDepartment = new TextBox();
+            label2 = new Label();
+            chkShowInReport = new CheckBox();
+            chkAgeRes = new CheckBox();
+            button2 = new Button();
+            panel2 = new Panel();
+            button1 = new Button();
+            label1 = new Label();
+            timer1 = new System.Windows.Forms.Timer(components);
+            panel1.SuspendLayout();
+            panel2.SuspendLayout();
+            SuspendLayout();
+            // 
+            // panel1
+            // 
+            panel1.BackColor = Color.White;
+            panel1.Controls.Add(txtDepartment);
+            panel1.Controls.Add(label2);
+            panel1.Controls.Add(chkShowInReport);
+            panel1.Controls.Add(chkAgeRes);
+            panel1.Controls.Add(button2);
+            panel1.Controls.Add(panel2);
+            panel1.Location = new Point(4, 3);
+            panel1.Name = "panel1";
+            panel1.Size = new Size(490, 259);
+            panel1.TabIndex = 4;
+            // 
+            // label2
+            // 
+            label2.AutoSize = true;
+            label2.Location = new Point(10, 68);
+            label2.Name = "label2";
+            label2.Size = new Size(110, 21);
+            label2.TabIndex = 103;
+            label2.Text = "Department:";
+            // 
+            // txtDepartment
+            // 
+            txtDepartment.Click += txt_Click;
+            txtDepartment.Location = new Point(128, 65);
+            txtDepartment.Name = "txtDepartment";
+            txtDepartment.Size = new Size(353, 29);
+            txtDepartment.TabIndex = 2;
+            // 
+            // chkShowInReport
+            // 
+            chkShowInReport.AutoSize = true;
+            chkShowInReport.Font = new Font("Segoe UI", 14.25F, FontStyle.Bold);
+            chkShowInReport.Location = new Point(128, 100);
+            chkShowInReport.Name = "chkShowInReport";
+            chkShowInReport.Size = new Size(200, 36);
+            chkShowInReport.TabIndex = 3;
+            chkShowInReport.Text = "Show in report";
+            chkShowInReport.UseVisualStyleBackColor = true;
+            // 
+            // chkAgeRes
+            // 
+            chkAgeRes.AutoSize = true;
+            chkAgeRes.Font = new Font("Segoe UI", 14.25F, FontStyle.Bold);
+            chkAgeRes.Location = new Point(128, 142);
+            chkAgeRes.Name = "chkAgeRes";
+            chkAgeRes.Size = new Size(200, 36);
+            chkAgeRes.TabIndex = 4;
+            chkAgeRes.Text = "Age restricted";
+            chkAgeRes.UseVisualStyleBackColor = true;
+            // 
+            // button2
+            // 
+            button2.BackColor = Color.FromArgb(1, 175, 166);
+            button2.FlatAppearance.BorderColor = Color.Black;
+            button2.FlatAppearance.BorderSize = 2;
+            button2.FlatStyle = FlatStyle.Flat;
+            button2.Font = new Font("Segoe UI", 14.25F);
+            button2.ForeColor = Color.White;
+            button2.Location = new Point(373, 196);
+            button2.Name = "button2";
+            button2.Size = new Size(110, 55);
+            button2.TabIndex = 10;
+            button2.Text = "Save";
+            button2.UseVisualStyleBackColor = false;
+            button2.Click += button2_Click;
+            // 
+            // panel2
+            // 
+            panel2.BackColor = Color.FromArgb(24, 65, 95);
+            panel2.Controls.Add(button1);
+            panel2.Controls.Add(label1);
+            panel2.Dock = DockStyle.Top;
+            panel2.Location = new Point(0, 0);
+            panel2.Name = "panel2";
+            panel2.Size = new Size(490, 50);
+            panel2.TabIndex = 0;
+            // 
+            // button1
+            // 
+            button1.Dock = DockStyle.Right;
+            button1.FlatAppearance.BorderSize = 0;
+            button1.FlatStyle = FlatStyle.Flat;
+            button1.Font = new Font("Segoe UI", 14.25F, FontStyle.Bold);
+            button1.ForeColor = Color.White;
+            button1.Location = new Point(430, 0);
+            button1.Name = "button1";
+            button1.Size = new Size(60, 50);
+            button1.TabIndex = 2000;
+            button1.Text = "X";
+            button1.UseVisualStyleBackColor = true;
+            button1.Click += button1_Click;
+            // 
+            // label1
+            // 
+            label1.AutoSize = true;
+            label1.Font = new Font("Segoe UI", 20.25F);
+            label1.ForeColor = Color.White;
+            label1.Location = new Point(2, 5);
+            label1.Name = "label1";
+            label1.Size = new Size(115, 37);
+            label1.TabIndex = 0;
+            label1.Text = "Department";
+            // 
+            // timer1
+            // 
+            timer1.Interval = 200;
+            timer1.Tick += timer1_Tick;
+            // 
+            // Form_AddDepartment
+            // 
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
+            BackColor = Color.Gray;
+            ClientSize = new Size(499, 266);
+            Controls.Add(panel1);
+            Font = new Font("Segoe UI", 12F);
+            FormBorderStyle = FormBorderStyle.None;
+            Name = "Form_AddDepartment";
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "Form_AddDepartment";
+            TopMost = true;
+            Load += Form_AddDepartment_Load;
+            panel1.ResumeLayout(false);
+            panel1.PerformLayout();
+            panel2.ResumeLayout(false);
+            panel2.PerformLayout();
+            ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
