@@ -716,7 +716,7 @@ namespace DataModel.DialogBoxes_Classes
             {
                 // Starts from a fresh product object before GenericMethod runs, so values edited
                 // earlier are dropped.
-                _Products = new global::Common.ProductsClasses.Product();
+                _Products = new ProdClass();
                 var g = await this.GenericMethod();
                 tabControl1.SelectedTab = tabProduct;
             }

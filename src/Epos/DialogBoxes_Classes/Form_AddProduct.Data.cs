@@ -1,4 +1,5 @@
 using Common.ProductsClasses;
+using Common.Products_Classes;
 using DataModel.Department_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
 using DataModel.Supplier_Data_Classes;
@@ -26,7 +27,7 @@ namespace DataModel.DialogBoxes_Classes
         /// The product being edited. The caller's own instance is handed in, so every change made
         /// here is seen by the caller after the dialog closes.
         /// </summary>
-        public Product _Products { get; set; }
+        public ProdClass _Products { get; set; }
         public List<ProductPosition> _ProductPos { get; set; }
 
         ReadWriteData _TextFiles = new ReadWriteData();
@@ -78,8 +79,11 @@ namespace DataModel.DialogBoxes_Classes
 
             // Simple bindings under Mono do not follow PropertyChanged, so the boxes that only show
             // a property are read again whenever the product reports a change to it.
-            _Products.PropertyChanged -= _Products_PropertyChanged;
-            _Products.PropertyChanged += _Products_PropertyChanged;
+            if (_Products is INotifyPropertyChanged changes)
+            {
+                changes.PropertyChanged -= _Products_PropertyChanged;
+                changes.PropertyChanged += _Products_PropertyChanged;
+            }
 
             // The rate box is copied into the product only by button7, so it is filled once here.
             txtVat.Text = _Products.Vat.ToString("N2");
@@ -135,7 +139,7 @@ namespace DataModel.DialogBoxes_Classes
             try
             {
                 var _RepSupplier = new SupplierData();
-                cmbSupplier.Properties.DataSource = (await _RepSupplier.GetAllSupplier()).ToList();
+                cmbSupplier.Properties.DataSource = (await _RepSupplier.GetAll()).ToList();
                 cmbSupplier.EditValue = _Products.SupplierID;
             }
             catch

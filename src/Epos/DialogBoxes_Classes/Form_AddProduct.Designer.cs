@@ -613,7 +613,7 @@ namespace DataModel.DialogBoxes_Classes
             cmbVatTypes.Name = "cmbVatTypes";
             cmbVatTypes.Size = new Size(300, 29);
             cmbVatTypes.TabIndex = 12;
-            cmbVatTypes.ValueMember = "VatTypeID";
+            cmbVatTypes.ValueMember = "ID";
             cmbVatTypes.SelectedIndexChanged += cmbVatTypes_SelectedIndexChanged;
             cmbVatTypes.SelectedValueChanged += cmbVatTypes_EditValueChanged;
             // 
