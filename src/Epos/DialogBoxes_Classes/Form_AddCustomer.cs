@@ -22,7 +22,7 @@ namespace DataModel.DialogBoxes_Classes
 
         public Customer _Customer { get; set; }
 
-        public event EventHandler<EventArgs> SaveCustomer;
+        public event EventHandler SaveCustomer;
 
         /// <summary>
         /// _Customer must be set first; run once, since a second binding to the same property throws.

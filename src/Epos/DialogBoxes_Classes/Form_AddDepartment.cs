@@ -24,7 +24,7 @@ namespace DataModel.DialogBoxes_Classes
         public DepartmentClass _Department { get; set; }
         public bool SendClose { get; set; }
 
-        public event EventHandler<EventArgs> SaveDepartmentEvent;
+        public event EventHandler SaveDepartmentEvent;
 
         private void Form_AddDepartment_Load(object sender, EventArgs e)
         {

@@ -23,7 +23,7 @@ namespace DataModel.DialogBoxes_Classes
 
         public SetupExpense _SetupExpense { get; set; }
 
-        public event EventHandler<EventArgs> SaveExpense;
+        public event EventHandler SaveExpense;
 
         /// <summary>
         /// _SetupExpense must be set first; run once, since a second binding to the same property throws.

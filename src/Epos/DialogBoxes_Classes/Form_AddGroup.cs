@@ -26,10 +26,10 @@ namespace DataModel.DialogBoxes_Classes
         public bool Insert { get; set; }
         public UserGroup _userGroup { get; set; }
 
-        public event EventHandler<EventArgs> InsertUser;
-        public event EventHandler<EventArgs> UpdateUser;
-        public event EventHandler<EventArgs> InsertUserGroup;
-        public event EventHandler<EventArgs> UpdateUserGroup;
+        public event EventHandler InsertUser;
+        public event EventHandler UpdateUser;
+        public event EventHandler InsertUserGroup;
+        public event EventHandler UpdateUserGroup;
 
         /// <summary>
         /// _userGroup must be set first; the operations and the group's rights come from the database.

@@ -26,10 +26,10 @@ namespace DataModel.DialogBoxes_Classes
         public bool Insert { get; set; }
         public User _usr { get; set; }
 
-        public event EventHandler<EventArgs> InsertUser;
-        public event EventHandler<EventArgs> UpdateUser;
-        public event EventHandler<EventArgs> InsertUserGroup;
-        public event EventHandler<EventArgs> UpdateUserGroup;
+        public event EventHandler InsertUser;
+        public event EventHandler UpdateUser;
+        public event EventHandler InsertUserGroup;
+        public event EventHandler UpdateUserGroup;
 
         /// <summary>
         /// _usr must be set first; the group list comes from the database.

@@ -32,7 +32,7 @@ namespace DataModel.DialogBoxes_Classes
             {
                 // A VAT type needs a description; without one the dialog stays open.
                 if (string.IsNullOrWhiteSpace(vatTypes.Description)) { return; }
-                vatTypes.VatTypeID = await new VatTypeData().Insert(vatTypes);
+                vatTypes.ID = await new VatTypeData().Insert(vatTypes);
                 DialogResult = DialogResult.OK;
                 Close();
             }

@@ -25,8 +25,8 @@ namespace DataModel.DialogBoxes_Classes
         public ProductCategory _ProductCategory { get; set; }
         public List<ProductCategoryPosition> _ProductCategoryPos { get; set; }
 
-        public event EventHandler<EventArgs> SaveProductCatEvent;
-        public event EventHandler<EventArgs> PrintProductCatEvent;
+        public event EventHandler SaveProductCatEvent;
+        public event EventHandler PrintProductCatEvent;
 
         private void Form_Category_Load(object sender, EventArgs e)
         {
