@@ -159,14 +159,6 @@ namespace DataModel.DialogBoxes_Classes
         private void txtRetail_TextChanged(object sender, EventArgs e)
         {
         }
-        private void txtRetail_Leave(object sender, EventArgs e)
-        {
-
-        }
-        private void txtRetailE_Leave(object sender, EventArgs e)
-        {
-
-        }
 
         private void panel3_Paint(object sender, PaintEventArgs e)
         {
