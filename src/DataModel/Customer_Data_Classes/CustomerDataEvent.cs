@@ -172,7 +172,23 @@ namespace DataModel.Customer_Data_Classes
 
         private async void _view_SaveCustomer(object sender, EventArgs e)
         {
-
+            try
+            {
+                _RepCustomer = new CustomerData();
+                if (_Customer.CustomerID > 0)
+                {
+                    await _RepCustomer.Update(_Customer);
+                }
+                else
+                {
+                    await _RepCustomer.Insert(_Customer);
+                }
+                SendPara = true;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
     }
 }

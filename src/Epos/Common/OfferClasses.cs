@@ -5,4 +5,10 @@ namespace Common.OfferClasses
         public int ID { get; set; }
         public int OfferID { get; set; }
     }
+
+    public class OfferClass
+    {
+        public int OfferID { get; set; }
+        public string OfferName { get; set; }
+    }
 }

@@ -10,7 +10,7 @@ namespace Data.User_Data_Classes
     /// <summary>
     /// Users and groups: sp_User id1 1 insert, 2 update, 3 delete; sp_UserGroup id1 1 insert, 2
     /// update, 3 delete, 4 clear the group's rights, 5 add one right, 6 the rights of a user's
-    /// group.
+    /// group, 7 every group, 8 every operation with the group's right to it.
     /// </summary>
     public class UserData : IUserRepisotory
     {
@@ -21,6 +21,26 @@ namespace Data.User_Data_Classes
                 if (db.State == ConnectionState.Closed)
                     db.Open();
                 return await db.QueryAsync<UserAcess>("sp_UserGroup", new { id1 = 6, UserID }, commandType: CommandType.StoredProcedure);
+            }
+        }
+
+        public async Task<IEnumerable<UserGroup>> GetAllGroups()
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            {
+                if (db.State == ConnectionState.Closed)
+                    db.Open();
+                return await db.QueryAsync<UserGroup>("sp_UserGroup", new { id1 = 7 }, commandType: CommandType.StoredProcedure);
+            }
+        }
+
+        public async Task<IEnumerable<UserAcess>> GetAllGroupAcess(int GroupID)
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            {
+                if (db.State == ConnectionState.Closed)
+                    db.Open();
+                return await db.QueryAsync<UserAcess>("sp_UserGroup", new { id1 = 8, GroupID }, commandType: CommandType.StoredProcedure);
             }
         }
 

@@ -8,11 +8,21 @@ using IRepository.SupplierRepisotoryClasses;
 namespace DataModel.Supplier_Data_Classes
 {
     /// <summary>
-    /// Suppliers through sp_Supplier: selectoption 1 insert, 2 update (7, find or create by name,
-    /// is ImportProductData's).
+    /// Suppliers through sp_Supplier: selectoption 1 insert, 2 update, 3 list (7, find or create
+    /// by name, is ImportProductData's).
     /// </summary>
     public class SupplierData : IRepisotorySupplier
     {
+        public async Task<IEnumerable<SupplierClass>> GetAll()
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            {
+                if (db.State == ConnectionState.Closed)
+                    db.Open();
+                return await db.QueryAsync<SupplierClass>("sp_Supplier", new { selectoption = 3 }, commandType: CommandType.StoredProcedure);
+            }
+        }
+
         public async Task<int> Insert(SupplierClass _Supplier)
         {
             using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))

@@ -4,6 +4,7 @@ namespace IRepository.SupplierRepisotoryClasses
 {
     public interface IRepisotorySupplier
     {
+        Task<IEnumerable<SupplierClass>> GetAll();
         Task<int> Insert(SupplierClass _Supplier);
         Task<int> Update(SupplierClass _Supplier);
     }

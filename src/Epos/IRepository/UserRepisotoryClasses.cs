@@ -5,6 +5,8 @@ namespace IRepository.UserRepisotoryClasses
     public interface IUserRepisotory
     {
         Task<IEnumerable<UserAcess>> GetAllUserAcessbyUserID(int UserID);
+        Task<IEnumerable<UserGroup>> GetAllGroups();
+        Task<IEnumerable<UserAcess>> GetAllGroupAcess(int GroupID);
         Task<int> Insert(User _User, byte[] _img);
         Task<int> Update(User _User, byte[] _img);
         Task<int> DeleteNew(int UserID);
