@@ -14,8 +14,8 @@ namespace DataModel.Keyboard_Data_Classes
     public static class KeyboardData
     {
         /// <summary>
-        /// With the keyboard off this returns { false: "" }. With it on, the dictionary is always
-        /// returned empty, because nothing is read back from the form.
+        /// With the keyboard off this returns { false: "" }. With it on, it returns { Send: SendText }
+        /// as the form leaves them (empty if the form threw).
         /// </summary>
         public static Dictionary<bool, string> KeyboardNew(string text)
         {
@@ -32,6 +32,7 @@ namespace DataModel.Keyboard_Data_Classes
                     {
                         frmNew.KeyText = text;
                         frmNew.ShowDialog();
+                        dictionary.Add(frmNew.Send, frmNew.SendText);
                     }
                 }
                 catch (Exception ex)
