@@ -7,10 +7,13 @@ using System.Xml;
 using Common.ShopInfoClasses;
 using DataModel;
 using DataModel.Color_Picker_Data_Classes;
+using DataModel.DialogBoxes_Classes;
+using DataModel.Keyboard_Data_Classes;
 using DataModel.Product_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
 using Newtonsoft.Json;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Epos.Tests
 {
@@ -251,6 +254,35 @@ namespace Epos.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OnScreenKeyboardHandsBackWhatWasTyped()
+        {
+            var store = new ReadWriteData();
+            store.Write(true, "ActiveKeyboard");
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var keyboard = System.Windows.Forms.Application.OpenForms.OfType<Form_Keyboard>().FirstOrDefault();
+                if (keyboard == null)
+                    return;
+                timer.Stop();
+                ((System.Windows.Forms.Button)keyboard.Controls.Find("key_s", true)[0]).PerformClick();
+                ((System.Windows.Forms.Button)keyboard.Controls.Find("btnEnter", true)[0]).PerformClick();
+            };
+            try
+            {
+                timer.Start();
+                var typed = KeyboardData.KeyboardNew("Tea");
+
+                Assert.Equal("Teas", typed[true]);
+            }
+            finally
+            {
+                timer.Dispose();
+                store.Write(false, "ActiveKeyboard");
             }
         }
 
