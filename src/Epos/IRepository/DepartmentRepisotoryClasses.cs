@@ -4,7 +4,6 @@ namespace IRepository.DepartmentRepisotoryClasses
 {
     public interface IRepisotoryDepartment
     {
-        Task<IEnumerable<DepartmentClass>> GetAllDepartment();
         Task<int> Insert(DepartmentClass _Dep);
         Task<int> Update(DepartmentClass _Dep);
         Task<int> Delete(DepartmentClass _Dep);

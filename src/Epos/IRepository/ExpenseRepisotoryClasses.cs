@@ -4,7 +4,6 @@ namespace IRepository.ExpenseRepisotoryClasses
 {
     public interface IRepisotoryExpenses
     {
-        Task<List<SetupExpense>> GetAll();
         Task<ExpenseDetails> GetAllD(int _ExpID);
         Task<int> Insert(SetupExpense _SetupExpense);
         Task<int> Update(SetupExpense _SetupExpense);

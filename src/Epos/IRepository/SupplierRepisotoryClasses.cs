@@ -4,7 +4,6 @@ namespace IRepository.SupplierRepisotoryClasses
 {
     public interface IRepisotorySupplier
     {
-        Task<IEnumerable<SupplierClass>> GetAll();
         Task<int> Insert(SupplierClass _Supplier);
         Task<int> Update(SupplierClass _Supplier);
     }

@@ -8,7 +8,6 @@ namespace IRepository.SettingsRepistoryClasses.TextFilesRepisotoryClasses
         string Read(string _loc, string type);
         bool ReadBool(string _loc);
         bool ReadBol(string _loc);
-        bool ReadBoolSet(string _loc);
         double ReadDouble(string _loc);
         int ReadInt(string _loc);
     }
