@@ -76,6 +76,12 @@ namespace DataModel.DialogBoxes_Classes
             Bind(cmbSupplier, "EditValue", "SupplierID", DataSourceUpdateMode.OnPropertyChanged);
             Bind(cmbDep, "EditValue", "DID", DataSourceUpdateMode.OnPropertyChanged);
             Bind(cmbVatTypes, "SelectedValue", "VatTypeID", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(trackWidth, "Value", "Width", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(trackHeight, "Value", "Height", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(trackFont, "Value", "FontSize", DataSourceUpdateMode.OnPropertyChanged);
+            Bind(lblWidth, "Text", "Width", DataSourceUpdateMode.Never);
+            Bind(lblHeight, "Text", "Height", DataSourceUpdateMode.Never);
+            Bind(lblFont, "Text", "FontSize", DataSourceUpdateMode.Never);
 
             // Simple bindings under Mono do not follow PropertyChanged, so the boxes that only show
             // a property are read again whenever the product reports a change to it.
@@ -138,9 +144,11 @@ namespace DataModel.DialogBoxes_Classes
         {
             try
             {
+                // Filling the list selects its first row, so the product's own choice is kept first.
+                var sid = _Products.SupplierID;
                 var _RepSupplier = new SupplierData();
                 cmbSupplier.Properties.DataSource = (await _RepSupplier.GetAll()).ToList();
-                cmbSupplier.EditValue = _Products.SupplierID;
+                cmbSupplier.EditValue = sid;
             }
             catch
             {
@@ -152,9 +160,10 @@ namespace DataModel.DialogBoxes_Classes
         {
             try
             {
+                var sid = _Products.DID;
                 var _RepDepartment = new DepartmentData();
                 cmbDep.Properties.DataSource = (await _RepDepartment.GetAllDepartment()).ToList();
-                cmbDep.EditValue = _Products.DID;
+                cmbDep.EditValue = sid;
             }
             catch
             {
@@ -166,9 +175,10 @@ namespace DataModel.DialogBoxes_Classes
         {
             try
             {
+                var vid = _Products.VatTypeID;
                 var _RepVatType = new VatTypeData();
                 cmbVatTypes.DataSource = (await _RepVatType.GetAllVatTypes()).ToList();
-                cmbVatTypes.SelectedValue = _Products.VatTypeID;
+                cmbVatTypes.SelectedValue = vid;
             }
             catch
             {

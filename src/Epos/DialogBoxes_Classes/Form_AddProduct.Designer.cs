@@ -361,7 +361,7 @@ namespace DataModel.DialogBoxes_Classes
             btn9.Name = "btn9";
             btn9.Size = new Size(124, 43);
             btn9.TabIndex = 0;
-            btn9.Text = "Detail";
+            btn9.Text = "Prices";
             btn9.UseVisualStyleBackColor = false;
             btn9.Click += btn9_Click;
             // 
@@ -1383,7 +1383,7 @@ namespace DataModel.DialogBoxes_Classes
             // 
             trackWidth.LargeChange = 1;
             trackWidth.Location = new Point(120, 20);
-            trackWidth.Maximum = 400;
+            trackWidth.Maximum = 1000;
             trackWidth.Name = "trackWidth";
             trackWidth.Size = new Size(500, 30);
             trackWidth.TabIndex = 1;
@@ -1413,7 +1413,7 @@ namespace DataModel.DialogBoxes_Classes
             // 
             trackHeight.LargeChange = 1;
             trackHeight.Location = new Point(120, 70);
-            trackHeight.Maximum = 400;
+            trackHeight.Maximum = 1000;
             trackHeight.Name = "trackHeight";
             trackHeight.Size = new Size(500, 30);
             trackHeight.TabIndex = 4;
@@ -1443,7 +1443,7 @@ namespace DataModel.DialogBoxes_Classes
             // 
             trackFont.LargeChange = 1;
             trackFont.Location = new Point(120, 120);
-            trackFont.Maximum = 72;
+            trackFont.Maximum = 100;
             trackFont.Name = "trackFont";
             trackFont.Size = new Size(500, 30);
             trackFont.TabIndex = 7;

@@ -19,15 +19,15 @@ namespace DataModel.Usercontrols_Classes
 
             lblName.Dock = DockStyle.Fill;
             lblName.TextAlign = ContentAlignment.MiddleCenter;
-            lblName.Font = new Font("Segoe UI", 12F, FontStyle.Bold);
 
             lblPrice.Dock = DockStyle.Bottom;
             lblPrice.Height = 36;
             lblPrice.TextAlign = ContentAlignment.MiddleCenter;
-            lblPrice.Font = new Font("Segoe UI", 12F, FontStyle.Bold);
 
             Controls.Add(lblName);
             Controls.Add(lblPrice);
+            // The labels take this font until ProductFont or ProductPriceFont gives them their own.
+            Font = new Font("Segoe UI", 12F, FontStyle.Bold);
             BackColor = Color.White;
             BorderStyle = BorderStyle.FixedSingle;
             Size = new Size(188, 136);
