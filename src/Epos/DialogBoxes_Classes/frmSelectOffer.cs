@@ -27,9 +27,9 @@ namespace DataModel.DialogBoxes_Classes
                     chkOffers.Items.Add(offer);
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                MessageBox.Show(this, ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
             }
         }
 
