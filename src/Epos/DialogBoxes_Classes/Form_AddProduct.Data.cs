@@ -85,11 +85,8 @@ namespace DataModel.DialogBoxes_Classes
 
             // Simple bindings under Mono do not follow PropertyChanged, so the boxes that only show
             // a property are read again whenever the product reports a change to it.
-            if (_Products is INotifyPropertyChanged changes)
-            {
-                changes.PropertyChanged -= _Products_PropertyChanged;
-                changes.PropertyChanged += _Products_PropertyChanged;
-            }
+            _Products.PropertyChanged -= _Products_PropertyChanged;
+            _Products.PropertyChanged += _Products_PropertyChanged;
 
             // The rate box is copied into the product only by button7, so it is filled once here.
             txtVat.Text = _Products.Vat.ToString("N2");
