@@ -1,10 +1,14 @@
 using System;
-using System.Drawing;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Common.ProductCategoryClasses;
 using Common.ProductsClasses;
 using DataModel.DialogBoxes_Classes;
+using DataModel.Product_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
+using IRepository.ProductRepisotoryClasses;
 using Xunit;
 
 namespace Epos.Tests
@@ -20,13 +24,21 @@ namespace Epos.Tests
         static void WithForm(Product product, bool inclusive, Action<Form_AddProduct> test)
         {
             new ReadWriteData().Write(inclusive, "ActiveInclusive");
-            using (Form_AddProduct form = new Form_AddProduct())
+            try
             {
-                form._Products = product;
-                form.Show();
-                Application.DoEvents();
-                test(form);
-                form.Close();
+                using (Form_AddProduct form = new Form_AddProduct())
+                {
+                    form._Products = product;
+                    form.Show();
+                    Application.DoEvents();
+                    test(form);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                // Back to the setting's default, inclusive prices.
+                new ReadWriteData().Write(true, "ActiveInclusive");
             }
         }
 
@@ -47,21 +59,40 @@ namespace Epos.Tests
         static void Run(Form_AddProduct form, string handler) =>
             typeof(Form_AddProduct).GetMethod(handler, Own).Invoke(form, new object[] { null, EventArgs.Empty });
 
-        [Fact]
-        public void OpensWithItsResourcesShowingTheProductAndCloses()
+        class ProductList : IRepisotoryProductListEvents
         {
-            new ReadWriteData().Write(true, "ActiveInclusive");
-            using (Form_AddProduct form = new Form_AddProduct())
+            public event EventHandler AddProductEvent;
+            public event EventHandler EditProductEvent;
+            public event EventHandler DeleteProductEvent;
+
+            public void Edit() => EditProductEvent(this, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ProductListOpensTheDialogWithItsResourcesOnItsProductAndCloses()
+        {
+            Product product = new Product { ProductName = "Tea", Retail = 2.5 };
+            ProductList list = new ProductList();
+            new ProductEventData(list, new ProductCategory(), product, new List<ProductPosition>());
+            Form_AddProduct shown = null;
+            string[] boxes = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
             {
-                form._Products = new Product { ProductName = "Tea", Retail = 2.5 };
-                form.Show();
-                Application.DoEvents();
-                Assert.NotNull(Field<Button>(form, "button1").Image);
-                Assert.Equal("Tea", Box(form, "txtProductName"));
-                Assert.Equal("2.50", Box(form, "txtRetail"));
-                Run(form, "button1_Click");
-                Assert.False(form.Visible);
-            }
+                shown = Application.OpenForms.OfType<Form_AddProduct>().FirstOrDefault();
+                if (shown != null)
+                {
+                    timer.Stop();
+                    boxes = new[] { Box(shown, "txtProductName"), Box(shown, "txtRetail") };
+                    Run(shown, "button1_Click");
+                }
+            };
+            timer.Start();
+            list.Edit();
+            Assert.Same(product, shown._Products);
+            Assert.NotNull(Field<Button>(shown, "button1").Image);
+            Assert.Equal(new[] { "Tea", "2.50" }, boxes);
+            Assert.True(shown.IsDisposed);
         }
 
         [Fact]
