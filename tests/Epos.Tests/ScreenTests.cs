@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CalsaRaFood.User_Controls;
 using Common.CustomerClasses;
@@ -152,6 +153,31 @@ namespace Epos.Tests
                 form.ShowDialog();
 
                 Assert.Equal(expected, form.YesNO);
+            }
+        }
+
+        [Fact]
+        public void Keyboard_types_into_the_supplier_box_it_was_opened_from()
+        {
+            new ReadWriteData().Write(true, "ActiveKeyboard");
+            try
+            {
+                using (Form_AddSupplier form = new Form_AddSupplier { _Supplier = new SupplierClass() })
+                {
+                    form.Show();
+                    TextBox code = Find<TextBox>(form, "txtSupCode");
+                    WhenShown<Form_Keyboard>(kb =>
+                    {
+                        foreach (string k in new[] { "a", "Caps", "B", "Space", "C", "Back", "Enter" }) { Key(kb, k).PerformClick(); }
+                    });
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code, new object[] { EventArgs.Empty });
+
+                    Assert.Equal("aB ", code.Text);
+                }
+            }
+            finally
+            {
+                new ReadWriteData().Write(false, "ActiveKeyboard");
             }
         }
 
