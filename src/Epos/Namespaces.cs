@@ -9,7 +9,6 @@ namespace DataModel.PrintingModel_Classes { }
 namespace DataModel.Reports.CustomReport { }
 namespace DataModel.Repository { }
 namespace DataModel.SubCategory_Classes { }
-namespace DataModel.Usercontrols_Classes { }
 namespace DataModel.Visual_Data_Classes { }
 namespace DataModel.VisualProductSizes_Data_Classes { }
 namespace DataModel.VuochersDataModel { }
