@@ -14,8 +14,8 @@ namespace Common.ExpensesClasses
         public int ExpenseDetailID { get; set; }
         public int ExpenseID { get; set; }
         public int UserID { get; set; }
+        [Required(ErrorMessage = "Enter the reason")]
         public string Reason { get; set; }
-        [Range(0.01, double.MaxValue, ErrorMessage = "Enter the amount")]
         public double Amount { get; set; }
     }
 }

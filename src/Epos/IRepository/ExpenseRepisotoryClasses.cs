@@ -7,6 +7,7 @@ namespace IRepository.ExpenseRepisotoryClasses
         Task<ExpenseDetails> GetAllD(int _ExpID);
         Task<int> Insert(SetupExpense _SetupExpense);
         Task<int> Update(SetupExpense _SetupExpense);
+        Task<int> Delete(SetupExpense _SetupExpense);
         Task<int> Insert(ExpenseDetails _ExpenseDetail);
         Task<int> Update(ExpenseDetails _ExpenseDetail);
     }

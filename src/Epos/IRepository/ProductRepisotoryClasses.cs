@@ -5,6 +5,8 @@ namespace IRepository.ProductRepisotoryClasses
 {
     public interface IRepisotoryProduct
     {
+        Task<int> Insert(Product _Product);
+        Task<int> Update(Product _Product);
         Task<int> Delete(Product _Product);
         Task<int> PriceChange(Product _Product);
         Task<RandomBarcode> GetAllRandomBarcodeNew();
