@@ -265,7 +265,7 @@ namespace Epos.Tests
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                var keyboard = System.Windows.Forms.Application.OpenForms.OfType<Form_Keyboard>().FirstOrDefault();
+                var keyboard = System.Windows.Forms.Application.OpenForms.OfType<Form_Keyboard>().FirstOrDefault(f => f.Visible);
                 if (keyboard == null)
                     return;
                 timer.Stop();
