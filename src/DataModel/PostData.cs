@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common;
 using DataModel.DialogBoxes_Classes;
+using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
 using Newtonsoft.Json;
 
 namespace DataModel;
@@ -30,7 +31,7 @@ public static class PostData
             if (_postcode != string.Empty)
             {
                 // Spaces are encoded as %20 and results are restricted to the UK.
-                Root root = JsonConvert.DeserializeObject<Root>(await WebRequest("https://maps.googleapis.com/maps/api/geocode/json?components=postal_code:" + _postcode?.Replace(" ", "%20") + "|country:UK&key=" + _Api));
+                Root root = JsonConvert.DeserializeObject<Root>(await WebRequest(new ReadWriteData().Read("GeocodeUrl", "GeocodeUrl") + "?components=postal_code:" + _postcode?.Replace(" ", "%20") + "|country:UK&key=" + _Api));
                 // The door number prompt appears once per result, and only the last result's
                 // answer is returned; cancelling that last prompt returns an empty string.
                 foreach (Result _r in root.results)

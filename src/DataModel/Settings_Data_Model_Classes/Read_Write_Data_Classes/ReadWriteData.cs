@@ -392,6 +392,10 @@ namespace DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes
                     {
                         ReadLine = "http://salesapi.example/public/api/";
                     }
+                    else if (type == "GeocodeUrl")
+                    {
+                        ReadLine = "https://maps.googleapis.com/maps/api/geocode/json";
+                    }
                     else if (type == "StartCode")
                     {
                         ReadLine = "20";
@@ -769,6 +773,11 @@ new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocum
                 }
                 if (!System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
                 {
+                    // The scale's baud rate has its default under "Baud".
+                    if (_loc == "BaudRate")
+                    {
+                        return Convert.ToInt32(Read(_loc, "Baud"));
+                    }
                     using (System.IO.StreamWriter file = new System.IO.StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments)
                         + "\\Files\\" + _loc))
                     {
