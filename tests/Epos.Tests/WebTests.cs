@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -20,6 +21,19 @@ namespace Epos.Tests
         static string SettingPath(string name)
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + name;
+        }
+
+        /// <summary>
+        /// Brings the look-up's continuations back to the test's thread, which pumps them with its messages.
+        /// </summary>
+        private sealed class UiThread : SynchronizationContext
+        {
+            public readonly BlockingCollection<Tuple<SendOrPostCallback, object>> Posted = new BlockingCollection<Tuple<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Posted.Add(Tuple.Create(d, state));
+            }
         }
 
         /// <summary>
@@ -53,13 +67,16 @@ namespace Epos.Tests
                         }
                     };
                     answer.Start();
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                    var ui = new UiThread();
+                    SynchronizationContext.SetSynchronizationContext(ui);
                     Task<string> address = PostData.GetAddress(postcode, "test-key", null);
                     for (int i = 0; i < 500 && !address.IsCompleted; i++)
                     {
                         Application.DoEvents();
-                        Thread.Sleep(10);
+                        if (ui.Posted.TryTake(out var post, 10))
+                            post.Item1(post.Item2);
                     }
+                    SynchronizationContext.SetSynchronizationContext(null);
                     doorAsked = asked;
                     others = other;
                     return address.IsCompleted ? address.Result : "(no answer)";
