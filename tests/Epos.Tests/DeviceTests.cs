@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
@@ -113,13 +112,14 @@ namespace Epos.Tests
                     await SerialPortData.BarcodePort((s, e) => read = ((SerialPort)s).ReadExisting());
 
                     Assert.True(SerialStandIn.RaiseDataReceived(() => SerialPortData.BarcodePortt));
-                    Assert.Equal("5012345678900", read.Trim());
+                    Assert.Equal("5012345678900", read?.Trim());
 
                     // "NA" (no scanner) leaves the open port as it is.
                     store.Write("NA", "BarcodePort");
                     SerialPort before = SerialPortData.BarcodePortt;
                     await SerialPortData.BarcodePort((s, e) => { });
                     Assert.Same(before, SerialPortData.BarcodePortt);
+                    Assert.True(before.IsOpen);
                 }
                 finally
                 {
