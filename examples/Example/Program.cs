@@ -16,6 +16,7 @@ namespace Example
             AnalyserJob.Run();
             MudJob.Run();
             DalviDorJob.Run();
+            PosJob.Run();
         }
 
         static void ClinicUsers()
