@@ -1,0 +1,177 @@
+// Stand-in for SQL Server's System.Data.SqlClient.SqlConnection: SQL Server can't be had here, so this hands on to a local MariaDB through MySqlConnector.
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using MySqlConnector;
+
+namespace System.Data.SqlClient
+{
+    /// <summary>
+    /// Takes the SQL Server connection string the program keeps (Data Source, Initial Catalog,
+    /// User ID, Password) and opens the same database on MariaDB.
+    /// </summary>
+    public class SqlConnection : DbConnection
+    {
+        // Declared parameter names of each stored procedure, per database, read once from
+        // information_schema.parameters.
+        static readonly ConcurrentDictionary<string, List<string>> _procParameters =
+            new ConcurrentDictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+
+        string _connectionString = string.Empty;
+
+        internal MySqlConnection Inner { get; } = new MySqlConnection();
+
+        internal SqlTransaction CurrentTransaction { get; set; }
+
+        public SqlConnection()
+        {
+        }
+
+        public SqlConnection(string connectionString)
+        {
+            ConnectionString = connectionString;
+        }
+
+        public override string ConnectionString
+        {
+            get { return _connectionString; }
+            set
+            {
+                _connectionString = value ?? string.Empty;
+                Inner.ConnectionString = ToMariaDb(_connectionString);
+            }
+        }
+
+        public override string Database => Inner.Database;
+
+        public override string DataSource => Inner.DataSource;
+
+        public override string ServerVersion => Inner.ServerVersion;
+
+        public override ConnectionState State => Inner.State;
+
+        public override void ChangeDatabase(string databaseName) => Inner.ChangeDatabase(databaseName);
+
+        public override void Open()
+        {
+            try
+            {
+                Inner.Open();
+            }
+            catch (MySqlException ex)
+            {
+                throw new SqlException(ex);
+            }
+        }
+
+        public override void Close() => Inner.Close();
+
+        public new SqlTransaction BeginTransaction() => BeginTransaction(IsolationLevel.Unspecified);
+
+        public new SqlTransaction BeginTransaction(IsolationLevel isolationLevel)
+        {
+            CurrentTransaction = new SqlTransaction(this, Inner.BeginTransaction(isolationLevel));
+            return CurrentTransaction;
+        }
+
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => BeginTransaction(isolationLevel);
+
+        public new SqlCommand CreateCommand() => new SqlCommand { Connection = this };
+
+        protected override DbCommand CreateDbCommand() => CreateCommand();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                Inner.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The parameter names a stored procedure declares, in order; empty when it has none.
+        /// </summary>
+        internal List<string> ProcedureParameters(string procedure)
+        {
+            return _procParameters.GetOrAdd(Inner.Database + "." + procedure, key =>
+            {
+                var names = new List<string>();
+                using (var cmd = new MySqlCommand(
+                    "SELECT PARAMETER_NAME FROM information_schema.parameters WHERE SPECIFIC_SCHEMA = DATABASE() " +
+                    "AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' AND PARAMETER_NAME IS NOT NULL ORDER BY ORDINAL_POSITION",
+                    Inner, CurrentTransaction?.Inner))
+                {
+                    cmd.Parameters.AddWithValue("@name", procedure);
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        while (reader.Read())
+                            names.Add(reader.GetString(0));
+                    }
+                }
+                return names;
+            });
+        }
+
+        /// <summary>
+        /// "Data Source=.;Initial Catalog=X;User ID=u;Password=p" becomes
+        /// "Server=localhost;Database=X;User ID=u;Password=p". A named instance ("host\SQLEXPRESS")
+        /// is dropped and "host,port" gives the port. Windows authentication signs in as the
+        /// current system user.
+        /// </summary>
+        static string ToMariaDb(string connectionString)
+        {
+            var source = new DbConnectionStringBuilder { ConnectionString = connectionString };
+            var target = new MySqlConnectionStringBuilder();
+            foreach (string key in source.Keys)
+            {
+                string value = Convert.ToString(source[key]);
+                switch (key.Replace(" ", "").ToLowerInvariant())
+                {
+                    case "datasource":
+                    case "server":
+                    case "address":
+                    case "addr":
+                    case "networkaddress":
+                        string host = value.StartsWith("tcp:", StringComparison.OrdinalIgnoreCase) ? value.Substring(4) : value;
+                        int comma = host.IndexOf(',');
+                        if (comma >= 0)
+                        {
+                            target.Port = uint.Parse(host.Substring(comma + 1).Trim());
+                            host = host.Substring(0, comma);
+                        }
+                        int slash = host.IndexOf('\\');
+                        if (slash >= 0)
+                            host = host.Substring(0, slash);
+                        if (host == "." || host == "" || host.Equals("(local)", StringComparison.OrdinalIgnoreCase))
+                            host = "localhost";
+                        target.Server = host;
+                        break;
+                    case "initialcatalog":
+                    case "database":
+                        target.Database = value;
+                        break;
+                    case "userid":
+                    case "uid":
+                    case "user":
+                        target.UserID = value;
+                        break;
+                    case "password":
+                    case "pwd":
+                        target.Password = value;
+                        break;
+                    case "integratedsecurity":
+                    case "trusted_connection":
+                        if (value.Equals("true", StringComparison.OrdinalIgnoreCase) || value.Equals("sspi", StringComparison.OrdinalIgnoreCase) || value.Equals("yes", StringComparison.OrdinalIgnoreCase))
+                            target.UserID = Environment.UserName;
+                        break;
+                    case "connecttimeout":
+                    case "connectiontimeout":
+                    case "timeout":
+                        target.ConnectionTimeout = uint.Parse(value);
+                        break;
+                }
+            }
+            return target.ConnectionString;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for SQL Server's System.Data.SqlClient.SqlException: carries the MariaDB server's error.
+using System.Data.Common;
+using MySqlConnector;
+
+namespace System.Data.SqlClient
+{
+    /// <summary>
+    /// The error the database server sent back; Number is the server's error number.
+    /// </summary>
+    public sealed class SqlException : DbException
+    {
+        internal SqlException(MySqlException inner)
+            : base(inner.Message, inner)
+        {
+            Number = inner.Number;
+        }
+
+        internal SqlException(string message, int number)
+            : base(message)
+        {
+            Number = number;
+        }
+
+        public int Number { get; }
+    }
+}
