@@ -165,15 +165,19 @@ namespace System.Data.SqlClient
             foreach (MySqlParameter parameter in _inner.Parameters)
             {
                 string name = parameter.ParameterName.TrimStart('@', '?');
-                string match = declared.FirstOrDefault(d => string.Equals(d, name, StringComparison.OrdinalIgnoreCase));
-                if (match == null)
+                var match = declared.FirstOrDefault(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
+                if (match.Name == null)
                     throw new SqlException(string.Format("@{0} is not a parameter for procedure {1}.", name, procedure), 8145);
-                parameter.ParameterName = match;
+                parameter.ParameterName = match.Name;
+                // MariaDB takes an OUT parameter only through a variable, which MySqlConnector
+                // uses for parameters marked as output.
+                if (match.IsOutput && parameter.Direction == ParameterDirection.Input)
+                    parameter.Direction = ParameterDirection.InputOutput;
             }
-            foreach (string name in declared)
+            foreach (var declaredParameter in declared)
             {
-                if (!_inner.Parameters.Contains(name))
-                    _inner.Parameters.AddWithValue(name, DBNull.Value);
+                if (!_inner.Parameters.Contains(declaredParameter.Name))
+                    _inner.Parameters.AddWithValue(declaredParameter.Name, DBNull.Value);
             }
         }
     }

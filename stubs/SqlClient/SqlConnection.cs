@@ -13,10 +13,10 @@ namespace System.Data.SqlClient
     /// </summary>
     public class SqlConnection : DbConnection
     {
-        // Declared parameter names of each stored procedure, per database, read once from
-        // information_schema.parameters.
-        static readonly ConcurrentDictionary<string, List<string>> _procParameters =
-            new ConcurrentDictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+        // Declared parameters of each stored procedure (name, and whether it is OUT or INOUT), per
+        // database, read once from information_schema.parameters.
+        static readonly ConcurrentDictionary<string, List<(string Name, bool IsOutput)>> _procParameters =
+            new ConcurrentDictionary<string, List<(string Name, bool IsOutput)>>(StringComparer.OrdinalIgnoreCase);
 
         string _connectionString = string.Empty;
 
@@ -89,15 +89,15 @@ namespace System.Data.SqlClient
         }
 
         /// <summary>
-        /// The parameter names a stored procedure declares, in order; empty when it has none.
+        /// The parameters a stored procedure declares, in order; empty when it has none.
         /// </summary>
-        internal List<string> ProcedureParameters(string procedure)
+        internal List<(string Name, bool IsOutput)> ProcedureParameters(string procedure)
         {
             return _procParameters.GetOrAdd(Inner.Database + "." + procedure, key =>
             {
-                var names = new List<string>();
+                var names = new List<(string Name, bool IsOutput)>();
                 using (var cmd = new MySqlCommand(
-                    "SELECT PARAMETER_NAME FROM information_schema.parameters WHERE SPECIFIC_SCHEMA = DATABASE() " +
+                    "SELECT PARAMETER_NAME, PARAMETER_MODE FROM information_schema.parameters WHERE SPECIFIC_SCHEMA = DATABASE() " +
                     "AND SPECIFIC_NAME = @name AND ROUTINE_TYPE = 'PROCEDURE' AND PARAMETER_NAME IS NOT NULL ORDER BY ORDINAL_POSITION",
                     Inner, CurrentTransaction?.Inner))
                 {
@@ -105,7 +105,7 @@ namespace System.Data.SqlClient
                     using (var reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
-                            names.Add(reader.GetString(0));
+                            names.Add((reader.GetString(0), reader.GetString(1) != "IN"));
                     }
                 }
                 return names;
