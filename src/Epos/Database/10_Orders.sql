@@ -21,7 +21,7 @@ CREATE TABLE IF NOT EXISTS tblOrder (
     `Discount` DOUBLE NULL,
     `DiscountAmount` DOUBLE NULL,
     `FitterName` VARCHAR(255) NULL,
-    `FittingDate` DATETIME NULL,
+    `FittingDate` VARCHAR(255) NULL,
     `HourTime` VARCHAR(255) NULL,
     `IsFitterCollect` TINYINT(1) NULL,
     `JobID` INT NULL,
@@ -81,7 +81,7 @@ CREATE TABLE IF NOT EXISTS tblOrderDetails (
     `OfferPer` DOUBLE NULL,
     `OfferPerDis` DOUBLE NULL,
     `OfferQty` DOUBLE NULL,
-    `OfferTime` VARCHAR(255) NULL,
+    `OfferTime` INT NULL,
     `OldDis` DOUBLE NULL,
     `OrderID` INT NULL,
     `Price` DOUBLE NULL,
@@ -94,7 +94,7 @@ CREATE TABLE IF NOT EXISTS tblOrderDetails (
     `SerialNo` VARCHAR(255) NULL,
     `SizeID` INT NULL,
     `StockID` INT NULL,
-    `Token` VARCHAR(255) NULL,
+    `Token` INT NULL,
     `Total` DOUBLE NULL,
     `UnitPrice` DOUBLE NULL,
     `Vat` DOUBLE NULL,
@@ -180,9 +180,10 @@ CREATE TABLE IF NOT EXISTS tblCardDetails (
     `ID` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     `OrderID` INT NULL,
     `IsRefund` TINYINT(1) NULL,
-    `CardNo` VARCHAR(255) NULL,
-    `CardType` VARCHAR(255) NULL,
     `AuthCode` VARCHAR(255) NULL,
+    `PaymethodCardNumber` VARCHAR(255) NULL,
+    `dateOfExpiry` VARCHAR(255) NULL,
+    `transactionType` VARCHAR(255) NULL,
     `Amount` DOUBLE NULL
 );
 
@@ -260,7 +261,7 @@ CREATE TABLE IF NOT EXISTS tblVerifoneDetails (
     `TokenID` TEXT NULL,
     `TokenRegistrationOnly` TEXT NULL,
     `TokenRegistrationResult` TEXT NULL,
-    `Total` DOUBLE NULL,
+    `Total` TEXT NULL,
     `TrainingMode` TEXT NULL,
     `TransactionCurrencyCode` TEXT NULL,
     `TxnDateTime` TEXT NULL,
@@ -360,7 +361,7 @@ CREATE TABLE IF NOT EXISTS tblStandOrderDetails (
     `OfferPer` DOUBLE NULL,
     `OfferPerDis` DOUBLE NULL,
     `OfferQty` DOUBLE NULL,
-    `OfferTime` VARCHAR(255) NULL,
+    `OfferTime` INT NULL,
     `OldDis` DOUBLE NULL,
     `OrderID` INT NULL,
     `Price` DOUBLE NULL,
@@ -371,7 +372,7 @@ CREATE TABLE IF NOT EXISTS tblStandOrderDetails (
     `Qty` DOUBLE NULL,
     `Refund` TINYINT(1) NULL,
     `StockID` INT NULL,
-    `Token` VARCHAR(255) NULL,
+    `Token` INT NULL,
     `Total` DOUBLE NULL,
     `UnitPrice` DOUBLE NULL,
     `Vat` DOUBLE NULL,
@@ -420,7 +421,7 @@ CREATE OR REPLACE PROCEDURE sp_Order(
     IN `DisDes` VARCHAR(500),
     IN `DisReasonID` INT,
     IN `FitterName` VARCHAR(500),
-    IN `FittingDate` DATETIME,
+    IN `FittingDate` VARCHAR(500),
     IN `From` DATETIME,
     IN `HourTime` VARCHAR(500),
     IN `ID` INT,
@@ -444,7 +445,7 @@ CREATE OR REPLACE PROCEDURE sp_Order(
     IN `OfferPer` DOUBLE,
     IN `OfferPerDis` DOUBLE,
     IN `OfferQty` DOUBLE,
-    IN `OfferTime` VARCHAR(500),
+    IN `OfferTime` INT,
     IN `OldDis` DOUBLE,
     INOUT `OrderDetailID` INT,
     IN `OrderDetID` INT,
@@ -479,7 +480,7 @@ CREATE OR REPLACE PROCEDURE sp_Order(
     IN `TableName` VARCHAR(500),
     IN `TeeTime` VARCHAR(500),
     IN `To` DATETIME,
-    IN `Token` VARCHAR(500),
+    IN `Token` INT,
     IN `Total` DOUBLE,
     IN `TotalAmt` DOUBLE,
     IN `TotalPaid` DOUBLE,
@@ -581,7 +582,7 @@ BEGIN
     -- Token lines of an order (one line when OrderDetID is set).
     ELSEIF id1 = 48 THEN
         SELECT d.* FROM tblOrderDetails d WHERE d.OrderID = OrderID AND (IFNULL(OrderDetID, 0) = 0 OR d.OrderDetailID = OrderDetID)
-            AND IFNULL(d.Token, '') <> '' ORDER BY d.OrderDetailID;
+            AND IFNULL(d.Token, 0) > 0 ORDER BY d.OrderDetailID;
     -- All lines of an order.
     ELSEIF id1 = 57 THEN
         SELECT d.*, d.Qty AS MainQty FROM tblOrderDetails d WHERE d.OrderID = OrderID ORDER BY d.OrderDetailID;
@@ -742,7 +743,7 @@ CREATE OR REPLACE PROCEDURE sp_OrderStand(
     IN `OfferPer` DOUBLE,
     IN `OfferPerDis` DOUBLE,
     IN `OfferQty` DOUBLE,
-    IN `OfferTime` VARCHAR(500),
+    IN `OfferTime` INT,
     IN `OldDis` DOUBLE,
     INOUT `OrderDetailID` INT,
     INOUT `OrderID` INT,
@@ -766,7 +767,7 @@ CREATE OR REPLACE PROCEDURE sp_OrderStand(
     IN `StatusID` INT,
     IN `StockID` INT,
     IN `TableName` VARCHAR(500),
-    IN `Token` VARCHAR(500),
+    IN `Token` INT,
     IN `Total` DOUBLE,
     IN `TotalAmt` DOUBLE,
     IN `TotalPaid` DOUBLE,
@@ -862,9 +863,8 @@ BEGIN
         SET ID = LAST_INSERT_ID();
     -- Payments given back on an order's refunds.
     ELSEIF id1 = 6 THEN
-        SELECT s.*, p.PayMethod, r.ID AS RefundID, r.Reason, r.RefundTime
+        SELECT s.SplitID AS ID, s.OrderID AS RefundOrderID, s.PaymentID, p.PayMethod, s.Amount
         FROM tblSplitPayment s LEFT JOIN tblPaymentType p ON p.PayID = s.PaymentID
-        LEFT JOIN tblRefund r ON r.ID = (SELECT MAX(r2.ID) FROM tblRefund r2 WHERE r2.OrderID = s.OrderID)
         WHERE s.OrderID = RefundOrderID AND s.Refund = 1 ORDER BY s.SplitID;
     END IF;
 END//
