@@ -45,7 +45,7 @@ BEGIN
         DELETE FROM tblUsers WHERE tblUsers.UserID = UserID;
     -- The user a password belongs to.
     ELSEIF id1 = 4 THEN
-        SELECT u.UserID, u.UserName, u.GroupID, u.Wage FROM tblUsers u WHERE u.Password = Password LIMIT 1;
+        SELECT u.UserID, u.UserName, u.Password, u.GroupID, u.Wage FROM tblUsers u WHERE u.Password = Password LIMIT 1;
     END IF;
 END//
 

@@ -1,0 +1,62 @@
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using Dapper;
+using Data.DB_Connection_Helper_Classes;
+using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
+
+namespace Epos.Tests
+{
+    /// <summary>
+    /// The data tests' own rows in the local MariaDB (database NewRetailDer from src/Epos/Database):
+    /// each test adds what it needs and reads back what the program wrote, through the program's
+    /// connection string.
+    /// </summary>
+    static class Db
+    {
+        public static int Insert(string sql, object values = null)
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+                return db.ExecuteScalar<int>(sql + "; SELECT LAST_INSERT_ID();", values);
+        }
+
+        public static T Scalar<T>(string sql, object values = null)
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+                return db.ExecuteScalar<T>(sql, values);
+        }
+
+        public static int Product(double stockOnHand, params int[] batches)
+        {
+            int productID = Insert("INSERT INTO tblProducts (Description, Retail, StockOnHand) VALUES ('Test item', 2, @stockOnHand)", new { stockOnHand });
+            foreach (int stock in batches)
+                Insert("INSERT INTO tblStock (ProductID, Stock) VALUES (@productID, @stock)", new { productID, stock });
+            return productID;
+        }
+
+        public static int[] Batches(int productID)
+        {
+            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+                return db.Query<int>("SELECT Stock FROM tblStock WHERE ProductID = @productID ORDER BY ID", new { productID }).ToArray();
+        }
+
+        public static int Customer(bool activePoints = false, double points = 0, double creditAmount = 0)
+        {
+            return Insert("INSERT INTO tblCustomer (Name, ActivePoints, Points, CreditAmount) VALUES ('Test customer', @activePoints, @points, @creditAmount)",
+                new { activePoints, points, creditAmount });
+        }
+
+        /// <summary>
+        /// The till settings the sale, refund and cancellation read.
+        /// </summary>
+        public static void Settings(bool activeStock)
+        {
+            var settings = new ReadWriteData();
+            settings.ReadBool("ActiveStock");
+            settings.Write(activeStock, "ActiveStock");
+            settings.Write(100.0, "PoundInPoints");
+            settings.Write(1.0, "PointInPound");
+            settings.Write(1, "OrderNoStart");
+        }
+    }
+}
