@@ -55,5 +55,131 @@ namespace Epos.Tests
             // The caller's line still says what was sold.
             Assert.Equal(6, line.Qty);
         }
+
+        [Fact]
+        public async Task OrderWithoutPayments_IsSavedUpdatedAndDeleted()
+        {
+            var data = new OrderData();
+            var customer = new Customer { CustomerID = Db.Customer() };
+            var order = new Order { StatusID = 1, UserID = 1, CustomerID = customer.CustomerID, TotalAmt = 4 };
+            int orderID = await data.Insert(order, new BindingList<OrderDetail> { Line(0, 2, 2) }, customer);
+            Assert.Equal(2, Assert.Single(await data.GetAllOrdersDetail(orderID)).Qty);
+
+            order.OrderID = orderID;
+            order.TotalAmt = 9;
+            await data.Update(order, null, null, customer, null, 0, 0, "");
+            Assert.Equal(9, (await data.GetAllOrdersByOrderID(orderID)).TotalAmt);
+
+            await data.Delete(orderID, customer);
+            Assert.Null(await data.GetAllOrdersByOrderID(orderID));
+            Assert.Empty(await data.GetAllOrdersDetail(orderID));
+        }
+
+        [Fact]
+        public async Task StandingAndDeliveryOrders_AreKeptPerCustomer()
+        {
+            var data = new OrderData();
+            var customer = new Customer { CustomerID = Db.Customer(), ScheduleID = new List<int> { 1, 2 } };
+            var standing = new Order { CustomerID = customer.CustomerID, TotalAmt = 4 };
+            int standingID = await data.InsertStand(standing, new BindingList<OrderDetail> { Line(0, 2, 2) }, customer);
+            var delivery = new Order { CustomerID = customer.CustomerID, IsDelivery = true, DeliveryDate = "2026-01-31" };
+            int deliveryID = await data.InsertStand(delivery, new BindingList<OrderDetail> { Line(0, 1, 5) }, customer);
+
+            var kept = Assert.Single(await data.GetAllExistStOrders(customer.CustomerID));
+            Assert.Equal(standingID, kept.OrderID);
+            Assert.Equal("2026-01-31", Assert.Single(await data.GetAllExistDelOrders(customer.CustomerID)).DeliveryDate);
+            Assert.Equal(2, (await data.GetAllOrders(customer.CustomerID)).Count());
+            Assert.Equal(2, Assert.Single(await data.GetAllExistStOrderDetails(standingID)).Qty);
+
+            // Taken off both schedules, the standing order goes.
+            await data.DeleteStandOrd(new Order { OrderID = standingID, CustomerID = customer.CustomerID });
+            Assert.Empty(await data.GetAllExistStOrders(customer.CustomerID));
+            Assert.Equal(deliveryID, Assert.Single(await data.GetAllOrders(customer.CustomerID)).OrderID);
+        }
+
+        [Fact]
+        public async Task CancellingAnOrder_PutsStockAndAccountBackOnce()
+        {
+            Db.Settings(activeStock: true);
+            int productID = Db.Product(10, 5, 5);
+            var customer = new Customer { CustomerID = Db.Customer() };
+            // Two lines from the same batch, paid on the customer's account.
+            int orderID = await Sell(customer, new[] { Line(productID, 1, 2), Line(productID, 2, 2) }, new List<SplitPayment> { Pay(5, 6) });
+            Assert.Equal(new[] { 2, 5 }, Db.Batches(productID));
+            Assert.Equal(6, Db.Scalar<double>("SELECT CreditAmount FROM tblCustomer WHERE CustomerID = @id", new { id = customer.CustomerID }));
+
+            var order = new Order { OrderID = orderID, StatusID = 2, CustomerID = customer.CustomerID };
+            await new OrderData().CancelledOrder(order, new CancelOrderReason { OrderID = orderID, UserID = 1, Reason = "Test", CancelTime = "10:00" });
+
+            Assert.Equal(new[] { 5, 5 }, Db.Batches(productID));
+            Assert.Equal(10, Db.Scalar<double>("SELECT StockOnHand FROM tblProducts WHERE ProductID = @productID", new { productID }));
+            Assert.Equal(0, Db.Scalar<double>("SELECT CreditAmount FROM tblCustomer WHERE CustomerID = @id", new { id = customer.CustomerID }));
+            Assert.Equal(2, (await new OrderData().GetAllOrdersByOrderID(orderID)).StatusID);
+        }
+
+        [Fact]
+        public async Task Refunds_WholeAndPartial_PayBackAndRestock()
+        {
+            Db.Settings(activeStock: true);
+            int productID = Db.Product(10, 10);
+            var customer = new Customer { CustomerID = 0 };
+            var data = new OrderData();
+
+            int wholeID = await Sell(customer, new[] { Line(productID, 2, 3) }, new List<SplitPayment> { Pay(1, 6) });
+            var sold = await data.GetAllOrdersDetail(wholeID);
+            var whole = new Order { OrderID = wholeID, TotalAmt = 6, Reason = "Faulty", _Whole = true };
+            Assert.True(await data.Refund(whole, new BindingList<OrderDetail>(sold), new List<SplitPayment> { Pay(1, 6) }, customer, null, null, "") > 0);
+            Assert.Equal(new[] { 10 }, Db.Batches(productID));
+            Assert.Equal(6, Assert.Single(await data.GetAllRefundPayments(wholeID)).Amount);
+            Assert.Equal(2, (await data.GetAllOrdersByOrderID(wholeID)).RefundStatusID);
+
+            // One of three given back: a refund line of 1, the sold line keeps 2.
+            int partID = await Sell(customer, new[] { Line(productID, 3, 3) }, new List<SplitPayment> { Pay(1, 9) });
+            var line = Assert.Single(await data.GetAllOrdersDetail(partID));
+            line.MainQty = 3; line.Qty = 1; line.Total = 3; line.ActualQty = 2; line.ActualRTotal = 6;
+            var part = new Order { OrderID = partID, TotalAmt = 3, Reason = "Changed mind" };
+            await data.Refund(part, new BindingList<OrderDetail> { line }, new List<SplitPayment> { Pay(1, 3) }, customer, null, null, "");
+            Assert.Equal(new[] { 8 }, Db.Batches(productID));
+            Assert.Equal(1, Assert.Single(await data.GetAllOrdersDetailRef(partID)).Qty);
+            Assert.Equal(2, Assert.Single(await data.GetAllOrdersDetailNoRef(partID)).Qty);
+        }
+
+        [Fact]
+        public async Task CustomerLink_LinksTheOrderOrUndoesAllWhenPointsFallShort()
+        {
+            Db.Settings(activeStock: false);
+            var data = new OrderData();
+            int orderID = await Sell(new Customer(), new[] { Line(0, 1, 5) }, new List<SplitPayment> { Pay(1, 5) });
+            var customer = new Customer { CustomerID = Db.Customer() };
+            await data.UpdateCustomerLink(new Order { OrderID = orderID }, customer, await data.GetAllPayments(orderID), 0, null);
+            Assert.Equal(customer.CustomerID, (await data.GetAllOrdersByOrderID(orderID)).CustomerID);
+
+            // 100 points are worth 1.00, short of a 5.00 points payment: nothing is linked.
+            int pointsOrderID = await Sell(new Customer(), new[] { Line(0, 1, 5) }, new List<SplitPayment> { Pay(3, 5) });
+            var poor = new Customer { CustomerID = Db.Customer(true, 100), ActivePoints = true, Points = 100 };
+            Assert.Equal(0, await data.UpdateCustomerLink(new Order { OrderID = pointsOrderID }, poor, await data.GetAllPayments(pointsOrderID), 0, null));
+            Assert.Equal(0, (await data.GetAllOrdersByOrderID(pointsOrderID)).CustomerID);
+        }
+
+        [Fact]
+        public async Task WebSync_FlagsSentOrdersAndStatusChanges()
+        {
+            Db.Settings(activeStock: false);
+            var data = new OrderData();
+            int orderID = await Sell(new Customer(), new[] { Line(0, 1, 5) }, new List<SplitPayment> { Pay(2, 5) });
+            Assert.Contains(await data.GetAllWeb(), o => o.OrderID == orderID);
+            Assert.Single(await data.GetAllOrdDetWeb(orderID));
+            Assert.Single(await data.GetAllPayWeb(orderID));
+
+            await data.UpdateWeb(orderID);
+            Assert.DoesNotContain(await data.GetAllWeb(), o => o.OrderID == orderID);
+            Assert.DoesNotContain(await data.GetAllWebStatusUpd(), o => o.OrderID == orderID);
+
+            await data.UpdateCollectedStatus(new Order { OrderID = orderID }, true);
+            await data.CancelledOrder(new Order { OrderID = orderID, StatusID = 2 }, new CancelOrderReason { OrderID = orderID });
+            Assert.Contains(await data.GetAllWebStatusUpd(), o => o.OrderID == orderID);
+            await data.UpdateStatusWeb(orderID);
+            Assert.DoesNotContain(await data.GetAllWebStatusUpd(), o => o.OrderID == orderID);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Data;
-using System.Data.SqlClient;
+using System;
+using System.Data.Common;
 using System.Linq;
 using Dapper;
 using Data.DB_Connection_Helper_Classes;
@@ -14,15 +15,20 @@ namespace Epos.Tests
     /// </summary>
     static class Db
     {
+        // The Epos assembly's own System.Data.SqlClient.SqlConnection (the MariaDB stand-in); this
+        // project also sees System.Data's, so the name alone is ambiguous here.
+        static IDbConnection Open() =>
+            (DbConnection)Activator.CreateInstance(typeof(DataModel.SqlOperation).Assembly.GetType("System.Data.SqlClient.SqlConnection"), SqlCon.ReadCon());
+
         public static int Insert(string sql, object values = null)
         {
-            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            using (IDbConnection db = Open())
                 return db.ExecuteScalar<int>(sql + "; SELECT LAST_INSERT_ID();", values);
         }
 
         public static T Scalar<T>(string sql, object values = null)
         {
-            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            using (IDbConnection db = Open())
                 return db.ExecuteScalar<T>(sql, values);
         }
 
@@ -36,7 +42,7 @@ namespace Epos.Tests
 
         public static int[] Batches(int productID)
         {
-            using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
+            using (IDbConnection db = Open())
                 return db.Query<int>("SELECT Stock FROM tblStock WHERE ProductID = @productID ORDER BY ID", new { productID }).ToArray();
         }
 

@@ -558,6 +558,7 @@ namespace DataModel.Order_Data_Classes
                                             ProductID = item.ProductID
                                         }, transaction: tr);
                                         int stt = 0;
+                                        int left = item.Qty;
 
                                         // Worked case: Qty 5 with batches holding 3 and 4. The
                                         // first batch is emptied (3), leaving Qty 2. The second
@@ -566,7 +567,7 @@ namespace DataModel.Order_Data_Classes
                                         {
                                             // A batch with less stock than the remaining quantity
                                             // is emptied, and the loop moves on to the next batch.
-                                            if (item.Qty > itemSto.Stock)
+                                            if (left > itemSto.Stock)
                                             {
                                                 OrderStock ordSt = new OrderStock
                                                 {
@@ -586,10 +587,7 @@ namespace DataModel.Order_Data_Classes
                                                     Qty = itemSto.Stock
                                                 }, transaction: tr);
                                                 stt = stt + itemSto.Stock;
-                                                // This changes Qty on the caller's OrderDetail
-                                                // object. After the call, the line in _OrdDet holds
-                                                // the remaining quantity, not the quantity sold.
-                                                item.Qty = item.Qty - itemSto.Stock;
+                                                left = left - itemSto.Stock;
 
                                                 await db.ExecuteAsync("sp_Order", commandType: CommandType.StoredProcedure, param: new
                                                 {
@@ -599,7 +597,7 @@ namespace DataModel.Order_Data_Classes
                                                     PRef = 0
                                                 }, transaction: tr);
 
-                                                if (stt == item.Qty)
+                                                if (left == 0)
                                                     break;
                                                 else
                                                     continue;
@@ -617,7 +615,7 @@ namespace DataModel.Order_Data_Classes
                                                     OrderDetailID = OrdDetID,
                                                     OrderID = OrdID,
                                                     ProductID = item.ProductID,
-                                                    Qty = item.Qty,
+                                                    Qty = left,
                                                     StockID = itemSto.ID,
                                                 };
                                                 ordStLst.Add(dt);
@@ -626,7 +624,7 @@ namespace DataModel.Order_Data_Classes
                                                 {
                                                     id1 = 2,
                                                     itemSto.ID,
-                                                    item.Qty
+                                                    Qty = left
                                                 }, transaction: tr);
 
                                                 await db.ExecuteAsync("sp_Order", commandType: CommandType.StoredProcedure, param: new
@@ -1242,12 +1240,12 @@ namespace DataModel.Order_Data_Classes
                                     if(item.SizeID > 0)
                                         await db.ExecuteAsync("sp_Size", commandType: CommandType.StoredProcedure, param: new {id1 = 6,item.SizeID, item.Qty},transaction:tr);
                                 }
-                                // The batch links are read for the whole order, and each is
-                                // credited back by its recorded quantity through sp_Stock 3.
+                                // The line's batch links are read, and each is credited back
+                                // by its recorded quantity through sp_Stock 3.
                                 var stocks = await db.QueryAsync<OrderStock>("sp_OrderStock", commandType: CommandType.StoredProcedure, param: new
                                 {
-                                    id1 = 6,
-                                    OrderID = _Order.OrderID
+                                    id1 = 2,
+                                    item.OrderDetailID
                                 }, transaction: tr);
                                 foreach (var itemSto in stocks.ToList())
                                 {
@@ -2317,7 +2315,7 @@ namespace DataModel.Order_Data_Classes
                                     {
                                         ShowMessage.Message("Loyalty points not active on this customer", _Parent);
                                         tr.Rollback();
-                                        break;
+                                        return result;
                                     }
                                     else
                                     {
@@ -2325,7 +2323,7 @@ namespace DataModel.Order_Data_Classes
                                         {
                                             ShowMessage.Message("Not enough points! Customer Available Points :" + _Customer.Points, _Parent);
                                             tr.Rollback();
-                                            break;
+                                            return result;
                                         }
 
                                         // Available points are converted to money as Points
@@ -2335,7 +2333,7 @@ namespace DataModel.Order_Data_Classes
                                         if (conPoints < item.Amount)
                                         {
                                             tr.Rollback();
-                                            break;
+                                            return result;
                                         }
 
                                         // The points value written for the payment equals the
