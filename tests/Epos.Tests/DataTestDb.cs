@@ -2,6 +2,9 @@ using System.Data;
 using System;
 using System.Data.Common;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Dapper;
 using Data.DB_Connection_Helper_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
@@ -63,6 +66,43 @@ namespace Epos.Tests
             settings.Write(100.0, "PoundInPoints");
             settings.Write(1.0, "PointInPound");
             settings.Write(1, "OrderNoStart");
+        }
+    }
+
+    /// <summary>
+    /// For presenters whose handlers are async void and open modal dialogs.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>
+        /// Waits (pumping messages) until the handler's work shows.
+        /// </summary>
+        public static bool WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        /// <summary>
+        /// Clicks the button in the named field of the next TForm that opens.
+        /// </summary>
+        public static System.Windows.Forms.Timer Answer<TForm>(string button) where TForm : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                ((Button)typeof(TForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            };
+            timer.Start();
+            return timer;
         }
     }
 }

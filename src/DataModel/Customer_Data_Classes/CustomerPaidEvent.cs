@@ -63,6 +63,8 @@ namespace DataModel.Customer_Data_Classes
                 if (_CustomerPaid.IsValid)
                 {
                     _TextFiles = new ReadWriteData();
+                    _RepCustomer = new CustomerData();
+                    _Customer = await _RepCustomer.GetAllCustomerbyID(_CustomerPaid.CustomerID);
 
                     // PaymentID 3 pays with loyalty points. The save stops without crediting if
                     // the customer is not found, has points inactive, or has no points.
@@ -70,8 +72,6 @@ namespace DataModel.Customer_Data_Classes
                     {
 
 
-                        _RepCustomer = new CustomerData();
-                        _Customer = await _RepCustomer.GetAllCustomerbyID(_CustomerPaid.CustomerID);
                         if (_Customer.Count > 0)
                         {
                             if (!_Customer[0].ActivePoints)
