@@ -138,12 +138,10 @@ namespace DataModel.Layaway_Data_Classes
                     }
                     catch (Exception)
                     {
-                        // Any failure in the header or a line undoes all writes. The returned
-                        // value is then 0 if the header insert failed, or the ID of a header that
-                        // no longer exists if a line failed, so callers cannot tell failure from
-                        // success by this value alone.
+                        // Any failure in the header or a line undoes all writes, and 0 tells the
+                        // caller nothing was kept.
                         tr.Rollback();
-                        return layawayID;
+                        return 0;
                     }
                 }
             }
