@@ -24,6 +24,12 @@ CREATE TABLE IF NOT EXISTS tblUserAccess (
     `Acess` TINYINT(1) NOT NULL DEFAULT 0
 );
 
+-- The operations a group can be given a right to (Form_UseExpense checks "CashDrawer").
+CREATE TABLE IF NOT EXISTS tblOperation (
+    `OperationValue` VARCHAR(255) NOT NULL PRIMARY KEY
+);
+INSERT IGNORE INTO tblOperation (OperationValue) VALUES ('CashDrawer');
+
 DELIMITER //
 CREATE OR REPLACE PROCEDURE sp_User(
     IN `id1` INT,
@@ -75,6 +81,14 @@ BEGIN
     -- The rights of a user's group.
     ELSEIF id1 = 6 THEN
         SELECT a.OperationValue, a.Acess FROM tblUserAccess a JOIN tblUsers u ON u.GroupID = a.GroupID WHERE u.UserID = UserID ORDER BY a.ID;
+    -- Every group.
+    ELSEIF id1 = 7 THEN
+        SELECT g.GroupID, g.GroupName FROM tblUserGroup g ORDER BY g.GroupName;
+    -- Every operation with the group's right to it (none for a new group, GroupID 0).
+    ELSEIF id1 = 8 THEN
+        SELECT o.OperationValue, IFNULL(a.Acess, 0) AS Acess FROM tblOperation o
+            LEFT JOIN tblUserAccess a ON a.OperationValue = o.OperationValue AND a.GroupID = GroupID
+        ORDER BY o.OperationValue;
     END IF;
 END//
 DELIMITER ;

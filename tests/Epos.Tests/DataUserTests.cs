@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Common.UserClasses;
+using Data.User_Data_Classes;
+using DataModel.DialogBoxes_Classes;
+using DataModel.User_Data_Classes;
+using IRepository.UserRepisotoryClasses;
+using Xunit;
+
+namespace Epos.Tests
+{
+    /// <summary>
+    /// Staff users, groups and rights through UserListEventData and UserData on the local MariaDB.
+    /// </summary>
+    public class DataUserTests
+    {
+        class Views : UserListBtnRepisotory, IRepisotoryUserAddBtns
+        {
+            public event EventHandler DeleteUserEvent;
+            public event EventHandler DeleteGroupEvent;
+            public event EventHandler AddUserEvent;
+            public event EventHandler EditUserEvent;
+            public event EventHandler AddGroupEvent;
+            public event EventHandler EditGroupEvent;
+            public event EventHandler InsertUser;
+            public event EventHandler UpdateUser;
+            public event EventHandler InsertUserGroup;
+            public event EventHandler UpdateUserGroup;
+            public void Raise(string name) => ((EventHandler)GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(this))(this, EventArgs.Empty);
+        }
+
+        static int Count(string sql, object values) => Db.Scalar<int>(sql, values);
+
+        [Fact]
+        public void UsersAndGroups_AreSavedWithTheirRightsAndDeleted()
+        {
+            string name = "Group " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var rights = new CheckedListBox();
+            rights.Items.Add("CashDrawer", true);
+            var views = new Views();
+            var group = new UserGroup { GroupName = name };
+            new UserListEventData((IRepisotoryUserAddBtns)views, group, rights);
+            views.Raise("InsertUserGroup");
+            Func<int> groupID = () => Db.Scalar<int>("SELECT IFNULL(MAX(GroupID), 0) FROM tblUserGroup WHERE GroupName = @name", new { name });
+            Assert.True(Ui.WaitFor(() => groupID() > 0));
+
+            var user = new User { UserName = name + " user", Password = name, GroupID = groupID(), Wage = 11 };
+            var userViews = new Views();
+            new UserListEventData((IRepisotoryUserAddBtns)userViews, user, new byte[] { 7 });
+            userViews.Raise("InsertUser");
+            Func<int> userID = () => Db.Scalar<int>("SELECT IFNULL(MAX(UserID), 0) FROM tblUsers WHERE UserName = @n", new { n = user.UserName });
+            Assert.True(Ui.WaitFor(() => userID() > 0));
+            var access = Assert.Single(new UserData().GetAllUserAcessbyUserID(userID()).Result);
+            Assert.Equal("CashDrawer", access.OperationValue);
+            Assert.True(access.Acess);
+
+            // The group's rights rewritten: cash drawer taken away.
+            group.GroupID = groupID();
+            rights.SetItemChecked(0, false);
+            views.Raise("UpdateUserGroup");
+            Assert.True(Ui.WaitFor(() => !new UserData().GetAllUserAcessbyUserID(userID()).Result.Single().Acess));
+
+            // A user goes at once; a group only after the yes/no dialog.
+            var list = new Views();
+            new UserListEventData(list, userID(), group.GroupID, user, group);
+            int oldUserID = userID();
+            list.Raise("DeleteUserEvent");
+            Assert.True(Ui.WaitFor(() => Count("SELECT COUNT(*) FROM tblUsers WHERE UserID = @oldUserID", new { oldUserID }) == 0));
+            using (Ui.Answer<Form_YesNo>("btnYes"))
+                list.Raise("DeleteGroupEvent");
+            Assert.True(Ui.WaitFor(() => groupID() == 0));
+        }
+    }
+}
