@@ -92,14 +92,27 @@ namespace Epos.Tests
         /// </summary>
         public static System.Windows.Forms.Timer Answer<TForm>(string button) where TForm : Form
         {
+            return Answer(form => form is TForm, form => ((Button)typeof(TForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick());
+        }
+
+        /// <summary>
+        /// Closes the next message box that opens.
+        /// </summary>
+        public static System.Windows.Forms.Timer DismissMessageBox()
+        {
+            return Answer(form => form.GetType().Name.Contains("MessageBox"), form => form.Close());
+        }
+
+        static System.Windows.Forms.Timer Answer(Func<Form, bool> which, Action<Form> answer)
+        {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                var form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && which(f));
                 if (form == null)
                     return;
                 timer.Stop();
-                ((Button)typeof(TForm).GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                answer(form);
             };
             timer.Start();
             return timer;
