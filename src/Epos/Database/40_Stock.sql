@@ -1,4 +1,5 @@
--- Products' stock: the product's stock on hand, option sizes and stock batches, as sales, refunds and cancellations move them.
+-- Products and their stock: stock on hand, option sizes and stock batches as they are booked in and as sales, refunds
+-- and cancellations move them; the product import.
 -- Part of the point-of-sale database (run with the other scripts of this folder: cat src/Epos/Database/*.sql | mariadb).
 USE NewRetailDer;
 SET sql_mode = 'NO_ENGINE_SUBSTITUTION';
@@ -17,7 +18,9 @@ CREATE TABLE IF NOT EXISTS tblProducts (
     `Vat` DOUBLE NOT NULL DEFAULT 0,
     `VatType` VARCHAR(50) NULL,
     `StockOnHand` DOUBLE NOT NULL DEFAULT 0,
-    `CaseQty` DOUBLE NOT NULL DEFAULT 0
+    `CaseQty` DOUBLE NOT NULL DEFAULT 0,
+    `RetailEx` DOUBLE NOT NULL DEFAULT 0,
+    `VatAmt` DOUBLE NOT NULL DEFAULT 0
 );
 
 -- Sizes (options) of a product, each with its own stock.
@@ -48,14 +51,54 @@ CREATE TABLE IF NOT EXISTS tblStock (
 DELIMITER //
 CREATE OR REPLACE PROCEDURE sp_Products(
     IN `id1` INT,
-    IN `ProductID` INT,
-    IN `Qty` DOUBLE)
+    IN `Action` INT,
+    IN `selectoption` INT,
+    INOUT `ProductID` INT,
+    IN `Qty` DOUBLE,
+    IN `CategoryID` INT,
+    IN `Barcode` VARCHAR(100),
+    IN `Description` VARCHAR(255),
+    IN `SupplierID` INT,
+    IN `Cost` VARCHAR(50),
+    IN `Retail` VARCHAR(50),
+    IN `RetailEx` DOUBLE,
+    IN `VatAmt` DOUBLE,
+    IN `KgPrice` VARCHAR(50),
+    IN `SKU` VARCHAR(100),
+    IN `Vat` INT,
+    IN `EposDepartmentID` INT,
+    IN `StockOnHand` VARCHAR(50),
+    IN `CaseQty` VARCHAR(50),
+    IN `VatType` INT)
 BEGIN
+    -- A product deleted (4); its prices changed (5); a barcode no product has yet (6).
+    IF id1 = 4 THEN
+        DELETE FROM tblProducts WHERE tblProducts.ProductID = ProductID;
+    ELSEIF id1 = 5 THEN
+        UPDATE tblProducts p SET p.Retail = Retail, p.RetailEx = RetailEx, p.VatAmt = VatAmt, p.KgPrice = KgPrice WHERE p.ProductID = ProductID;
+    ELSEIF id1 = 6 THEN
+        SELECT CAST(n.Code AS CHAR) AS Barcode FROM (SELECT 2000000000000 + FLOOR(RAND() * 999999999) AS Code) n
+        WHERE NOT EXISTS (SELECT 1 FROM tblProducts p WHERE p.Barcode = CAST(n.Code AS CHAR));
     -- Stock given back (20) or sold (21).
-    IF id1 = 20 THEN
+    ELSEIF id1 = 20 THEN
         UPDATE tblProducts p SET p.StockOnHand = p.StockOnHand + Qty WHERE p.ProductID = ProductID;
     ELSEIF id1 = 21 THEN
         UPDATE tblProducts p SET p.StockOnHand = p.StockOnHand - Qty WHERE p.ProductID = ProductID;
+    -- A product of a category, for the web shop.
+    ELSEIF Action = 90 THEN
+        SELECT p.*, p.Description AS ProductName FROM tblProducts p WHERE p.ProductID = ProductID AND (IFNULL(CategoryID, 0) = 0 OR p.CategoryID = CategoryID);
+    -- Import: every product deleted (22); a product added (72), or added unless its barcode exists (96).
+    ELSEIF selectoption = 22 THEN
+        DELETE FROM tblProducts;
+    ELSEIF selectoption = 72 OR selectoption = 96 THEN
+        SET ProductID = (SELECT MIN(p.ProductID) FROM tblProducts p WHERE p.Barcode = Barcode);
+        IF selectoption = 72 OR ProductID IS NULL THEN
+            INSERT INTO tblProducts (Barcode, Description, CategoryID, SupplierID, Cost, Retail, KgPrice, SKU, Vat, EposDepartmentID, StockOnHand, CaseQty, VatType)
+                VALUES (Barcode, Description, CategoryID, SupplierID, IFNULL(CAST(NULLIF(Cost, '') AS DOUBLE), 0), IFNULL(CAST(NULLIF(Retail, '') AS DOUBLE), 0),
+                    IFNULL(CAST(NULLIF(KgPrice, '') AS DOUBLE), 0), SKU, IFNULL(Vat, 0), EposDepartmentID, IFNULL(CAST(NULLIF(StockOnHand, '') AS DOUBLE), 0),
+                    IFNULL(CAST(NULLIF(CaseQty, '') AS DOUBLE), 0), VatType);
+            SET ProductID = LAST_INSERT_ID();
+        END IF;
     END IF;
 END//
 
@@ -74,13 +117,29 @@ END//
 
 CREATE OR REPLACE PROCEDURE sp_Stock(
     IN `id1` INT,
-    IN `ID` INT,
+    INOUT `ID` INT,
     IN `ProductID` INT,
     IN `Qty` INT,
-    IN `stock` INT)
+    IN `stock` INT,
+    IN `StockOut` INT,
+    IN `Type` VARCHAR(50),
+    IN `BatchNo` VARCHAR(100),
+    IN `Cost` DOUBLE,
+    IN `SupplierID` INT,
+    IN `MachineID` VARCHAR(255),
+    IN `MachineUser` VARCHAR(255),
+    IN `MachineTime` VARCHAR(20),
+    IN `fromDate` VARCHAR(30),
+    IN `toDate` VARCHAR(30))
 BEGIN
+    -- A batch booked in: the new key comes back in @ID, the product's stock on hand grows.
+    IF id1 = 1 THEN
+        INSERT INTO tblStock (ProductID, Stock, StockOut, `Type`, BatchNo, Cost, SupplierID, MachineID, MachineUser, MachineTime)
+            VALUES (ProductID, `stock`, IFNULL(StockOut, 0), `Type`, BatchNo, IFNULL(Cost, 0), SupplierID, MachineID, MachineUser, NOW());
+        SET ID = LAST_INSERT_ID();
+        UPDATE tblProducts p SET p.StockOnHand = p.StockOnHand + `stock` WHERE p.ProductID = ProductID;
     -- A batch's stock set to @stock, or @Qty taken from it by a sale.
-    IF id1 = 2 THEN
+    ELSEIF id1 = 2 THEN
         IF `stock` IS NOT NULL THEN
             UPDATE tblStock s SET s.Stock = `stock` WHERE s.ID = ID;
         ELSE
@@ -89,12 +148,32 @@ BEGIN
     -- Qty given back to a batch.
     ELSEIF id1 = 3 THEN
         UPDATE tblStock s SET s.Stock = s.Stock + Qty, s.StockOut = s.StockOut - Qty WHERE s.ID = ID;
+    -- Stock history: every batch, newest first.
+    ELSEIF id1 = 11 THEN
+        SELECT s.*, p.Description AS ProductName FROM tblStock s LEFT JOIN tblProducts p ON p.ProductID = s.ProductID ORDER BY s.ID DESC;
     -- A product's batches that still hold stock, oldest first: the order a sale takes them in.
     ELSEIF id1 = 21 THEN
         SELECT s.* FROM tblStock s WHERE s.ProductID = ProductID AND s.Stock > 0 ORDER BY s.ID;
+    -- The next batch number (23); the batch with a batch number (24).
+    ELSEIF id1 = 23 THEN
+        SELECT CAST(IFNULL(MAX(s.ID), 0) + 1 AS CHAR) AS BatchNo FROM tblStock s;
+    ELSEIF id1 = 24 THEN
+        SELECT s.* FROM tblStock s WHERE s.BatchNo = BatchNo ORDER BY s.ID LIMIT 1;
     -- A product's batches, newest first (a refund puts stock back into the newest).
     ELSEIF id1 = 25 THEN
         SELECT s.* FROM tblStock s WHERE s.ProductID = ProductID ORDER BY s.ID DESC;
+    -- A product's last batch (26); one batch (27); all of a product's batches (28).
+    ELSEIF id1 = 26 THEN
+        SELECT s.* FROM tblStock s WHERE s.ProductID = ProductID ORDER BY s.ID DESC LIMIT 1;
+    ELSEIF id1 = 27 THEN
+        SELECT s.* FROM tblStock s WHERE s.ID = ID;
+    ELSEIF id1 = 28 THEN
+        SELECT s.* FROM tblStock s WHERE s.ProductID = ProductID ORDER BY s.ID;
+    -- Batches booked between two dates (33), and what was sold from one (34).
+    ELSEIF id1 = 33 THEN
+        SELECT s.* FROM tblStock s WHERE DATE(s.StockDate) >= DATE(fromDate) AND DATE(s.StockDate) <= DATE(toDate) ORDER BY s.ID;
+    ELSEIF id1 = 34 THEN
+        SELECT o.* FROM tblOrderStock o WHERE o.StockID = ID ORDER BY o.ID;
     END IF;
 END//
 DELIMITER ;
