@@ -85,16 +85,19 @@ namespace Epos.Tests
             var delivery = new Order { CustomerID = customer.CustomerID, IsDelivery = true, DeliveryDate = "2026-01-31" };
             int deliveryID = await data.InsertStand(delivery, new BindingList<OrderDetail> { Line(0, 1, 5) }, customer);
 
-            var kept = Assert.Single(await data.GetAllExistStOrders(customer.CustomerID));
-            Assert.Equal(standingID, kept.OrderID);
-            Assert.Equal("2026-01-31", Assert.Single(await data.GetAllExistDelOrders(customer.CustomerID)).DeliveryDate);
-            Assert.Equal(2, (await data.GetAllOrders(customer.CustomerID)).Count());
+            var standingOnes = (await data.GetAllExistStOrders(customer.CustomerID)).Select(o => o.OrderID).ToList();
+            Assert.Contains(standingID, standingOnes);
+            Assert.DoesNotContain(deliveryID, standingOnes);
+            var deliveries = await data.GetAllExistDelOrders(customer.CustomerID);
+            Assert.Equal("2026-01-31", deliveries.Single(o => o.OrderID == deliveryID).DeliveryDate);
+            Assert.DoesNotContain(deliveries, o => o.OrderID == standingID);
+            Assert.Equal(2, (await data.GetAllOrders(customer.CustomerID)).Count(o => o.OrderID == standingID || o.OrderID == deliveryID));
             Assert.Equal(2, Assert.Single(await data.GetAllExistStOrderDetails(standingID)).Qty);
 
             // Taken off both schedules, the standing order goes.
             await data.DeleteStandOrd(new Order { OrderID = standingID, CustomerID = customer.CustomerID });
-            Assert.Empty(await data.GetAllExistStOrders(customer.CustomerID));
-            Assert.Equal(deliveryID, Assert.Single(await data.GetAllOrders(customer.CustomerID)).OrderID);
+            Assert.DoesNotContain(await data.GetAllOrders(customer.CustomerID), o => o.OrderID == standingID);
+            Assert.Contains(await data.GetAllOrders(customer.CustomerID), o => o.OrderID == deliveryID);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Dapper;
 using Data.DB_Connection_Helper_Classes;
@@ -74,6 +75,12 @@ namespace Epos.Tests
     /// </summary>
     static class Ui
     {
+        /// <summary>
+        /// Waits for one of the program's async calls from a test that shows windows: the call runs
+        /// on a pool thread, so it doesn't wait for this thread's window messages.
+        /// </summary>
+        public static T Wait<T>(Func<Task<T>> call) => Task.Run(call).GetAwaiter().GetResult();
+
         /// <summary>
         /// Waits (pumping messages) until the handler's work shows.
         /// </summary>

@@ -121,9 +121,9 @@ namespace Epos.Tests
             var email = new EmailClass { Server = "mail.test", SMTP = "smtp.test", Email = Unique + "@shop.test", Port = 587, SSL = true, DefaultEmail = true };
             new EmailEventData((IRepisotoryAddEmail)views, email);
             views.Insert();
-            Func<EmailClass> stored = () => data.GetAllEmail().Result.SingleOrDefault(m => m.Email == email.Email);
+            Func<EmailClass> stored = () => Ui.Wait(() => data.GetAllEmail()).SingleOrDefault(m => m.Email == email.Email);
             Assert.True(Ui.WaitFor(() => stored() != null));
-            Assert.Equal(email.Email, data.GetDefEmail().Result.Email);
+            Assert.Equal(email.Email, Ui.Wait(() => data.GetDefEmail()).Email);
 
             email.ID = stored().ID;
             email.Port = 465;
@@ -185,11 +185,11 @@ namespace Epos.Tests
             Assert.False(noImage.Send);
 
             var data = new SecondScreenData();
-            var saved = data.GetAll().Result.Single(s => s.SlideText == Unique);
-            Assert.Equal(new byte[] { 1, 2, 3 }, data.GetAll(saved.ID).Result.Imagee);
-            Assert.DoesNotContain(data.GetAll().Result, s => s.SlideText == Unique + "-none");
-            data.Delete(saved).Wait();
-            Assert.Null(data.GetAll(saved.ID).Result);
+            var saved = Ui.Wait(() => data.GetAll()).Single(s => s.SlideText == Unique);
+            Assert.Equal(new byte[] { 1, 2, 3 }, Ui.Wait(() => data.GetAll(saved.ID)).Imagee);
+            Assert.DoesNotContain(Ui.Wait(() => data.GetAll()), s => s.SlideText == Unique + "-none");
+            Ui.Wait(() => data.Delete(saved));
+            Assert.Null(Ui.Wait(() => data.GetAll(saved.ID)));
         }
 
         [Fact]
@@ -238,15 +238,17 @@ namespace Epos.Tests
         [Fact]
         public void JobStatusDialog_ListsTheStatusesAndHandsBackTheOneClicked()
         {
+            var windowContext = System.Threading.SynchronizationContext.Current;
             using (var form = new Form_JobStatus())
             {
-                form.Show();
-                Task load = form.LoadAllStatus();
-                Assert.True(Ui.WaitFor(() => load.IsCompleted));
+                // Not shown, so LoadAllStatus may finish on a pool thread while this one waits.
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                Assert.True(form.LoadAllStatus().Wait(10000));
+                System.Threading.SynchronizationContext.SetSynchronizationContext(windowContext);
                 var panel = (FlowLayoutPanel)typeof(Form_JobStatus).GetField("flowLayoutPanel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 var buttons = panel.Controls.OfType<Button>().ToList();
                 Assert.Contains(buttons, b => b.Text == "Completed");
-                buttons.Single(b => b.Text == "Ready To Collect").PerformClick();
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(buttons.Single(b => b.Text == "Ready To Collect"), new object[] { EventArgs.Empty });
                 Assert.True(form.Send);
                 Assert.Equal(7, form.orderStatus.OrderStatusID);
             }

@@ -51,7 +51,7 @@ namespace Epos.Tests
             userViews.Raise("InsertUser");
             Func<int> userID = () => Db.Scalar<int>("SELECT IFNULL(MAX(UserID), 0) FROM tblUsers WHERE UserName = @n", new { n = user.UserName });
             Assert.True(Ui.WaitFor(() => userID() > 0));
-            var access = Assert.Single(new UserData().GetAllUserAcessbyUserID(userID()).Result);
+            var access = Assert.Single(Ui.Wait(() => new UserData().GetAllUserAcessbyUserID(userID())));
             Assert.Equal("CashDrawer", access.OperationValue);
             Assert.True(access.Acess);
 
@@ -59,7 +59,7 @@ namespace Epos.Tests
             group.GroupID = groupID();
             rights.SetItemChecked(0, false);
             views.Raise("UpdateUserGroup");
-            Assert.True(Ui.WaitFor(() => !new UserData().GetAllUserAcessbyUserID(userID()).Result.Single().Acess));
+            Assert.True(Ui.WaitFor(() => !Ui.Wait(() => new UserData().GetAllUserAcessbyUserID(userID())).Single().Acess));
 
             // A user goes at once; a group only after the yes/no dialog.
             var list = new Views();
