@@ -65,14 +65,25 @@ CREATE OR REPLACE PROCEDURE sp_Products(
     IN `VatAmt` DOUBLE,
     IN `KgPrice` VARCHAR(50),
     IN `SKU` VARCHAR(100),
-    IN `Vat` INT,
+    IN `Vat` DOUBLE,
     IN `EposDepartmentID` INT,
     IN `StockOnHand` VARCHAR(50),
     IN `CaseQty` VARCHAR(50),
     IN `VatType` INT)
 BEGIN
+    -- A product saved by the add-product dialog: new (1, the new key comes back in @ProductID) or changed (2).
+    IF id1 = 1 THEN
+        INSERT INTO tblProducts (Barcode, Description, Cost, Retail, RetailEx, VatAmt, KgPrice, CaseQty, SupplierID, EposDepartmentID, Vat, VatType)
+            VALUES (Barcode, Description, IFNULL(Cost, 0), IFNULL(Retail, 0), IFNULL(RetailEx, 0), IFNULL(VatAmt, 0), IFNULL(KgPrice, 0),
+                IFNULL(CaseQty, 0), SupplierID, EposDepartmentID, IFNULL(Vat, 0), VatType);
+        SET ProductID = LAST_INSERT_ID();
+    ELSEIF id1 = 2 THEN
+        UPDATE tblProducts p SET p.Barcode = Barcode, p.Description = Description, p.Cost = IFNULL(Cost, 0), p.Retail = IFNULL(Retail, 0),
+            p.RetailEx = IFNULL(RetailEx, 0), p.VatAmt = IFNULL(VatAmt, 0), p.KgPrice = IFNULL(KgPrice, 0), p.CaseQty = IFNULL(CaseQty, 0),
+            p.SupplierID = SupplierID, p.EposDepartmentID = EposDepartmentID, p.Vat = IFNULL(Vat, 0), p.VatType = VatType
+        WHERE p.ProductID = ProductID;
     -- A product deleted (4); its prices changed (5); a barcode no product has yet (6).
-    IF id1 = 4 THEN
+    ELSEIF id1 = 4 THEN
         DELETE FROM tblProducts WHERE tblProducts.ProductID = ProductID;
     ELSEIF id1 = 5 THEN
         UPDATE tblProducts p SET p.Retail = Retail, p.RetailEx = RetailEx, p.VatAmt = VatAmt, p.KgPrice = KgPrice WHERE p.ProductID = ProductID;
