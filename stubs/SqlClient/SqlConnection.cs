@@ -116,12 +116,13 @@ namespace System.Data.SqlClient
         /// "Data Source=.;Initial Catalog=X;User ID=u;Password=p" becomes
         /// "Server=localhost;Database=X;User ID=u;Password=p". A named instance ("host\SQLEXPRESS")
         /// is dropped and "host,port" gives the port. Windows authentication signs in as the
-        /// current system user.
+        /// current system user, which MariaDB knows by the local socket.
         /// </summary>
         static string ToMariaDb(string connectionString)
         {
             var source = new DbConnectionStringBuilder { ConnectionString = connectionString };
             var target = new MySqlConnectionStringBuilder();
+            bool integrated = false;
             foreach (string key in source.Keys)
             {
                 string value = Convert.ToString(source[key]);
@@ -161,14 +162,22 @@ namespace System.Data.SqlClient
                         break;
                     case "integratedsecurity":
                     case "trusted_connection":
-                        if (value.Equals("true", StringComparison.OrdinalIgnoreCase) || value.Equals("sspi", StringComparison.OrdinalIgnoreCase) || value.Equals("yes", StringComparison.OrdinalIgnoreCase))
-                            target.UserID = Environment.UserName;
+                        integrated = value.Equals("true", StringComparison.OrdinalIgnoreCase) || value.Equals("sspi", StringComparison.OrdinalIgnoreCase) || value.Equals("yes", StringComparison.OrdinalIgnoreCase);
                         break;
                     case "connecttimeout":
                     case "connectiontimeout":
                     case "timeout":
                         target.ConnectionTimeout = uint.Parse(value);
                         break;
+                }
+            }
+            if (integrated)
+            {
+                target.UserID = Environment.UserName;
+                if (target.Server == "localhost")
+                {
+                    target.Server = "/run/mysqld/mysqld.sock";
+                    target.ConnectionProtocol = MySqlConnectionProtocol.UnixSocket;
                 }
             }
             return target.ConnectionString;
