@@ -39,42 +39,6 @@ namespace Epos.Tests
 
         static T Column<T>(string sql, object values) => Db.Scalar<T>(sql, values);
 
-        /// <summary>
-        /// Runs a screen's part of a test with a message-loop context of this thread, so that the
-        /// async handlers carry on on this thread, as they do in the program. (Mono's own
-        /// WindowsFormsSynchronizationContext posts to the first thread that used a form, which
-        /// is not this one when an earlier async test moved the run to another thread.)
-        /// </summary>
-        static void OnScreen(Action action)
-        {
-            var old = SynchronizationContext.Current;
-            using (var context = new ScreenContext())
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                try
-                {
-                    action();
-                }
-                finally
-                {
-                    SynchronizationContext.SetSynchronizationContext(old);
-                }
-            }
-        }
-
-        sealed class ScreenContext : SynchronizationContext, IDisposable
-        {
-            readonly Control _control = new Control();
-
-            public ScreenContext() => _control.CreateControl();
-
-            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
-
-            public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
-
-            public void Dispose() => _control.Dispose();
-        }
-
         class CategoryForm : IRepisotoryProductCategoryFormEvent
         {
             public event EventHandler SaveProductCatEvent;
@@ -99,7 +63,7 @@ namespace Epos.Tests
 
             var form = new CategoryForm();
             var presenter = new ProductCategoryEventData(form, category, positions);
-            OnScreen(() =>
+            Screen.Run(() =>
             {
                 using (Ui.Answer<Form_OK>("btnOK"))
                 {
@@ -118,7 +82,7 @@ namespace Epos.Tests
 
             var list = new CategoryList();
             new ProductCategoryEventData(list, saved, null);
-            OnScreen(() =>
+            Screen.Run(() =>
             {
                 using (Ui.Answer<Form_YesNo>("btnYes"))
                     list.Delete();
@@ -183,7 +147,7 @@ namespace Epos.Tests
         }
 
         [Fact]
-        public void AddProductDialog_RandomBarcodeIsOneNoProductHas() => OnScreen(() =>
+        public void AddProductDialog_RandomBarcodeIsOneNoProductHas() => Screen.Run(() =>
         {
             using (var form = new Form_AddProduct())
             {
@@ -205,7 +169,7 @@ namespace Epos.Tests
         {
             string name = "Supplier " + Unique;
             foreach (string typed in new[] { "", name })
-            OnScreen(() =>
+            Screen.Run(() =>
             {
                 using (var form = new Form_AddSupplier())
                 {
