@@ -93,6 +93,14 @@ namespace Epos.Tests
             public void Save() => SaveExpense(this, EventArgs.Empty);
         }
 
+        class ExpenseList : IRepisotorySetupExpenseListEvent
+        {
+            public event EventHandler AddExpense;
+            public event EventHandler EditExpense;
+            public event EventHandler DeleteExpense;
+            public void Delete() => DeleteExpense(this, EventArgs.Empty);
+        }
+
         [Fact]
         public async Task ExpenseCategories_AreAddedRenamedAndDeleted()
         {
@@ -111,7 +119,14 @@ namespace Epos.Tests
             Assert.True(Ui.WaitFor(() => renaming.SendPara));
             Assert.Contains(await data.GetAll(), e => e.ExpenseID == saved.ExpenseID && e.ExpenseName == saved.ExpenseName);
 
-            await data.Delete(saved);
+            var list = new ExpenseList();
+            var deleting = new ExpenseDataEvent(list, saved);
+            Screen.Run(() =>
+            {
+                using (Ui.Answer<Form_YesNo>("btnYes"))
+                    list.Delete();
+                Assert.True(Ui.WaitFor(() => deleting.SendPara));
+            });
             Assert.DoesNotContain(await data.GetAll(), e => e.ExpenseID == saved.ExpenseID);
         }
 
@@ -164,8 +179,19 @@ namespace Epos.Tests
             Assert.Equal(1, Count("tblCustomer", "CustomerID = @customerID", new { customerID }));
             Assert.Equal(logs + 1, Count("tblClearDataLogs", "1 = 1", null));
 
-            await reset.EmptyScript();
-            Assert.Equal(0, Count("tblProducts", "1 = 1", null) + Count("tblCustomer", "1 = 1", null) + Count("tblSupplier", "1 = 1", null));
+            // The keys carry on after the reset, so other tests' rows left in tables the reset
+            // keeps never meet a new row under an old key.
+            string keys = Db.Scalar<string>("SET SESSION group_concat_max_len = 100000; SELECT GROUP_CONCAT(CONCAT('ALTER TABLE ', TABLE_NAME, ' AUTO_INCREMENT = ', AUTO_INCREMENT) SEPARATOR '; ') " +
+                "FROM information_schema.tables WHERE TABLE_SCHEMA = DATABASE() AND AUTO_INCREMENT IS NOT NULL");
+            try
+            {
+                await reset.EmptyScript();
+                Assert.Equal(0, Count("tblProducts", "1 = 1", null) + Count("tblCustomer", "1 = 1", null) + Count("tblSupplier", "1 = 1", null));
+            }
+            finally
+            {
+                Db.Scalar<int>(keys);
+            }
         }
 
         [Fact]

@@ -146,6 +146,33 @@ namespace Epos.Tests
             Assert.True(Ui.WaitFor(() => Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }) == 0));
         }
 
+        class ProductForm : IRepisotoryProductFormEvents
+        {
+            public event EventHandler SaveProductEvent;
+            public void Save() => SaveProductEvent(this, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Products_AreSavedNewThenChanged()
+        {
+            string barcode = "new" + Unique;
+            var product = new Product { Barcode = barcode, ProductName = "Flapjack", Cost = 0.4, Retail = 1.8, VatTypeID = 2, Vat = 20 };
+            var form = new ProductForm();
+            var adding = new ProductEventData(form, new ProductCategory(), product, new List<ProductPosition>(), null);
+            form.Save();
+            Assert.True(Ui.WaitFor(() => adding.SendClose));
+            product.ProductID = Column<int>("SELECT ProductID FROM tblProducts WHERE Barcode = @barcode", new { barcode });
+            Assert.Equal(1.8, Column<double>("SELECT Retail FROM tblProducts WHERE ProductID = @ProductID", product));
+
+            product.ProductName = "Flapjack (large)";
+            product.Retail = 2.2;
+            var editForm = new ProductForm();
+            var editing = new ProductEventData(editForm, new ProductCategory(), product, new List<ProductPosition>(), null);
+            editForm.Save();
+            Assert.True(Ui.WaitFor(() => editing.SendClose));
+            Assert.Equal("Flapjack (large) 2.2", Column<string>("SELECT CONCAT(Description, ' ', Retail) FROM tblProducts WHERE Barcode = @barcode", new { barcode }));
+        }
+
         [Fact]
         public void AddProductDialog_RandomBarcodeIsOneNoProductHas() => Screen.Run(() =>
         {

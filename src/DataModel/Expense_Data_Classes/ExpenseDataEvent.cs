@@ -136,6 +136,30 @@ namespace DataModel.Expense_Data_Classes
         }
         async void _view_DeleteExpense(object? sender, EventArgs e)
         {
+            Form formBackground = new Form();
+            try
+            {
+                using (Form_YesNo frm = new Form_YesNo())
+                {
+                    frm.lblMessage = "Are you sure, you want to Delete?";
+                    formBackground = BackgroundFormData.Background(frm);
+                    frm.ShowDialog();
+                    if (frm.YesNO)
+                    {
+                        this._RepExpense = new ExpenseData();
+                        await _RepExpense.Delete(_SetupExpense);
+                        this.SendPara = true;
+                    }
+                }
+            }
+            catch (SqlException ex)
+            {
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                formBackground.Dispose();
+            }
         }
         async void _view_SaveExpense(object? sender, EventArgs e)
         {

@@ -186,7 +186,20 @@ namespace DataModel.Product_Data_Classes
 
         private async void _view_SaveProduct(object sender, EventArgs e)
         {
+            try
+            {
+                _RepProduct = new ProductsData();
 
+                if (_Products.ProductID > 0)
+                    await _RepProduct.Update(_Products);
+                else
+                    await _RepProduct.Insert(_Products);
+                SendClose = true;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
          
