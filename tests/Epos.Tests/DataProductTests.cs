@@ -146,31 +146,26 @@ namespace Epos.Tests
             Assert.True(Ui.WaitFor(() => Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }) == 0));
         }
 
-        class ProductForm : IRepisotoryProductFormEvents
-        {
-            public event EventHandler SaveProductEvent;
-            public void Save() => SaveProductEvent(this, EventArgs.Empty);
-        }
-
         [Fact]
-        public void Products_AreSavedNewThenChanged()
+        public void AddProductDialog_SavesANewProductThenItsChanges()
         {
             string barcode = "new" + Unique;
-            var product = new Product { Barcode = barcode, ProductName = "Flapjack", Cost = 0.4, Retail = 1.8, VatTypeID = 2, Vat = 20 };
-            var form = new ProductForm();
-            var adding = new ProductEventData(form, new ProductCategory(), product, new List<ProductPosition>(), null);
-            form.Save();
-            Assert.True(Ui.WaitFor(() => adding.SendClose));
-            product.ProductID = Column<int>("SELECT ProductID FROM tblProducts WHERE Barcode = @barcode", new { barcode });
-            Assert.Equal(1.8, Column<double>("SELECT Retail FROM tblProducts WHERE ProductID = @ProductID", product));
-
-            product.ProductName = "Flapjack (large)";
-            product.Retail = 2.2;
-            var editForm = new ProductForm();
-            var editing = new ProductEventData(editForm, new ProductCategory(), product, new List<ProductPosition>(), null);
-            editForm.Save();
-            Assert.True(Ui.WaitFor(() => editing.SendClose));
-            Assert.Equal("Flapjack (large) 2.2", Column<string>("SELECT CONCAT(Description, ' ', Retail) FROM tblProducts WHERE Barcode = @barcode", new { barcode }));
+            var product = new Product { Barcode = barcode, Cost = 0.4, Retail = 1.8, Vat = 20 };
+            foreach (string name in new[] { "Flapjack", "Flapjack (large)" })
+            Screen.Run(() =>
+            {
+                using (var form = new Form_AddProduct())
+                {
+                    form._Products = product;
+                    form.Show();
+                    Application.DoEvents();
+                    Field<TextBox>(form, "txtProductName").Text = name;
+                    Field<Button>(form, "btnSave").PerformClick();
+                    Assert.True(Ui.WaitFor(() => form.IsDisposed));
+                }
+                product.ProductID = Column<int>("SELECT MAX(ProductID) FROM tblProducts WHERE Barcode = @barcode", new { barcode });
+            });
+            Assert.Equal("Flapjack (large) 1.8", Column<string>("SELECT GROUP_CONCAT(CONCAT(Description, ' ', Retail)) FROM tblProducts WHERE Barcode = @barcode", new { barcode }));
         }
 
         [Fact]

@@ -716,7 +716,7 @@ namespace DataModel.DialogBoxes_Classes
             {
                 // Starts from a fresh product object before GenericMethod runs, so values edited
                 // earlier are dropped.
-                _Products = new ProdClass();
+                _Products = new Common.ProductsClasses.Product();
                 var g = await this.GenericMethod();
                 tabControl1.SelectedTab = tabProduct;
             }

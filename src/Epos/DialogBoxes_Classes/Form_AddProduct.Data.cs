@@ -1,6 +1,7 @@
 using Common.ProductsClasses;
 using Common.Products_Classes;
 using DataModel.Department_Data_Classes;
+using DataModel.Product_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
 using DataModel.Supplier_Data_Classes;
 using DataModel.VatType_Data_Classes;
@@ -16,12 +17,16 @@ using System.Windows.Forms;
 
 namespace DataModel.DialogBoxes_Classes
 {
-    public partial class Form_AddProduct : Form
+    public partial class Form_AddProduct : Form, IRepisotoryProductFormEvents
     {
         public Form_AddProduct()
         {
             InitializeComponent();
+            timer1.Tick += timerSave_Tick;
         }
+
+        public event EventHandler SaveProductEvent;
+        ProductEventData mPresenter;
 
         /// <summary>
         /// The product being edited. The caller's own instance is handed in, so every change made
@@ -228,6 +233,27 @@ namespace DataModel.DialogBoxes_Classes
         private void button1_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// Save hands the product shown to ProductEventData, which inserts it (ProductID 0) or
+        /// updates it; the dialog closes once the presenter reports SendClose.
+        /// </summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            mPresenter?.RemoveFormEvents();
+            mPresenter = new ProductEventData(this, null, _Products as Product, _ProductPos, null);
+            SaveProductEvent?.Invoke(this, EventArgs.Empty);
+            timer1.Start();
+        }
+
+        private void timerSave_Tick(object sender, EventArgs e)
+        {
+            if (mPresenter != null && mPresenter.SendClose)
+            {
+                timer1.Stop();
+                Close();
+            }
         }
     }
 }

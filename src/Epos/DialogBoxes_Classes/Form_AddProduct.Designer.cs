@@ -128,6 +128,7 @@ namespace DataModel.DialogBoxes_Classes
         private HScrollBar trackFont;
         private Label lblFont;
         private Button button9;
+        private Button btnSave;
         private DataModel.Usercontrols_Classes.ColorPicker conColor;
         private System.Windows.Forms.Timer timer1;
 
@@ -266,6 +267,7 @@ namespace DataModel.DialogBoxes_Classes
             trackFont = new HScrollBar();
             lblFont = new Label();
             button9 = new Button();
+            btnSave = new Button();
             conColor = new DataModel.Usercontrols_Classes.ColorPicker();
             timer1 = new System.Windows.Forms.Timer(components);
             panel1.SuspendLayout();
@@ -296,6 +298,7 @@ namespace DataModel.DialogBoxes_Classes
             panel1.Controls.Add(tabControl1);
             panel1.Controls.Add(pnlTabs);
             panel1.Controls.Add(button9);
+            panel1.Controls.Add(btnSave);
             panel1.Controls.Add(panel2);
             panel1.Location = new Point(4, 3);
             panel1.Name = "panel1";
@@ -1475,6 +1478,22 @@ namespace DataModel.DialogBoxes_Classes
             button9.Text = "New";
             button9.UseVisualStyleBackColor = false;
             button9.Click += button9_Click;
+            // 
+            // btnSave
+            // 
+            btnSave.BackColor = Color.FromArgb(24, 65, 95);
+            btnSave.FlatAppearance.BorderColor = Color.Black;
+            btnSave.FlatAppearance.BorderSize = 2;
+            btnSave.FlatStyle = FlatStyle.Flat;
+            btnSave.Font = new Font("Segoe UI", 14.25F);
+            btnSave.ForeColor = Color.White;
+            btnSave.Location = new Point(658, 592);
+            btnSave.Name = "btnSave";
+            btnSave.Size = new Size(110, 55);
+            btnSave.TabIndex = 4;
+            btnSave.Text = "Save";
+            btnSave.UseVisualStyleBackColor = false;
+            btnSave.Click += btnSave_Click;
             // 
             // conColor
             // 
