@@ -146,26 +146,37 @@ namespace Epos.Tests
             Assert.True(Ui.WaitFor(() => Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }) == 0));
         }
 
+        /// <summary>
+        /// Types into the dialog's boxes and presses Save; the dialog closes once it is stored.
+        /// </summary>
+        static void SaveInDialog(Product product, bool startNew, string barcode, string name) => Screen.Run(() =>
+        {
+            using (var form = new Form_AddProduct())
+            {
+                form._Products = product;
+                form.Show();
+                Application.DoEvents();
+                if (startNew)
+                    Field<Button>(form, "button9").PerformClick();
+                Field<TextBox>(form, "txtBarcode").Text = barcode;
+                Field<TextBox>(form, "txtProductName").Text = name;
+                // A save that fails says so in a message box: closed, so the test fails instead.
+                using (Ui.DismissMessageBox())
+                {
+                    Field<Button>(form, "btnSave").PerformClick();
+                    Assert.True(Ui.WaitFor(() => form.IsDisposed));
+                }
+            }
+        });
+
         [Fact]
         public void AddProductDialog_SavesANewProductThenItsChanges()
         {
             string barcode = "new" + Unique;
-            var product = new Product { Barcode = barcode, Cost = 0.4, Retail = 1.8, Vat = 20 };
-            foreach (string name in new[] { "Flapjack", "Flapjack (large)" })
-            Screen.Run(() =>
-            {
-                using (var form = new Form_AddProduct())
-                {
-                    form._Products = product;
-                    form.Show();
-                    Application.DoEvents();
-                    Field<TextBox>(form, "txtProductName").Text = name;
-                    Field<Button>(form, "btnSave").PerformClick();
-                    Assert.True(Ui.WaitFor(() => form.IsDisposed));
-                }
-                product.ProductID = Column<int>("SELECT MAX(ProductID) FROM tblProducts WHERE Barcode = @barcode", new { barcode });
-            });
-            Assert.Equal("Flapjack (large) 1.8", Column<string>("SELECT GROUP_CONCAT(CONCAT(Description, ' ', Retail)) FROM tblProducts WHERE Barcode = @barcode", new { barcode }));
+            SaveInDialog(new Product { ProductName = "Shown before New", Retail = 1.8 }, true, barcode, "Flapjack");
+            var saved = new Product { ProductID = Column<int>("SELECT ProductID FROM tblProducts WHERE Barcode = @barcode", new { barcode }), Retail = 2.2 };
+            SaveInDialog(saved, false, barcode, "Flapjack (large)");
+            Assert.Equal("Flapjack (large) 2.2", Column<string>("SELECT GROUP_CONCAT(CONCAT(Description, ' ', Retail)) FROM tblProducts WHERE Barcode = @barcode", new { barcode }));
         }
 
         [Fact]
