@@ -17,6 +17,7 @@ namespace Example
             MudJob.Run();
             DalviDorJob.Run();
             PosJob.Run();
+            EposSaleJob.Run();
         }
 
         static void ClinicUsers()
