@@ -13,7 +13,7 @@ namespace DataModel
 		public MAFluidDump(DMObjectList aList) : base(aList) {}
 
 		#region Properties
-		public double sVolume { get { return GetDouble("Volume").Value; } set { SetValue("Volume", value); } }
+		public double sVolume { get { return GetDouble("Volume", true).Value; } set { SetValue("Volume", value, true); } }
 		public Pit Pit { get { return GetLink("MAFluidDump_Pit").Object as Pit; } set { GetLink("MAFluidDump_Pit").Object = value; } }
 		#endregion
 		#region Methods

@@ -24,6 +24,17 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void PitActionsTakeTheirVolumesInBaseUnitsWhateverTheDisplay()
+        {
+            f.AtReportTime(f.Report1, 1000);
+            f.PitActions(f.Report1);
+            f.dm.UnitSystem = f.dm.GetUnitSystem(2000);
+
+            // pit 1: 30 m3 received, 10 transferred, 4 dumped and 5 returned, as in SI
+            Assert.Equal(11, (f.Report1.CirculationSystem.Pits[0] as Pit).GetDouble("Volume", true).Value, 6);
+        }
+
+        [Fact]
         public void PitActionsBeyondAPitsCapacityOrTheWaterPresentAreRefused()
         {
             f.AtReportTime(f.Report1, 1000);
