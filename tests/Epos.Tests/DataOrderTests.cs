@@ -148,6 +148,24 @@ namespace Epos.Tests
         }
 
         [Fact]
+        public async Task PartialRefund_OverTwoBatches_PutsBackWhatWasRefunded()
+        {
+            Db.Settings(activeStock: true);
+            int productID = Db.Product(10, 3, 3, 4);
+            var data = new OrderData();
+            int orderID = await Sell(new Customer(), new[] { Line(productID, 6, 2) }, new List<SplitPayment> { Pay(1, 12) });
+
+            // Four of six given back: the first batch gets its 3, the second 1.
+            var line = Assert.Single(await data.GetAllOrdersDetail(orderID));
+            line.MainQty = 6; line.Qty = 4; line.Total = 8; line.ActualQty = 2; line.ActualRTotal = 4;
+            await data.Refund(new Order { OrderID = orderID, TotalAmt = 8, Reason = "Faulty" }, new BindingList<OrderDetail> { line }, new List<SplitPayment> { Pay(1, 8) }, new Customer(), null, null, "");
+            Assert.Equal(new[] { 3, 1, 4 }, Db.Batches(productID));
+            Assert.Equal(4, line.Qty);
+            Assert.Equal(4, Assert.Single(await data.GetAllOrdersDetailRef(orderID)).Qty);
+            Assert.Equal(2, Assert.Single(await data.GetAllOrdersDetailNoRef(orderID)).Qty);
+        }
+
+        [Fact]
         public async Task CustomerLink_LinksTheOrderOrUndoesAllWhenPointsFallShort()
         {
             Db.Settings(activeStock: false);

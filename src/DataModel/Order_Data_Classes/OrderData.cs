@@ -1593,6 +1593,7 @@ namespace DataModel.Order_Data_Classes
                                             }
                                             else
                                             {
+                                                int left = RefundDet.Qty;
                                                 foreach (var itemRefSt in stocks.ToList())
                                                 {
                                                     var StHis = await db.QueryAsync<StockHistory>("sp_Stock", commandType: CommandType.StoredProcedure, param: new
@@ -1606,17 +1607,17 @@ namespace DataModel.Order_Data_Classes
                                                     {
                                                         if (itemRefSt.StockID == ItmStHis.ID)
                                                         {
-                                                            // With several batches, each linked batch's quantity
-                                                            // is subtracted from RefundDet.Qty, which mutates
-                                                            // the caller's line.
-                                                            RefundDet.Qty = RefundDet.Qty - itemRefSt.Qty;
-                                                            if (RefundDet.Qty < itemRefSt.Qty)
+                                                            // With several batches, each linked batch gets back
+                                                            // what it gave, until the refunded quantity is used up.
+                                                            if (left < itemRefSt.Qty)
                                                             {
-                                                                await db.ExecuteAsync("sp_Stock", commandType: CommandType.StoredProcedure, param: new { id1 = 3, ID = ItmStHis.ID, RefundDet.Qty }, transaction: tr);
+                                                                await db.ExecuteAsync("sp_Stock", commandType: CommandType.StoredProcedure, param: new { id1 = 3, ID = ItmStHis.ID, Qty = left }, transaction: tr);
+                                                                left = 0;
                                                             }
                                                             else
                                                             {
                                                                 await db.ExecuteAsync("sp_Stock", commandType: CommandType.StoredProcedure, param: new { id1 = 3, ID = ItmStHis.ID, Qty = itemRefSt.Qty }, transaction: tr);
+                                                                left = left - itemRefSt.Qty;
                                                             }
                                                         }
                                                     }
