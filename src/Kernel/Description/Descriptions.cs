@@ -202,8 +202,6 @@ namespace Kernel.Description
         public bool Single { get { return m_Single; } internal set { m_Single = value; } }
         public AttachedBusinessRules AttachedBusinessRules { get { return m_AttachedBusinessRules; } }
 
-        internal string EntityCode { get { return m_EntityCode; } }
-
         internal void Resolve(ModelDescription aModel)
         {
             if (!string.IsNullOrEmpty(m_EntityCode))
