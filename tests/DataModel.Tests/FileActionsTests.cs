@@ -26,6 +26,9 @@ namespace DataModel.Tests
         /// </summary>
         private void Answer(string aPath)
         {
+            // Mono's dialog opens in the folder it used last (kept in ~/.mono/mwf_config); once that folder is gone it
+            // refuses every name typed in, so it is sent to the test's folder.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += (s, e) =>
             {
