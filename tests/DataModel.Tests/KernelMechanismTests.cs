@@ -13,15 +13,6 @@ namespace DataModel.Tests
     {
         private readonly DataManager dm = new DataManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataModel.xml"));
 
-        private Pipe NewPipe(long aPipeType, double aODm, double aIDm)
-        {
-            Pipe pipe = dm.GetObjects("DM_Pipes").New() as Pipe;
-            pipe.GetLink("Pipe_PipeType").Object = dm.GetObjects("DM_PipeTypes").GetObject(aPipeType);
-            pipe.SetValue("ODm", aODm, true);
-            pipe.SetValue("IDm", aIDm, true);
-            return pipe;
-        }
-
         /// <summary>
         /// A land rig (RKB 10 m) whose conductor is 30 m of 20 in casing.
         /// </summary>
@@ -34,7 +25,7 @@ namespace DataModel.Tests
             rig.RigType = rigType;
             rig.sRKB = 10;
             RigFirstSection conductor = rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
-            conductor.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 508, 485);
+            conductor.Pipe = MudFixture.NewPipe(dm, DMConstants.pipetype_id_Casing, 508, 485);
             conductor.SetValue("Length", 30.0, true);
             return rig;
         }
@@ -86,7 +77,7 @@ namespace DataModel.Tests
         public void ConductorPipeCandidatesAreCasingPipesOnly()
         {
             Rig rig = NewRig();
-            Pipe riser = NewPipe(DMConstants.pipetype_id_Riser, 533, 483);
+            Pipe riser = MudFixture.NewPipe(dm, DMConstants.pipetype_id_Riser, 533, 483);
             DMLink link = rig.RigFirstSection.GetLink("RigFirstSection_Pipe");
 
             Assert.False(link.CanBeUsed(riser));

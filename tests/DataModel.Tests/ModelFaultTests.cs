@@ -74,15 +74,6 @@ namespace DataModel.Tests
             return mode;
         }
 
-        private Pipe NewPipe(long aPipeType, double aODm, double aIDm)
-        {
-            Pipe pipe = dm.GetObjects("DM_Pipes").New() as Pipe;
-            pipe.GetLink("Pipe_PipeType").Object = dm.GetObjects("DM_PipeTypes").GetObject(aPipeType);
-            pipe.SetValue("ODm", aODm, true);
-            pipe.SetValue("IDm", aIDm, true);
-            return pipe;
-        }
-
         private T Size<T>(string aList, double aDiameter) where T : Kernel.Data.DMObject
         {
             T size = dm.GetObjects(aList).New() as T;
@@ -121,7 +112,7 @@ namespace DataModel.Tests
             rig.RigType = rigType;
             rig.sRKB = 10;
             RigFirstSection conductor = rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
-            conductor.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 508, 485);
+            conductor.Pipe = MudFixture.NewPipe(dm, DMConstants.pipetype_id_Casing, 508, 485);
             conductor.SetValue("Length", 30.0, true);
             RSE rse = rig.Childs("Rig_RSE").New() as RSE;
             rse.sStandPipeLength = 100;
@@ -136,13 +127,13 @@ namespace DataModel.Tests
             cs.sMDTop = 0;
             cs.sMDShoe = 995;
             PipesSection csSection = cs.PipesSections.New() as PipesSection;
-            csSection.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 339.7, 313.6);
+            csSection.Pipe = MudFixture.NewPipe(dm, DMConstants.pipetype_id_Casing, 339.7, 313.6);
             csSection.sLength = 995;
             // the run ends at the checkpoint, so the hole reaches its out depth
             RigActivity drilling = NewBitRun(awd, 311.1, 995, 1500, -59, null);
             drilling.EndDate = mode.Checkpoint.FullTime;
             PipesSection dp = (drilling.BitRun.Childs("BitRun_DrillString").New() as DrillString).PipeSections.New() as PipesSection;
-            dp.Pipe = NewPipe(DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
+            dp.Pipe = MudFixture.NewPipe(dm, DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
             dp.sLength = 1500;
 
             Checkpoint cp = mode.Checkpoint;

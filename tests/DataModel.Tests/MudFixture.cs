@@ -29,10 +29,10 @@ namespace DataModel.Tests
 
         public static DMObject One(DMObject aOwner, string aChilds) { return aOwner.Childs(aChilds).First ?? aOwner.Childs(aChilds).New(); }
 
-        public Pipe NewPipe(long aPipeType, double aODm, double aIDm)
+        public static Pipe NewPipe(DataManager aDM, long aPipeType, double aODm, double aIDm)
         {
-            Pipe pipe = New<Pipe>("DM_Pipes");
-            pipe.GetLink("Pipe_PipeType").Object = dm.GetObjects("DM_PipeTypes").GetObject(aPipeType);
+            Pipe pipe = aDM.GetObjects("DM_Pipes").New() as Pipe;
+            pipe.GetLink("Pipe_PipeType").Object = aDM.GetObjects("DM_PipeTypes").GetObject(aPipeType);
             pipe.SetValue("ODm", aODm, true);
             pipe.SetValue("IDm", aIDm, true);
             return pipe;
@@ -82,7 +82,7 @@ namespace DataModel.Tests
             Rig.RigType = rigType;
             Rig.sRKB = 10;
             RigFirstSection conductor = Rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
-            conductor.Pipe = NewPipe(DMConstants.pipetype_id_Casing, 508, 485);
+            conductor.Pipe = NewPipe(dm, DMConstants.pipetype_id_Casing, 508, 485);
             conductor.SetValue("Length", 30.0, true);
 
             RSE rse = One(Rig, "Rig_RSE") as RSE;
@@ -140,7 +140,7 @@ namespace DataModel.Tests
             nozzle.Size = 12 * 25.4 / 32;
             nozzle.Quantity = 3;
             PipesSection dp = (One(Run.BitRun, "BitRun_DrillString") as DrillString).PipeSections.New() as PipesSection;
-            dp.GetLink("PipesSection_Pipe").Object = NewPipe(DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
+            dp.GetLink("PipesSection_Pipe").Object = NewPipe(dm, DMConstants.pipetype_id_Drill_pipe, 127, 108.6);
             dp.SetValue("Length", 1000.0, true);
 
             Report1 = AWD.MudReports.New() as MudReport;

@@ -323,7 +323,7 @@ namespace DataModel.Tests
             floater.RigFirstSectionType = f.dm.GetObjects("DM_RigFirstSectionTypes").GetObject(DMConstants.rfst_Raiser) as RigFirstSectionType;
             f.Rig.RigType = floater;
             f.Rig.sRKB = 25;
-            f.Rig.RigFirstSection.Pipe = f.NewPipe(DMConstants.pipetype_id_Riser, 533, 483);
+            f.Rig.RigFirstSection.Pipe = MudFixture.NewPipe(f.dm, DMConstants.pipetype_id_Riser, 533, 483);
             f.Rig.RigFirstSection.sBOPStackLength = 10;
 
             Assert.Equal(25 - 10, f.Rig.RigFirstSection.sLength);
