@@ -21,21 +21,10 @@ namespace System.Data.SqlClient
         {
         }
 
-        public SqlCommand(string cmdText)
-        {
-            CommandText = cmdText;
-        }
-
         public SqlCommand(string cmdText, SqlConnection connection)
         {
             CommandText = cmdText;
             Connection = connection;
-        }
-
-        public SqlCommand(string cmdText, SqlConnection connection, SqlTransaction transaction)
-            : this(cmdText, connection)
-        {
-            Transaction = transaction;
         }
 
         public override string CommandText
@@ -167,7 +156,7 @@ namespace System.Data.SqlClient
                 string name = parameter.ParameterName.TrimStart('@', '?');
                 var match = declared.FirstOrDefault(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (match.Name == null)
-                    throw new SqlException(string.Format("@{0} is not a parameter for procedure {1}.", name, procedure), 8145);
+                    throw new SqlException(string.Format("@{0} is not a parameter for procedure {1}.", name, procedure));
                 parameter.ParameterName = match.Name;
                 // MariaDB takes an OUT parameter only through a variable, which MySqlConnector
                 // uses for parameters marked as output.

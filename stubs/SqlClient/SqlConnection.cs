@@ -24,10 +24,6 @@ namespace System.Data.SqlClient
 
         internal SqlTransaction CurrentTransaction { get; set; }
 
-        public SqlConnection()
-        {
-        }
-
         public SqlConnection(string connectionString)
         {
             ConnectionString = connectionString;

@@ -5,22 +5,18 @@ using MySqlConnector;
 namespace System.Data.SqlClient
 {
     /// <summary>
-    /// The error the database server sent back; Number is the server's error number.
+    /// The error the database server sent back.
     /// </summary>
     public sealed class SqlException : DbException
     {
         internal SqlException(MySqlException inner)
             : base(inner.Message, inner)
         {
-            Number = inner.Number;
         }
 
-        internal SqlException(string message, int number)
+        internal SqlException(string message)
             : base(message)
         {
-            Number = number;
         }
-
-        public int Number { get; }
     }
 }

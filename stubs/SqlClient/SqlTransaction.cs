@@ -17,8 +17,6 @@ namespace System.Data.SqlClient
             Inner = inner;
         }
 
-        public new SqlConnection Connection => _connection;
-
         protected override DbConnection DbConnection => _connection;
 
         public override IsolationLevel IsolationLevel => Inner.IsolationLevel;
