@@ -125,10 +125,6 @@ namespace System.Data.SqlClient
                 switch (key.Replace(" ", "").ToLowerInvariant())
                 {
                     case "datasource":
-                    case "server":
-                    case "address":
-                    case "addr":
-                    case "networkaddress":
                         string host = value.StartsWith("tcp:", StringComparison.OrdinalIgnoreCase) ? value.Substring(4) : value;
                         int comma = host.IndexOf(',');
                         if (comma >= 0)
@@ -144,26 +140,16 @@ namespace System.Data.SqlClient
                         target.Server = host;
                         break;
                     case "initialcatalog":
-                    case "database":
                         target.Database = value;
                         break;
                     case "userid":
-                    case "uid":
-                    case "user":
                         target.UserID = value;
                         break;
                     case "password":
-                    case "pwd":
                         target.Password = value;
                         break;
                     case "integratedsecurity":
-                    case "trusted_connection":
-                        integrated = value.Equals("true", StringComparison.OrdinalIgnoreCase) || value.Equals("sspi", StringComparison.OrdinalIgnoreCase) || value.Equals("yes", StringComparison.OrdinalIgnoreCase);
-                        break;
-                    case "connecttimeout":
-                    case "connectiontimeout":
-                    case "timeout":
-                        target.ConnectionTimeout = uint.Parse(value);
+                        integrated = value.Equals("true", StringComparison.OrdinalIgnoreCase);
                         break;
                 }
             }
