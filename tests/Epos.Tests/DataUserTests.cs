@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Common.UserClasses;
 using Data.User_Data_Classes;
 using DataModel.DialogBoxes_Classes;
@@ -70,6 +71,44 @@ namespace Epos.Tests
             using (Ui.Answer<Form_YesNo>("btnYes"))
                 list.Raise("DeleteGroupEvent");
             Assert.True(Ui.WaitFor(() => groupID() == 0));
+        }
+
+        /// <summary>
+        /// A right the user's group lacks is granted only by the password of another user whose
+        /// group holds it (the manager override the expense dialog asks for).
+        /// </summary>
+        [Fact]
+        public void MissingRight_IsGrantedOnlyByAPasswordWhoseGroupHoldsIt()
+        {
+            string manager = new Random().Next(100000000, 999999999).ToString(), other = manager + "1";
+            int tillGroup = Db.Insert("INSERT INTO tblUserGroup (GroupName) VALUES ('Till')");
+            int managerGroup = Db.Insert("INSERT INTO tblUserGroup (GroupName) VALUES ('Managers')");
+            Db.Insert("INSERT INTO tblUserAccess (GroupID, OperationValue, Acess) VALUES (@tillGroup, 'CashDrawer', 0), (@managerGroup, 'CashDrawer', 1)", new { tillGroup, managerGroup });
+            int clerk = Db.Insert("INSERT INTO tblUsers (UserName, GroupID) VALUES ('Clerk', @tillGroup)", new { tillGroup });
+            Db.Insert("INSERT INTO tblUsers (UserName, Password, GroupID) VALUES ('Manager', @manager, @managerGroup)", new { manager, managerGroup });
+            Db.Insert("INSERT INTO tblUsers (UserName, Password, GroupID) VALUES ('Other', @other, @tillGroup)", new { other, tillGroup });
+
+            foreach (var (password, granted) in new[] { (manager, true), (other, false) })
+            {
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var keyboard = Application.OpenForms.OfType<Form_Keyboard>().FirstOrDefault(f => f.Visible);
+                    if (keyboard == null)
+                        return;
+                    timer.Stop();
+                    foreach (char c in password + "\n")
+                        ((Button)keyboard.Controls.Find(c == '\n' ? "btnEnter" : "key_" + c, true)[0]).PerformClick();
+                };
+                Screen.Run(() =>
+                {
+                    timer.Start();
+                    var asked = new Form_UseExpense { UserID = clerk }.LoadGroup("CashDrawer");
+                    Assert.True(Ui.WaitFor(() => asked.IsCompleted));
+                    Assert.Equal(granted, asked.Result);
+                });
+                timer.Dispose();
+            }
         }
     }
 }
