@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DataModel;
@@ -21,19 +19,6 @@ namespace Epos.Tests
         static string SettingPath(string name)
         {
             return Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + name;
-        }
-
-        /// <summary>
-        /// Brings the look-up's continuations back to the test's thread, which pumps them with its messages.
-        /// </summary>
-        private sealed class UiThread : SynchronizationContext
-        {
-            public readonly BlockingCollection<Tuple<SendOrPostCallback, object>> Posted = new BlockingCollection<Tuple<SendOrPostCallback, object>>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Posted.Add(Tuple.Create(d, state));
-            }
         }
 
         /// <summary>
@@ -67,19 +52,16 @@ namespace Epos.Tests
                         }
                     };
                     answer.Start();
-                    var ui = new UiThread();
-                    SynchronizationContext.SetSynchronizationContext(ui);
-                    Task<string> address = PostData.GetAddress(postcode, "test-key", null);
-                    for (int i = 0; i < 500 && !address.IsCompleted; i++)
+                    string result = "(no answer)";
+                    Screen.Run(() =>
                     {
-                        Application.DoEvents();
-                        if (ui.Posted.TryTake(out var post, 10))
-                            post.Item1(post.Item2);
-                    }
-                    SynchronizationContext.SetSynchronizationContext(null);
+                        Task<string> address = PostData.GetAddress(postcode, "test-key", null);
+                        if (Ui.WaitFor(() => address.IsCompleted))
+                            result = address.Result;
+                    });
                     doorAsked = asked;
                     others = other;
-                    return address.IsCompleted ? address.Result : "(no answer)";
+                    return result;
                 }
                 finally
                 {
