@@ -109,10 +109,7 @@ namespace DevExpress.Utils
 {
     public enum HorzAlignment
     {
-        Default,
-        Near,
-        Center,
-        Far
+        Default
     }
 }
 
