@@ -31,7 +31,8 @@ namespace Epos.Tests
         public string Port { get; }
 
         /// <summary>
-        /// mode "scale" answers with value as the weight; mode "scanner" writes value as a barcode.
+        /// mode "scale" answers with value as the weight; mode "scanner" writes value as a barcode;
+        /// mode "display" keeps what it is sent in the file value.
         /// </summary>
         public SerialStandIn(string mode, string value)
         {

@@ -3,10 +3,12 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalsaRaFood.User_Controls;
 using DataModel;
+using DataModel.DialogBoxes_Classes;
 using DataModel.SerialPort_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Printer_Name_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
@@ -126,6 +128,38 @@ namespace Epos.Tests
                     SerialPortData.BarcodePortt?.Close();
                     File.Delete(SettingPath("BarcodePort"));
                 }
+            }
+        }
+
+        /// <summary>
+        /// "Show on Display" on the add-product dialog: the name on the top line and the price on
+        /// the bottom, each cut or padded to the display's 20 characters.
+        /// </summary>
+        [Fact]
+        public void Pole_display_shows_the_name_over_the_price()
+        {
+            string shown = Path.GetTempFileName();
+            try
+            {
+                using (var pole = new SerialStandIn("display", shown))
+                using (var form = new Form_AddProduct())
+                {
+                    new ReadWriteData().Write(pole.Port, "PolePort");
+                    form.Controls.Find("txtProductName", true)[0].Text = "Earl Grey Tea, loose leaf";
+                    form.Controls.Find("txtRetail", true)[0].Text = "4.50";
+                    typeof(Form_AddProduct).GetMethod("button10_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    for (int i = 0; i < 100 && new FileInfo(shown).Length < 41; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }
+                Assert.Equal("\x0C" + "Earl Grey Tea, loose" + "                4.50", File.ReadAllText(shown));
+            }
+            finally
+            {
+                File.Delete(SettingPath("PolePort"));
+                File.Delete(shown);
             }
         }
 
