@@ -83,6 +83,16 @@ namespace Epos.Tests
         }
 
         [Fact]
+        public void Wait_box_shows_on_its_own_thread_until_closed()
+        {
+            WaitFormFunc wait = new WaitFormFunc();
+            wait.Show(null);
+            Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<WaitFormCustom>().Any(f => f.Visible)));
+            wait.Close();
+            Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<WaitFormCustom>().Any()));
+        }
+
+        [Fact]
         public void Expense_keypad_types_clears_and_less_takes_off_the_stored_amount()
         {
             using (Form_UseExpense form = new Form_UseExpense())
