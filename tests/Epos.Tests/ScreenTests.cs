@@ -18,7 +18,7 @@ using Xunit;
 namespace Epos.Tests
 {
     /// <summary>
-    /// The point-of-sale screens under Xvfb, without a database.
+    /// The point-of-sale screens under Xvfb, without a database unless a test says otherwise.
     /// </summary>
     public class ScreenTests
     {
@@ -190,6 +190,26 @@ namespace Epos.Tests
                 new ReadWriteData().Write(false, "ActiveKeyboard");
             }
         }
+
+        /// <summary>
+        /// On the local MariaDB: the name typed in the department dialog is what its presenter stores,
+        /// and the dialog closes once it is stored.
+        /// </summary>
+        [Fact]
+        public void Department_dialog_saves_what_is_typed_and_closes() => Screen.Run(() =>
+        {
+            DepartmentClass department = new DepartmentClass { ShowInReport = true };
+            using (Form_AddDepartment form = new Form_AddDepartment { _Department = department })
+            {
+                form.Show();
+                Find<TextBox>(form, "txtDepartment").Text = "Deli " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                Key(form, "Save").PerformClick();
+
+                Assert.True(Ui.WaitFor(() => form.IsDisposed));
+                Assert.True(form.SendClose);
+            }
+            Assert.Equal(1, Db.Scalar<int>("SELECT COUNT(*) FROM tblDepartment WHERE Department = @Department", department));
+        });
 
         [Fact]
         public void Number_pad_returns_the_typed_number()
