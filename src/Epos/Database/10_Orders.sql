@@ -519,8 +519,8 @@ BEGIN
             o.OrderTypeID = OrderTypeID, o.TableName = TableName, o.Persons = Persons, o.Dayy = Dayy, o.HourTime = HourTime,
             o.Collected = Collected, o.CusDis = CusDis, o.Discount = Discount, o.StatusChanged = 1
         WHERE o.OrderID = OrderID;
-    -- The lines of an order (cancellation reads ProductID, Qty, SizeID).
-    ELSEIF id1 = 8 THEN
+    -- All lines of an order (cancellation reads ProductID, Qty, SizeID).
+    ELSEIF id1 = 8 OR id1 = 57 THEN
         SELECT d.*, d.Qty AS MainQty FROM tblOrderDetails d WHERE d.OrderID = OrderID ORDER BY d.OrderDetailID;
     -- Order status.
     ELSEIF id1 = 9 THEN
@@ -547,15 +547,11 @@ BEGIN
     ELSEIF id1 = 22 THEN
         SELECT o.*, o.PaymethodCardNumber AS CardNo FROM tblOrder o WHERE o.IsWeb = 0 AND IFNULL(o.RefundStatusID, 0) = 0 ORDER BY o.OrderID;
     -- Lines of an order for the web shop: sold lines (23), refund lines (92).
-    ELSEIF id1 = 23 THEN
-        SELECT d.* FROM tblOrderDetails d WHERE d.OrderID = OrderID AND d.Refund = 0 ORDER BY d.OrderDetailID;
-    ELSEIF id1 = 92 THEN
-        SELECT d.* FROM tblOrderDetails d WHERE d.OrderID = OrderID AND d.Refund = 1 ORDER BY d.OrderDetailID;
-    -- Payments of an order for the web shop: sale (24), refund (93).
-    ELSEIF id1 = 24 THEN
-        SELECT s.* FROM tblSplitPayment s WHERE s.OrderID = OrderID AND s.Refund = 0 ORDER BY s.SplitID;
-    ELSEIF id1 = 93 THEN
-        SELECT s.* FROM tblSplitPayment s WHERE s.OrderID = OrderID AND s.Refund = 1 ORDER BY s.SplitID;
+    ELSEIF id1 = 23 OR id1 = 92 THEN
+        SELECT d.* FROM tblOrderDetails d WHERE d.OrderID = OrderID AND d.Refund = IF(id1 = 92, 1, 0) ORDER BY d.OrderDetailID;
+    -- Payments of an order: sale (24, 59), refund (93).
+    ELSEIF id1 = 24 OR id1 = 59 OR id1 = 93 THEN
+        SELECT s.* FROM tblSplitPayment s WHERE s.OrderID = OrderID AND s.Refund = IF(id1 = 93, 1, 0) ORDER BY s.SplitID;
     -- The order has been sent to the web shop.
     ELSEIF id1 = 25 THEN
         UPDATE tblOrder o SET o.IsWeb = 1, o.IsWebStatus = 1, o.StatusChanged = 0 WHERE o.OrderID = OrderID;
@@ -583,12 +579,6 @@ BEGIN
     ELSEIF id1 = 48 THEN
         SELECT d.* FROM tblOrderDetails d WHERE d.OrderID = OrderID AND (IFNULL(OrderDetID, 0) = 0 OR d.OrderDetailID = OrderDetID)
             AND IFNULL(d.Token, 0) > 0 ORDER BY d.OrderDetailID;
-    -- All lines of an order.
-    ELSEIF id1 = 57 THEN
-        SELECT d.*, d.Qty AS MainQty FROM tblOrderDetails d WHERE d.OrderID = OrderID ORDER BY d.OrderDetailID;
-    -- Payments of an order.
-    ELSEIF id1 = 59 THEN
-        SELECT s.* FROM tblSplitPayment s WHERE s.OrderID = OrderID AND s.Refund = 0 ORDER BY s.SplitID;
     -- Delete an order with its lines and payments (60), or an order left in the queue, which took no payment (83).
     ELSEIF id1 = 60 OR id1 = 83 THEN
         DELETE FROM tblSplitPayment WHERE tblSplitPayment.OrderID = OrderID;

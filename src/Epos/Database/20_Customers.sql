@@ -77,13 +77,10 @@ BEGIN
         DELETE FROM tblCustomer WHERE tblCustomer.CustomerID = CustomerID;
     ELSEIF id1 = 5 THEN
         SELECT c.* FROM tblCustomer c WHERE c.CustomerID = CustomerID;
-    -- Amount put on the customer's account (7) or paid off it (8).
+    -- Amount put on the customer's account (7), or paid off it (8; 11, a car-wash payment from the prepaid balance).
     ELSEIF id1 = 7 THEN
         UPDATE tblCustomer c SET c.CreditAmount = c.CreditAmount + Amount WHERE c.CustomerID = CustomerID;
-    ELSEIF id1 = 8 THEN
-        UPDATE tblCustomer c SET c.CreditAmount = c.CreditAmount - Amount WHERE c.CustomerID = CustomerID;
-    -- Car-wash payment: the customer's prepaid balance is spent.
-    ELSEIF id1 = 11 THEN
+    ELSEIF id1 = 8 OR id1 = 11 THEN
         UPDATE tblCustomer c SET c.CreditAmount = c.CreditAmount - Amount WHERE c.CustomerID = CustomerID;
     -- Loyalty points spent (16) or earned (17).
     ELSEIF id1 = 16 THEN

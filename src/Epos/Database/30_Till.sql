@@ -229,14 +229,10 @@ BEGIN
     ELSEIF id1 = 12 THEN
         SELECT LPAD(IFNULL(MAX(j.ID), 0) + 1, 8, '0') AS Barcode FROM tblJobs j;
     -- Jobs by barcode (13) and booked between two dates (14), for the job grid.
-    ELSEIF id1 = 13 THEN
+    ELSEIF id1 = 13 OR id1 = 14 THEN
         SELECT j.ID, j.Barcode, j.Make, j.Model, j.Fault, j.PromiseDate, j.InvoiceAmount, j.Deposit, s.Status, c.Name AS CustomerName
         FROM tblJobs j LEFT JOIN tblCustomer c ON c.CustomerID = j.CustomerID LEFT JOIN tblOrderStatus s ON s.OrderStatusID = j.StatusID
-        WHERE j.Barcode = Barcode ORDER BY j.ID DESC;
-    ELSEIF id1 = 14 THEN
-        SELECT j.ID, j.Barcode, j.Make, j.Model, j.Fault, j.PromiseDate, j.InvoiceAmount, j.Deposit, s.Status, c.Name AS CustomerName
-        FROM tblJobs j LEFT JOIN tblCustomer c ON c.CustomerID = j.CustomerID LEFT JOIN tblOrderStatus s ON s.OrderStatusID = j.StatusID
-        WHERE DATE(j.JobDate) >= `From` AND DATE(j.JobDate) <= `To` ORDER BY j.ID DESC;
+        WHERE (id1 = 13 AND j.Barcode = Barcode) OR (id1 = 14 AND DATE(j.JobDate) >= `From` AND DATE(j.JobDate) <= `To`) ORDER BY j.ID DESC;
     -- The job token (ticket) of one job.
     ELSEIF id1 = 15 THEN
         SELECT j.*, c.Name AS CustomerName, c.Phone FROM tblJobs j LEFT JOIN tblCustomer c ON c.CustomerID = j.CustomerID WHERE j.ID = ID;
