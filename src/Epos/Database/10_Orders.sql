@@ -990,10 +990,6 @@ BEGIN
     -- One printed line of a card-terminal receipt.
     IF id1 = 1 THEN
         INSERT INTO tblEvoPrintLogs (MainOrderID, LineNumber, LineText, IsMerchent, IsRefund) VALUES (MainOrderID, LineNumber, LineText, IsMerchent, IsRefund);
-    -- The receipt lines of an order's sale or refund: the customer's copy (2), the merchant's (3).
-    ELSEIF id1 = 2 OR id1 = 3 THEN
-        SELECT e.* FROM tblEvoPrintLogs e WHERE e.MainOrderID = MainOrderID AND e.IsRefund = IsRefund AND e.IsMerchent = IF(id1 = 3, 1, 0)
-        ORDER BY e.LineNumber, e.ID;
     END IF;
 END//
 
