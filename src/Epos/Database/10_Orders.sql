@@ -158,11 +158,9 @@ CREATE TABLE IF NOT EXISTS tblRefund (
     `RefundDate` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
+-- Only the data reset (ClearData) names it.
 CREATE TABLE IF NOT EXISTS tblRefundDetails (
-    `ID` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-    `RefundID` INT NULL,
-    `OrderDetailID` INT NULL,
-    `Qty` DOUBLE NULL
+    `ID` INT NOT NULL AUTO_INCREMENT PRIMARY KEY
 );
 
 CREATE TABLE IF NOT EXISTS tblCancelOrders (
