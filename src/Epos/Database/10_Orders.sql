@@ -1,6 +1,6 @@
 -- Orders: sales, payments, lines, refunds, cancellations, standing and delivery orders, card-terminal records.
 -- Part of the point-of-sale database (run with the other scripts of this folder: cat src/Epos/Database/*.sql | mariadb).
--- Procedures take every value as a parameter; each selector value a caller in OrderData sends has its own branch.
+-- Procedures take every value as a parameter; each selector value a caller in OrderData sends has a branch.
 USE NewRetailDer;
 SET sql_mode = 'NO_ENGINE_SUBSTITUTION';
 
