@@ -88,7 +88,8 @@ namespace Epos.Tests
                 }
             };
             timer.Start();
-            list.Edit();
+            using (Ui.DismissMessageBox())
+                list.Edit();
             Assert.Same(product, shown._Products);
             Assert.NotNull(Field<Button>(shown, "button1").Image);
             Assert.Equal(new[] { "Tea", "2.50" }, boxes);

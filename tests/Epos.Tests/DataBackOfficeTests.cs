@@ -64,9 +64,12 @@ namespace Epos.Tests
             new DepartmentDataEvents(list, saved);
             Screen.Run(() =>
             {
+                using (Ui.DismissMessageBox())
                 using (Ui.Answer<Form_YesNo>("btnYes"))
+                {
                     list.Delete();
-                Assert.True(Ui.WaitFor(() => Count("tblDepartment", "ID = @ID", saved) == 0));
+                    Assert.True(Ui.WaitFor(() => Count("tblDepartment", "ID = @ID", saved) == 0));
+                }
             });
         }
 
@@ -79,10 +82,13 @@ namespace Epos.Tests
             form.Save();
             var expenseForm = new ExpenseForm();
             var expense = new ExpenseDataEvent(expenseForm, new SetupExpense());
-            expenseForm.Save();
+            using (Ui.DismissMessageBox())
+            {
+                expenseForm.Save();
 
-            // A save that went ahead would be done by now.
-            await Task.Delay(1000);
+                // A save that went ahead would be done by now.
+                await Task.Delay(1000);
+            }
             Assert.False(department.SendClose || expense.SendPara);
             Assert.Equal(before, Count("tblDepartment", "IFNULL(Department, '') = ''", null));
         }
@@ -107,25 +113,34 @@ namespace Epos.Tests
             var expense = new SetupExpense { ExpenseName = "Milk " + Unique };
             var form = new ExpenseForm();
             var adding = new ExpenseDataEvent(form, expense);
-            form.Save();
-            Assert.True(Ui.WaitFor(() => adding.SendPara));
+            using (Ui.DismissMessageBox())
+            {
+                form.Save();
+                Assert.True(Ui.WaitFor(() => adding.SendPara));
+            }
 
             var data = new ExpenseData();
             var saved = (await data.GetAll()).Single(e => e.ExpenseName == expense.ExpenseName);
             saved.ExpenseName = "Cream " + Unique;
             var renameForm = new ExpenseForm();
             var renaming = new ExpenseDataEvent(renameForm, saved);
-            renameForm.Save();
-            Assert.True(Ui.WaitFor(() => renaming.SendPara));
+            using (Ui.DismissMessageBox())
+            {
+                renameForm.Save();
+                Assert.True(Ui.WaitFor(() => renaming.SendPara));
+            }
             Assert.Contains(await data.GetAll(), e => e.ExpenseID == saved.ExpenseID && e.ExpenseName == saved.ExpenseName);
 
             var list = new ExpenseList();
             var deleting = new ExpenseDataEvent(list, saved);
             Screen.Run(() =>
             {
+                using (Ui.DismissMessageBox())
                 using (Ui.Answer<Form_YesNo>("btnYes"))
+                {
                     list.Delete();
-                Assert.True(Ui.WaitFor(() => deleting.SendPara));
+                    Assert.True(Ui.WaitFor(() => deleting.SendPara));
+                }
             });
             Assert.DoesNotContain(await data.GetAll(), e => e.ExpenseID == saved.ExpenseID);
         }

@@ -81,13 +81,16 @@ namespace Epos.Tests
             var view = new ListView();
             var presenter = new CustomerDataEvent(view, new Customer { CustomerID = customerID });
 
-            using (Ui.Answer<Form_YesNo>("btnNo"))
-                view.Delete();
-            Assert.Equal(1, Db.Scalar<int>("SELECT COUNT(*) FROM tblCustomer WHERE CustomerID = @customerID", new { customerID }));
+            using (Ui.DismissMessageBox())
+            {
+                using (Ui.Answer<Form_YesNo>("btnNo"))
+                    view.Delete();
+                Assert.Equal(1, Db.Scalar<int>("SELECT COUNT(*) FROM tblCustomer WHERE CustomerID = @customerID", new { customerID }));
 
-            using (Ui.Answer<Form_YesNo>("btnYes"))
-                view.Delete();
-            Assert.True(Ui.WaitFor(() => presenter.SendPara));
+                using (Ui.Answer<Form_YesNo>("btnYes"))
+                    view.Delete();
+                Assert.True(Ui.WaitFor(() => presenter.SendPara));
+            }
             Assert.Equal(0, Db.Scalar<int>("SELECT COUNT(*) FROM tblCustomer WHERE CustomerID = @customerID", new { customerID }));
         }
     }

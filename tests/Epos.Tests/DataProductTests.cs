@@ -65,6 +65,7 @@ namespace Epos.Tests
             var presenter = new ProductCategoryEventData(form, category, positions);
             Screen.Run(() =>
             {
+                using (Ui.DismissMessageBox())
                 using (Ui.Answer<Form_OK>("btnOK"))
                 {
                     form.Save();
@@ -84,9 +85,12 @@ namespace Epos.Tests
             new ProductCategoryEventData(list, saved, null);
             Screen.Run(() =>
             {
+                using (Ui.DismissMessageBox())
                 using (Ui.Answer<Form_YesNo>("btnYes"))
+                {
                     list.Delete();
-                Assert.True(Ui.WaitFor(() => Column<bool>("SELECT Deleted FROM tblCategory WHERE CategoryID = @CategoryID", new { saved.CategoryID })));
+                    Assert.True(Ui.WaitFor(() => Column<bool>("SELECT Deleted FROM tblCategory WHERE CategoryID = @CategoryID", new { saved.CategoryID })));
+                }
             });
             Assert.DoesNotContain(await data.GetAllCategories(), c => c.CategoryID == saved.CategoryID);
             Assert.Contains(await data.GetAllForWebDel(), c => c.CategoryID == saved.CategoryID);
@@ -132,18 +136,21 @@ namespace Epos.Tests
             int productID = Db.Product(0);
             var price = new PriceForm();
             new ProductEventData(price, new Product { ProductID = productID, Retail = 3.6, RetailEx = 3, VatAmt = 0.6, KgPrice = 12 });
-            price.Save();
-            Assert.True(Ui.WaitFor(() => Column<double>("SELECT Retail FROM tblProducts WHERE ProductID = @productID", new { productID }) == 3.6));
-            Assert.Equal(12, Column<double>("SELECT KgPrice FROM tblProducts WHERE ProductID = @productID", new { productID }));
-
             var list = new ProductList();
             new ProductEventData(list, new ProductCategory(), new Product { ProductID = productID }, new List<ProductPosition>());
-            using (Ui.Answer<Form_YesNo>("btnNo"))
-                list.Delete();
-            Assert.Equal(1, Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }));
-            using (Ui.Answer<Form_YesNo>("btnYes"))
-                list.Delete();
-            Assert.True(Ui.WaitFor(() => Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }) == 0));
+            using (Ui.DismissMessageBox())
+            {
+                price.Save();
+                Assert.True(Ui.WaitFor(() => Column<double>("SELECT Retail FROM tblProducts WHERE ProductID = @productID", new { productID }) == 3.6));
+                Assert.Equal(12, Column<double>("SELECT KgPrice FROM tblProducts WHERE ProductID = @productID", new { productID }));
+
+                using (Ui.Answer<Form_YesNo>("btnNo"))
+                    list.Delete();
+                Assert.Equal(1, Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }));
+                using (Ui.Answer<Form_YesNo>("btnYes"))
+                    list.Delete();
+                Assert.True(Ui.WaitFor(() => Column<int>("SELECT COUNT(*) FROM tblProducts WHERE ProductID = @productID", new { productID }) == 0));
+            }
         }
 
         /// <summary>

@@ -1,11 +1,15 @@
 using System;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Common;
 using Common.DatabaseClasses;
+using Common.FloatClasses;
 using Dapper;
 using DataModel;
 using DataModel.DB_Connection_Helper_Classes;
+using DataModel.Float_Data_Classes;
 using DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes;
 using IRepository;
 using IRepository.DatabaseHelperRepisotoryClasses;
@@ -79,6 +83,39 @@ namespace Epos.Tests
                 goodView.RaiseSave();
             var saved = settings.ReadDatabase("Connection");
             Assert.Equal(new[] { "localhost", "NewRetailDer", "sa", "123" }, new[] { saved.Server, saved.Database, saved.UserName, saved.Password });
+        }
+
+        /// <summary>
+        /// A new till has no settings folder yet: the first connection look-up and the connection
+        /// set-up each make it, and the data jobs then run.
+        /// </summary>
+        [Fact]
+        public async Task NewTill_MakesItsSettingsFolderAtTheFirstConnection()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files", kept = folder + "Kept";
+            if (Directory.Exists(folder))
+                Directory.Move(folder, kept);
+            try
+            {
+                Assert.Equal(".", new ReadWriteData().ReadDatabase("Connection").Server);
+
+                Directory.Delete(folder, true);
+                var view = new ConnectionView();
+                new DatabaseData(view, new DatabaseClass { Server = "localhost", Database = "NewRetailDer", UserName = "sa", Password = "123" });
+                using (Ui.DismissMessageBox())
+                    view.RaiseSave();
+                Assert.Equal("localhost", File.ReadAllLines(folder + "\\Connection")[0]);
+                Assert.True(await new FloatData().Insert(new FloatClass { UserID = 1, FloatAmount = 10 }) > 0);
+            }
+            finally
+            {
+                if (Directory.Exists(kept))
+                {
+                    if (Directory.Exists(folder))
+                        Directory.Delete(folder, true);
+                    Directory.Move(kept, folder);
+                }
+            }
         }
     }
 }

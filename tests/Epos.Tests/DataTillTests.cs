@@ -120,19 +120,22 @@ namespace Epos.Tests
             var views = new EmailViews();
             var email = new EmailClass { Server = "mail.test", SMTP = "smtp.test", Email = Unique + "@shop.test", Port = 587, SSL = true, DefaultEmail = true };
             new EmailEventData((IRepisotoryAddEmail)views, email);
-            views.Insert();
             Func<EmailClass> stored = () => Ui.Wait(() => data.GetAllEmail()).SingleOrDefault(m => m.Email == email.Email);
-            Assert.True(Ui.WaitFor(() => stored() != null));
-            Assert.Equal(email.Email, Ui.Wait(() => data.GetDefEmail()).Email);
+            using (Ui.DismissMessageBox())
+            {
+                views.Insert();
+                Assert.True(Ui.WaitFor(() => stored() != null));
+                Assert.Equal(email.Email, Ui.Wait(() => data.GetDefEmail()).Email);
 
-            email.ID = stored().ID;
-            email.Port = 465;
-            views.Update();
-            Assert.True(Ui.WaitFor(() => stored().Port == 465));
+                email.ID = stored().ID;
+                email.Port = 465;
+                views.Update();
+                Assert.True(Ui.WaitFor(() => stored().Port == 465));
 
-            new EmailEventData((IRepisotoryEmailList)views, email.ID);
-            views.Delete();
-            Assert.True(Ui.WaitFor(() => stored() == null));
+                new EmailEventData((IRepisotoryEmailList)views, email.ID);
+                views.Delete();
+                Assert.True(Ui.WaitFor(() => stored() == null));
+            }
         }
 
         [Fact]
@@ -180,8 +183,11 @@ namespace Epos.Tests
             var view = new SlideView();
             var noImage = new SecondScreenEventData(view, new SecondScreen { SlideText = Unique + "-none" });
             var slide = new SecondScreenEventData(view, new SecondScreen { SlideText = Unique, Imagee = new byte[] { 1, 2, 3 } });
-            view.Save();
-            Assert.True(Ui.WaitFor(() => slide.Send));
+            using (Ui.DismissMessageBox())
+            {
+                view.Save();
+                Assert.True(Ui.WaitFor(() => slide.Send));
+            }
             Assert.False(noImage.Send);
 
             var data = new SecondScreenData();

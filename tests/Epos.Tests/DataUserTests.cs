@@ -42,6 +42,7 @@ namespace Epos.Tests
             var views = new Views();
             var group = new UserGroup { GroupName = name };
             new UserListEventData((IRepisotoryUserAddBtns)views, group, rights);
+            using var dismiss = Ui.DismissMessageBox();
             views.Raise("InsertUserGroup");
             Func<int> groupID = () => Db.Scalar<int>("SELECT IFNULL(MAX(GroupID), 0) FROM tblUserGroup WHERE GroupName = @name", new { name });
             Assert.True(Ui.WaitFor(() => groupID() > 0));

@@ -130,7 +130,8 @@ namespace Epos.Tests
             form.label1.Text = caption;
             form.Show();
             Find<TextBox>(form, "txtPrice").Text = "250";
-            Find<Button>(form, "button10").PerformClick();
+            using (Ui.DismissMessageBox())
+                Find<Button>(form, "button10").PerformClick();
 
             Assert.True(form.Sendpara);
             Assert.Equal(expected, form.Amt, 6);
@@ -180,7 +181,8 @@ namespace Epos.Tests
                     {
                         foreach (string k in new[] { "a", "Caps", "B", "Space", "C", "Back", "Enter" }) { Key(kb, k).PerformClick(); }
                     });
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code, new object[] { EventArgs.Empty });
+                    using (Ui.DismissMessageBox())
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(code, new object[] { EventArgs.Empty });
 
                     Assert.Equal("aB ", code.Text);
                 }
@@ -219,7 +221,9 @@ namespace Epos.Tests
                 foreach (string k in new[] { "1", "2", ".", "5" }) { Key(pad, k).PerformClick(); }
                 Key(pad, "OK").PerformClick();
             });
-            Dictionary<bool, double> result = KeyboardData.NumericKeyboardSizes("3", null);
+            Dictionary<bool, double> result;
+            using (Ui.DismissMessageBox())
+                result = KeyboardData.NumericKeyboardSizes("3", null);
 
             Assert.Equal(12.5, result[true]);
         }

@@ -12,6 +12,10 @@ namespace DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes
         IShpInfoRepisotory _ShopInfo;
         public void Write(Common.DatabaseClasses.DatabaseClass _db, string _loc)
         {
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             using (
                 System.IO.StreamWriter file = new System.IO.StreamWriter(
                     Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
@@ -29,6 +33,10 @@ namespace DataModel.Settings_Data_Model_Classes.Read_Write_Data_Classes
         public DatabaseClass ReadDatabase(string _loc)
         {
             DatabaseClass database;
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             if (!System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
             {
                 database = new DatabaseClass()
