@@ -150,6 +150,11 @@ namespace Epos.Tests
                 Assert.Equal("0.16", Box(form, "txtVatAmt"));
                 Near(new[] { 1.0, 0.84, 0.16 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt);
+
+                // 2.40 inclusive: VAT exactly 0.40, which floors to itself.
+                Type(form, "txtRetail", "2.40");
+                Run(form, "txtRetailE_Leave");
+                Assert.Equal(new[] { "2.00", "0.40" }, new[] { Box(form, "txtRetailE"), Box(form, "txtVatAmt") });
             });
             WithForm(new Product { Vat = 15, ProductID = 1 }, false, form =>
             {
@@ -159,6 +164,13 @@ namespace Epos.Tests
                 Assert.Equal("114.98", Box(form, "txtRetail"));
                 Near(new[] { 114.98, 99.99, 14.99 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt);
+            });
+            WithForm(new Product { Vat = 20, ProductID = 1 }, false, form =>
+            {
+                // 1.45 exclusive at 20%: VAT exactly 0.29, retail 1.74.
+                Type(form, "txtRetailE", "1.45");
+                Run(form, "txtRetailE_Leave");
+                Assert.Equal(new[] { "1.74", "0.29" }, new[] { Box(form, "txtRetail"), Box(form, "txtVatAmt") });
             });
         }
 

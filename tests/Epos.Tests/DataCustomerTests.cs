@@ -70,6 +70,7 @@ namespace Epos.Tests
             pointsView.Raise();
             Assert.True(Ui.WaitFor(() => points.Send));
             Assert.Equal(8, points.conPoints);
+            Assert.Equal(212, Column("Points", customerID));
             Assert.Equal(0, Column("CreditAmount", customerID));
             Assert.Equal(1, (await new OrderData().GetAllOrdersByOrderID(split.OrderID)).StatusID);
         }

@@ -38,14 +38,15 @@ namespace Epos.Tests
             int voucherID = Db.Insert("INSERT INTO tblVoucher (Amount, Balance) VALUES (20, 20)");
             var line = Line(productID, 6, 2);
 
-            // 5.00 in points (500 points at 100 a pound), 4.00 from the voucher, 3.00 cash earning 3 points.
-            int orderID = await Sell(customer, new[] { line }, new List<SplitPayment> { Pay(3, 5), Pay(4, 4), Pay(1, 3) }, 5, 3, new Voucher { ID = voucherID });
+            // 5.00 in points (500 points at 100 a pound), 4.00 from the voucher, 2.00 cash and 1.00
+            // card earning the sale's 3 points once.
+            int orderID = await Sell(customer, new[] { line }, new List<SplitPayment> { Pay(3, 5), Pay(4, 4), Pay(1, 2), Pay(2, 1) }, 5, 3, new Voucher { ID = voucherID });
 
             var data = new OrderData();
             Assert.Equal(12, (await data.GetAllOrdersByOrderID(orderID)).TotalAmt);
             var lines = await data.GetAllOrdersDetail(orderID);
             Assert.Equal(6, Assert.Single(lines).Qty);
-            Assert.Equal(new[] { 1, 3, 4 }, (await data.GetAllPayments(orderID)).Select(p => p.PaymentID).OrderBy(p => p).ToArray());
+            Assert.Equal(new[] { 1, 2, 3, 4 }, (await data.GetAllPayments(orderID)).Select(p => p.PaymentID).OrderBy(p => p).ToArray());
             Assert.Equal(503, Db.Scalar<double>("SELECT Points FROM tblCustomer WHERE CustomerID = @id", new { id = customer.CustomerID }));
             Assert.Equal(16, Db.Scalar<double>("SELECT Balance FROM tblVoucher WHERE ID = @voucherID", new { voucherID }));
             // Six taken first in first out: both batches of 3 emptied, the batch of 4 untouched.
@@ -118,6 +119,13 @@ namespace Epos.Tests
             Assert.Equal(10, Db.Scalar<double>("SELECT StockOnHand FROM tblProducts WHERE ProductID = @productID", new { productID }));
             Assert.Equal(0, Db.Scalar<double>("SELECT CreditAmount FROM tblCustomer WHERE CustomerID = @id", new { id = customer.CustomerID }));
             Assert.Equal(2, (await new OrderData().GetAllOrdersByOrderID(orderID)).StatusID);
+
+            // 6.00 voucher and 2.00 cash: only the 2 points the cash earned are taken back.
+            var saver = new Customer { CustomerID = Db.Customer(activePoints: true, points: 20), ActivePoints = true };
+            int paidID = await Sell(saver, new[] { Line(0, 1, 8) }, new List<SplitPayment> { Pay(4, 6), Pay(1, 2) }, 0, 2);
+            Assert.Equal(22, Db.Scalar<double>("SELECT Points FROM tblCustomer WHERE CustomerID = @id", new { id = saver.CustomerID }));
+            await new OrderData().CancelledOrder(new Order { OrderID = paidID, StatusID = 2, CustomerID = saver.CustomerID }, new CancelOrderReason { OrderID = paidID, UserID = 1, Reason = "Test", CancelTime = "10:00" });
+            Assert.Equal(20, Db.Scalar<double>("SELECT Points FROM tblCustomer WHERE CustomerID = @id", new { id = saver.CustomerID }));
         }
 
         [Fact]

@@ -265,7 +265,7 @@ namespace Epos.Tests
             var data = new StockData();
             string batchNo = (await data.GetStockNewBatch()).BatchNo;
             int id = await data.Insert(new StockHistory { ProductID = productID, Stock = 10, UserID = 1, Type = "Add", BatchNo = batchNo, Cost = 0.4 });
-            int second = await data.Insert(new StockHistory { ProductID = productID, Stock = 5, UserID = 1, Type = "Add", BatchNo = batchNo + "b", Cost = 0.5 });
+            int second = await data.Insert(new StockHistory { ProductID = productID, Stock = 5, UserID = 4, Type = "Add", BatchNo = batchNo + "b", Cost = 0.5 });
             Assert.Equal(15, Column<double>("SELECT StockOnHand FROM tblProducts WHERE ProductID = @productID", new { productID }));
             Assert.NotEqual(batchNo, (await data.GetStockNewBatch()).BatchNo);
 
@@ -279,7 +279,7 @@ namespace Epos.Tests
             Assert.Equal(second, (await data.GetStockForLess(productID)).ID);
             Assert.Equal(new[] { second }, (await data.GetStockForLess1(productID)).Select(s => s.ID).ToArray());
 
-            Assert.Contains(await data.GetStockHistory(), s => s.ID == second && s.BatchNo == batchNo + "b");
+            Assert.Contains(await data.GetStockHistory(), s => s.ID == second && s.BatchNo == batchNo + "b" && s.UserID == 4);
             Assert.Contains((await data.GetStockHistoryDt()).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt32(r["ID"]) == second);
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             Assert.Contains(await data.GetStockDetail(today, today), r => r.ID == id);

@@ -72,10 +72,11 @@ namespace Epos.Tests
         {
             var data = new JobsData();
             string barcode = (await data.GetAutoBarcode()).Barcode;
-            var job = new JobClass { Make = "Phone", Model = Unique, Fault = "Cracked screen", StatusID = 4, Barcode = barcode, InvoiceAmount = 60, Deposit = 10 };
+            var job = new JobClass { CustomerID = Db.Customer(), Make = "Phone", Model = Unique, Fault = "Cracked screen", StatusID = 4, Barcode = barcode, InvoiceAmount = 60, Deposit = 10 };
             job.ID = await data.Insert(job);
             Assert.True(job.ID > 0);
             Assert.Equal(Unique, (await data.GetAll(job.ID)).Model);
+            Assert.Equal(job.ID, Assert.Single(await data.GetAllbyCustomer(job.CustomerID)).ID);
             Assert.Equal(1, (await data.GetAll(barcode)).Rows.Count);
             Assert.Contains(await data.GetAll(), j => j.ID == job.ID);
             Assert.Contains((await data.GetAll(DateTime.Today, DateTime.Today)).Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt32(r["ID"]) == job.ID);

@@ -54,7 +54,7 @@ namespace DataModel.DialogBoxes_Classes
                             double vatFactor = _Products.Vat / 100 + 1;
                             double priceExcl = _Products.ActRetInc / vatFactor;
                             double vatAmount = _Products.ActRetInc - priceExcl;
-                            vatAmount = Math.Floor(100 * vatAmount) / 100;
+                            vatAmount = Math.Floor(Math.Round(100 * vatAmount, 6)) / 100;
 
                             txtRetail.Text = _Products.ActRetInc.ToString("N2");
                             // The exclusive price is the formatted inclusive text minus the
@@ -103,7 +103,7 @@ namespace DataModel.DialogBoxes_Classes
                             // example, 99.99 at 15% gives 14.9985, floored to 14.99, for a retail
                             // of 114.98.
                             double vatAmount = _Products.ActRetExc * _Products.Vat / 100;
-                            vatAmount = Math.Floor(100 * vatAmount) / 100;
+                            vatAmount = Math.Floor(Math.Round(100 * vatAmount, 6)) / 100;
                             double retailIncl = _Products.ActRetExc + vatAmount;
 
                             txtRetail.Text = retailIncl.ToString("N2");

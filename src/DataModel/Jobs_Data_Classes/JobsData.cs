@@ -157,7 +157,7 @@ namespace DataModel.Jobs_Data_Classes
                 P.AddDynamicParams(new
                 {
                     id1 = 1,
-                    ID = jobClass.CustomerID,
+                    CustomerID = jobClass.CustomerID,
                     Make = jobClass.Make,
                     Model = jobClass.Model,
                     Fault = jobClass.Fault,

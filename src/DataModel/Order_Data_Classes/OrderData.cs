@@ -318,6 +318,7 @@ namespace DataModel.Order_Data_Classes
                             // Each split payment first adjusts points, voucher or credit by its
                             // PaymentID, then gets its own payment row. After that it gets either
                             // a customer credit entry or a paid-in-full record.
+                            bool pointsAdded = false;
                             foreach (var item in _Split)
                             {
                                 // Payment type 3 spends loyalty points, and only for a known
@@ -368,11 +369,11 @@ namespace DataModel.Order_Data_Classes
                                 }
                                 else
                                 {
-                                    // All other payment types add _addpoints once per split row,
-                                    // for a known customer with points active. With two such rows
-                                    // the same _addpoints amount is added twice.
-                                    if (_Customer.CustomerID > 0 && _Customer.ActivePoints)
+                                    // The first of the other payment types adds _addpoints, once
+                                    // per sale, for a known customer with points active.
+                                    if (_Customer.CustomerID > 0 && _Customer.ActivePoints && !pointsAdded)
                                     {
+                                        pointsAdded = true;
                                         await db.ExecuteAsync("sp_Customer", commandType: CommandType.StoredProcedure, param: new { id1 = 17, _Customer.CustomerID, Points = _addpoints }, transaction: tr);
 
                                         DynamicParameters _Param = new DynamicParameters();
@@ -1283,11 +1284,11 @@ namespace DataModel.Order_Data_Classes
                                         if (itmSp.CustomerID > 0)
                                             await db.ExecuteAsync("sp_Customer", commandType: CommandType.StoredProcedure, param: new { id1 = 17, itmSp.CustomerID, Points = itmSp.Amount * _TextFiles.ReadDouble("PoundInPoints") }, transaction: tr);
                                     }
-                                    else
+                                    else if (itmSp.PaymentID != 4)
                                     {
-                                        // For other payment types, points earned are removed as
-                                        // Amount times "PointInPound". For example, 20.00 with 1
-                                        // removes 20 points.
+                                        // For other payment types but the voucher (4), which earns
+                                        // nothing, points earned are removed as Amount times
+                                        // "PointInPound". For example, 20.00 with 1 removes 20 points.
                                         if (itmSp.CustomerID > 0)
                                             await db.ExecuteAsync("sp_Customer", commandType: CommandType.StoredProcedure, param: new { id1 = 16, itmSp.CustomerID, Points = itmSp.Amount * _TextFiles.ReadDouble("PointInPound") }, transaction: tr);
                                     }
@@ -2074,10 +2075,10 @@ namespace DataModel.Order_Data_Classes
 
                         if (_CustomerPaid.PaymentID == 3)
                         {
-                            // The guard tests lesspoints times "PoundInPoints", but the points
-                            // removed are Paid times "PointInPound".
+                            // The points removed are lesspoints times "PoundInPoints", as at the
+                            // checkout.
                             if (_Customer.ActivePoints && lesspoints * _TextFiles.ReadDouble("PoundInPoints") > 0)
-                                await db.ExecuteAsync("sp_Customer", commandType: CommandType.StoredProcedure, param: new { id1 = 16, _Customer.CustomerID, Points = _CustomerPaid.Paid * _TextFiles.ReadDouble("PointInPound") }, transaction: tr);
+                                await db.ExecuteAsync("sp_Customer", commandType: CommandType.StoredProcedure, param: new { id1 = 16, _Customer.CustomerID, Points = lesspoints * _TextFiles.ReadDouble("PoundInPoints") }, transaction: tr);
                         }
                         else if (_CustomerPaid.PaymentID == 1 || _CustomerPaid.PaymentID == 2)
                         {

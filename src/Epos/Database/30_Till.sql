@@ -201,7 +201,7 @@ BEGIN
     -- A new repair job (Cus carries its colour, Loc its barcode): the new key comes back in @ID.
     IF id1 = 1 THEN
         INSERT INTO tblJobs (CustomerID, Make, Model, Fault, PromiseDate, InvoiceAmount, Deposit, Collected, Sign, StatusID, Color, Barcode)
-            VALUES (ID, Make, Model, Fault, PromiseDate, InvoiceAmt, Deposit, Collected, Sign, StatusID, Cus, Loc);
+            VALUES (CustomerID, Make, Model, Fault, PromiseDate, InvoiceAmt, Deposit, Collected, Sign, StatusID, Cus, Loc);
         SET ID = LAST_INSERT_ID();
     ELSEIF id1 = 2 THEN
         UPDATE tblJobs j SET j.CustomerID = CustomerID, j.Make = Make, j.Model = Model, j.Fault = Fault, j.PromiseDate = PromiseDate,

@@ -143,10 +143,10 @@ CREATE OR REPLACE PROCEDURE sp_Stock(
     IN `fromDate` VARCHAR(30),
     IN `toDate` VARCHAR(30))
 BEGIN
-    -- A batch booked in: the new key comes back in @ID, the product's stock on hand grows.
+    -- A batch booked in by the user in MachineUser: the new key comes back in @ID, the product's stock on hand grows.
     IF id1 = 1 THEN
-        INSERT INTO tblStock (ProductID, Stock, StockOut, `Type`, BatchNo, Cost, SupplierID, MachineID, MachineUser, MachineTime)
-            VALUES (ProductID, `stock`, IFNULL(StockOut, 0), `Type`, BatchNo, IFNULL(Cost, 0), SupplierID, MachineID, MachineUser, NOW());
+        INSERT INTO tblStock (ProductID, Stock, StockOut, `Type`, BatchNo, Cost, SupplierID, UserID, MachineID, MachineUser, MachineTime)
+            VALUES (ProductID, `stock`, IFNULL(StockOut, 0), `Type`, BatchNo, IFNULL(Cost, 0), SupplierID, MachineUser, MachineID, MachineUser, NOW());
         SET ID = LAST_INSERT_ID();
         UPDATE tblProducts p SET p.StockOnHand = p.StockOnHand + `stock` WHERE p.ProductID = ProductID;
     -- A batch's stock set to @stock, or @Qty taken from it by a sale.
