@@ -86,8 +86,8 @@ namespace Epos.Tests
         }
 
         /// <summary>
-        /// A new till has no settings folder yet: the first connection look-up and the connection
-        /// set-up each make it, and the data jobs then run.
+        /// A new till has no settings folder yet: the first connection look-up, the connection
+        /// set-up and a setting saved each make it, and the data jobs then run.
         /// </summary>
         [Fact]
         public async Task NewTill_MakesItsSettingsFolderAtTheFirstConnection()
@@ -106,6 +106,10 @@ namespace Epos.Tests
                     view.RaiseSave();
                 Assert.Equal("localhost", File.ReadAllLines(folder + "\\Connection")[0]);
                 Assert.True(await new FloatData().Insert(new FloatClass { UserID = 1, FloatAmount = 10 }) > 0);
+
+                Directory.Delete(folder, true);
+                new ReadWriteData().Write("€", "Curr");
+                Assert.Equal("€", new ReadWriteData().Read("Curr", "Curr"));
             }
             finally
             {

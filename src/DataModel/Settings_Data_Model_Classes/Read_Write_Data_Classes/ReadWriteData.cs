@@ -861,6 +861,10 @@ new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocum
 
         public void Write(string _Para, string _loc)
         {
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             using (StreamWriter file = new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
             {
                 file.WriteLine(_Para);
@@ -868,6 +872,10 @@ new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocum
         }
         public void Write(bool _Para, string _loc)
         {
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             using (StreamWriter file = new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
             {
                 file.WriteLine(_Para.ToString());
@@ -875,6 +883,10 @@ new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocum
         }
         public void Write(int _Para, string _loc)
         {
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             using (StreamWriter file = new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
             {
                 file.WriteLine(_Para.ToString());
@@ -882,6 +894,10 @@ new StreamReader(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocum
         }
         public void Write(double _Para, string _loc)
         {
+            if (!System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files"))
+            {
+                System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files");
+            }
             using (StreamWriter file = new StreamWriter(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Files\\" + _loc))
             {
                 file.WriteLine(_Para.ToString());
