@@ -113,12 +113,11 @@ namespace Epos.Tests
             }
             finally
             {
+                // As it was: the settings of an earlier run back, or no folder.
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
                 if (Directory.Exists(kept))
-                {
-                    if (Directory.Exists(folder))
-                        Directory.Delete(folder, true);
                     Directory.Move(kept, folder);
-                }
             }
         }
     }
