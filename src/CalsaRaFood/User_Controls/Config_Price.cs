@@ -172,12 +172,14 @@ namespace CalsaRaFood.User_Controls
         {
             try
             {
-                // Splits the reply on runs of anything that is not a digit or dot. Only the second
-                // piece is used, so "  0.512kg" gives ["", "0.512", ""] and shows 0.512. A reply
-                // that starts with a digit shows its second number instead.
-                string[] numList = Regex.Split(inputData, @"[^0-9\.]+");
-                if (numList.Length > 1 && numList[1] != string.Empty)
+                // Splits the collected reply on runs of anything that is not a digit or dot. Only the
+                // second piece is used, so "  0.512kg" gives ["", "0.512", ""] and shows 0.512. A reply
+                // that starts with a digit shows its second number instead. The number is taken only
+                // once something follows it, so a reply split over several events is not cut short.
+                string[] numList = Regex.Split(inputData ?? string.Empty, @"[^0-9\.]+");
+                if (numList.Length > 2 && numList[1] != string.Empty)
                 {
+                    inputData = string.Empty;
                     txtPrice.Text = numList[1];
                     // Polling stops after the first non-empty reading, so later scale changes are
                     // not shown.
@@ -213,10 +215,10 @@ namespace CalsaRaFood.User_Controls
         {
             try
             {
-                inputData = _port.ReadExisting();
+                inputData += _port.ReadExisting();
                 // DataReceived runs on a worker thread, so the text box must be updated through
-                // Invoke. Invoke blocks this thread until DoUpdate finishes.
-                this.Invoke(new Action(() => DoUpdate()));
+                // BeginInvoke, which does not wait, so closing the port on the UI thread is not held.
+                this.BeginInvoke(new Action(() => DoUpdate()));
             }
             catch
             {
@@ -227,7 +229,7 @@ namespace CalsaRaFood.User_Controls
             try
             {
                 inputData = _port.ReadExisting();
-                this.Invoke(new Action(() => DoUpdate2()));
+                this.BeginInvoke(new Action(() => DoUpdate2()));
             }
             catch
             {
