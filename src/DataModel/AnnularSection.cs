@@ -69,7 +69,8 @@ namespace DataModel
 				Double pl = 0;
 				foreach (AnnularSection annularSection in List)
 				{
-					pl += annularSection.PLData.sPressureLoss ?? 0;
+					if (annularSection.PLData != null)
+						pl += annularSection.PLData.sPressureLoss ?? 0;
 					if (annularSection == this)
 						break;
 				}
