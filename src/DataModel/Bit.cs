@@ -35,7 +35,7 @@ namespace DataModel
         /// </summary>
         public object GetTVDIn()
         {
-            double? V = sMDIn;
+            double? V = GetDouble("MDIn", true);
             if (V != null)
             {
                 // Throws when the rig activity has no well section, so TVD is never computed
@@ -146,7 +146,11 @@ namespace DataModel
 
             // Footage is MDOut minus MDIn, e.g. 2450 - 1800 gives 650; it stays null until MDOut
             // is set, so an unfinished run shows no footage.
-            return sMDOut.Value - sMDIn;
+            double? MDIn = GetDouble("MDIn", true);
+            if (MDIn == null)
+                return null;
+
+            return sMDOut.Value - MDIn.Value;
         }
     }
 }

@@ -93,6 +93,20 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void FinishedBitRunWithItsMDInClearedShowsNoFootage()
+        {
+            MudFixture f = new MudFixture();
+            f.Run.EndDate = new DateTime(2021, 5, 3);
+            Bit bit = f.Run.BitRun.Bit;
+            bit.SetValue("MDOut", 1000.0, true);
+            bit.SetValue("MDIn", null);
+
+            Assert.Null(bit.GetFootage());
+            Assert.Equal(string.Empty, bit["MDOut"]);
+            Assert.Equal(string.Empty, bit["MDIn"]);
+        }
+
+        [Fact]
         public void BusinessRulesOfAProductADesignRangeAnIntervalAndAReport()
         {
             MudFixture f = new MudFixture();

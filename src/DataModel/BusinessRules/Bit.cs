@@ -121,8 +121,8 @@ namespace DataModel.BusinessRules
     {
         protected override bool DoCheck(Bit Bit)
         {
-            // An open run with no MDOut passes; equal depths are allowed.
-            return ( Bit.sMDOut == null) ? true : Bit.sMDOut.Value >= Bit.sMDIn;
+            // An open run with no MDOut, or a bit with no MDIn, passes; equal depths are allowed.
+            return ( Bit.sMDOut == null || Bit.MDIn == null) ? true : Bit.sMDOut.Value >= Bit.sMDIn;
         }
 
         protected override string DoGetMessage(string brName, Bit Bit)
@@ -178,8 +178,9 @@ namespace DataModel.BusinessRules
 
         protected override bool DoCheck(Bit Bit)
         {
-            // Without a well section there is no depth window, so the rule passes.
-            if (Bit.WellSection == null)
+            // Without a well section there is no depth window, and without MDIn no depth, so the
+            // rule passes.
+            if (Bit.WellSection == null || Bit.MDIn == null)
                 return true;
 
             return Bit.sMDIn <= GetBottomDepth(Bit);
