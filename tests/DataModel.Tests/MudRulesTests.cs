@@ -61,6 +61,25 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void SidetrackFromTheOriginalSectionMustStartBelowTheConductor()
+        {
+            DWD dwd = f.Well.Childs("Well_DWD").New() as DWD;
+            Rig rig = dwd.Childs("DWD_Rig").New() as Rig;
+            rig.RigType = f.Rig.RigType;
+            rig.sRKB = 10;
+            RigFirstSection conductor = rig.Childs("Rig_RigFirstSection").New() as RigFirstSection;
+            conductor.Pipe = f.Rig.RigFirstSection.Pipe;
+            conductor.SetValue("Length", 30.0, true);
+            WellDraft draft = dwd.WellDrafts.New() as WellDraft;
+            DesignWellSection original = draft.Childs("WellDraft_DesignWellSections").New() as DesignWellSection;
+            DesignWellSection sidetrack = draft.Childs("WellDraft_DesignWellSections").New() as DesignWellSection;
+            sidetrack.SetValue("Name", "ST1");
+            sidetrack.GetLink("DesignWellSection_ParentDesignWellSection").Object = original;
+            sidetrack.sTopMD = 20;
+            Assert.Equal("Top MD of well section 'ST1' should be greater than [Conductor].[Length]", sidetrack["TopMD"]);
+        }
+
+        [Fact]
         public void RecipeRefusesTreatmentOfAllTheVolumeAndANegativeVolume()
         {
             WellDraft draft = (f.Well.Childs("Well_DWD").New() as DWD).WellDrafts.New() as WellDraft;

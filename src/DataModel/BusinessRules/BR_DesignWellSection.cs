@@ -95,8 +95,8 @@ namespace DataModel.BusinessRules
             if ((PWS == null) || (!PWS.IsOriginal)) return true;
             if (!DWS.WellDraft.DWD.Rig.IsFirstSectionConductor) return true;
 
-            // RKB is compared here, while the message names the length of the first section.
-            return DWS.sTopMD > DWS.WellDraft.DWD.Rig.sRKB;
+            // The top is compared with the length of the first (conductor) section, as the message names.
+            return DWS.sTopMD > DWS.WellDraft.DWD.Rig.RigFirstSection.sLength;
         }
 
         public override string DoGetMessage(string brName, DesignWellSection DWS)
