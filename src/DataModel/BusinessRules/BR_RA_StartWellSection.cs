@@ -19,7 +19,7 @@ namespace DataModel.BusinessRules
             for (int i = RA.Index - 1; i >= 0; i--)
             {
                 RigActivity current = RA.List[i] as RigActivity;
-                if (current.WellSection == RA.WellSection.ParentWellSection && current.BitRun != null)
+                if (current.WellSection == RA.WellSection.ParentWellSection && current.BitRun != null && current.BitRun.Bit.sMDOut.HasValue)
                     max = Math.Max(max, current.BitRun.Bit.sMDOut.Value);
             }
             
