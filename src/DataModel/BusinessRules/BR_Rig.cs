@@ -92,7 +92,8 @@ namespace DataModel.BusinessRules
         }
         protected override string DoGetMessage(string brName, RigFirstSection RFS)
         {
-            // Throws if RigType is null, even though DoCheck treats that case as a failure.
+            // Falls back to the rule name when RigType is null, which DoCheck treats as a failure.
+            if (RFS.Rig.RigType == null) return brName;
             return string.Format("The {0} '{1}' is not supported", RFS.Rig.RigType.Descriptor.Code, RFS.Rig.RigType.RigFirstSectionType);
         }
     }
