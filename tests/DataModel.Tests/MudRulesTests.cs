@@ -24,6 +24,19 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void ActivityStartDateIsClearedOnTheFirstActivityOnly()
+        {
+            f.Run.EndDate = new DateTime(2021, 5, 2);
+            f.Run.SetValue("StartDate", null);
+            Assert.Equal(string.Empty, f.Run["EndDate"]);
+            f.Run.EndDate = new DateTime(2021, 5, 3);
+
+            RigActivity next = RigActivity.NewBitRun(f.dm, f.AWD);
+            Assert.Equal("Start Date must be later than End Date of the previous Rig Activity",
+                Assert.Throws<ObjectValueCustomException>(() => next.SetValue("StartDate", null)).Message);
+        }
+
+        [Fact]
         public void PitActionsTakeTheirVolumesInBaseUnitsWhateverTheDisplay()
         {
             f.AtReportTime(f.Report1, 1000);

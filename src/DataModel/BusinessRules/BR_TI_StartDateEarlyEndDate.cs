@@ -13,9 +13,9 @@ namespace DataModel.BusinessRules
       if (!(aDataSource is ITimeInterval))
         throw new BRCantBeApliedException((aDataSource as DMObject).DataManager.DataModel.BusinessRules["BR_TI_StartDateEarlyEndDate"], (object)aDataSource);
       ITimeInterval interval = aDataSource as ITimeInterval;
-      // An empty end always passes; otherwise the end must be strictly after the start, so equal
-      // dates fail.
-      return (aDataSource as DMObject).GetValue(interval.End,true) == null || ((DateTime)(aDataSource as DMObject).GetValue(interval.End, true) > (DateTime)(aDataSource as DMObject).GetValue(interval.Start, true));
+      // An empty end or start always passes; otherwise the end must be strictly after the start,
+      // so equal dates fail.
+      return (aDataSource as DMObject).GetValue(interval.End,true) == null || (aDataSource as DMObject).GetValue(interval.Start, true) == null || ((DateTime)(aDataSource as DMObject).GetValue(interval.End, true) > (DateTime)(aDataSource as DMObject).GetValue(interval.Start, true));
     }
 
     #region IAttributeChangingBR Members
@@ -26,9 +26,9 @@ namespace DataModel.BusinessRules
 			// Checks the proposed value against the stored other end before it is set; the start
 			// must be strictly before the end.
 			if (aAttribute == (aObject as ITimeInterval).Start)
-				return aObject.GetValue((aObject as ITimeInterval).End,true) == null || ((DateTime)aNewValue < (DateTime)aObject.GetValue((aObject as ITimeInterval).End, true));
+				return aNewValue == null || aObject.GetValue((aObject as ITimeInterval).End,true) == null || ((DateTime)aNewValue < (DateTime)aObject.GetValue((aObject as ITimeInterval).End, true));
       else if (aAttribute == (aObject as ITimeInterval).End)
-        return aNewValue == null || ((DateTime)aNewValue > (DateTime)aObject.GetValue((aObject as ITimeInterval).Start, true));
+        return aNewValue == null || aObject.GetValue((aObject as ITimeInterval).Start, true) == null || ((DateTime)aNewValue > (DateTime)aObject.GetValue((aObject as ITimeInterval).Start, true));
       return true;
     }
     #endregion
