@@ -52,10 +52,11 @@ namespace DataModel.BusinessRules
                 throw new BRCantBeApliedException(lObject.DataManager.DataModel.BusinessRules["BR_TI_StartDateLaterPreviousEndDate"], lObject);
 
             // The first item has no predecessor and always passes. For the others, the previous
-            // item's end is cast to DateTime, so a null end there or a null new value throws
-            // instead of returning false.
+            // item's end is cast to DateTime, so a null end there throws; a null new value
+            // returns false.
             return lObject == aObject.List.First ||
-                   ((DateTime)lObject.List[lObject.Index - 1].GetValue((lObject as ITimeInterval).End, true) < (DateTime)aNewValue);
+                   (aNewValue != null &&
+                   ((DateTime)lObject.List[lObject.Index - 1].GetValue((lObject as ITimeInterval).End, true) < (DateTime)aNewValue));
         }
 
         public override string GetMessage(Kernel.Description.BusinessRule aBusinessRule, object aDataSource)
