@@ -96,6 +96,7 @@ namespace DataModel
           f = pit.PitTypeLink.ObjectID == 8000
               ? (vfw > pit.sCapacity ? pit.sCapacity : (vfw > 0 ? vfw : 0)) / vac
               : vff / vac * pit.sCapacity / sumActiveTanksCapacity;
+          if (vac == 0) f = 0;
           if (f > 0)
             foreach (ProductContent acm in ActiveSytem.Products)
             {

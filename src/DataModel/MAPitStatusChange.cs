@@ -66,10 +66,10 @@ namespace DataModel
             }
             // Leaving the active system: the cost share is computed first, from the pit's volume
             // over the active volume. Example: an active cost of 1000 over 200, with the pit at
-            // 50, gives the pit 250. An active volume of 0 gives a non-finite cost.
+            // 50, gives the pit 250. An active volume of 0 gives a cost of 0.
             if (pit.PitStatus.ID == 1000 && NewStatus.ID == 2000)
             {
-                pit.Cost = aSystem.ActiveSytem.Cost * pit.sVolume / aSystem.ActiveSytem.sVolume;
+                pit.Cost = aSystem.ActiveSytem.sVolume == 0 ? 0 : aSystem.ActiveSytem.Cost * pit.sVolume / aSystem.ActiveSytem.sVolume;
                 pit.PitStatus = NewStatus;
                 // The volume is taken out of the active system with no target, since the pit keeps
                 // its own volume.

@@ -187,6 +187,21 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void ActivePitOfAnEmptySystemCostsNothingNextDay()
+        {
+            MudFixture f = new MudFixture();
+            (f.Rig.Pits[2] as Pit).PitStatus = PitStatus.GetInstance(f.dm, PitStatus.Active);
+            f.AtReportTime(f.Report1, 1000);
+            MudReport r2 = f.NextReport();
+
+            Assert.Equal(0, (r2.CirculationSystem.Pits[2] as Pit).Cost);
+            CustomActionDetail change = f.Act(r2, 1);
+            change.GetLink("MAPitStatusChange_Pit").Object = f.Rig.Pits[2];
+            change.GetLink("MAPitStatusChange_NewStatus").Object = PitStatus.GetInstance(f.dm, PitStatus.Reserve);
+            Assert.Equal(0, (r2.CirculationSystem.Pits[2] as Pit).Cost);
+        }
+
+        [Fact]
         public void PriceFromTheWellContractOnTheReportDateAndStockAfterUsage()
         {
             MudFixture f = new MudFixture();
