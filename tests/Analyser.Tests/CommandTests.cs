@@ -18,6 +18,7 @@ namespace Analyser.Tests
             Assert.True(CMDConnection.CreateCmdConnection(new byte[] { 0xAA, 3, 0, 1, 0, 0, 0, 1, 0xFF }).Connected);
             CMDConnection reply = new CMDConnection(CommandCode.CmdConnect, 1, 0, 0, ECommandTye.Data);
             Assert.True(CMDConnection.CreateCmdConnection(reply.CommandDatas).Connected);
+            Assert.Null(CMDConnection.CreateCmdConnection(new byte[] { 0xAA, 0, 0, 3, 0, 0, 0, 0, 3, 0, 0xFF }));
         }
 
         [Fact]

@@ -117,10 +117,14 @@ namespace DataModel.Command
             CMDConnection newInfo = new CMDConnection();
             info.CopyTo(newInfo);
             // A one-byte payload is a connection status reply; otherwise the full six-byte layout
-            // is read, and a payload of 2 to 5 bytes is not guarded here.
+            // is read, and a payload of 2 to 5 bytes yields null.
             if (cdata.Length == 1)
             {
                 newInfo._Connected = cdata[0];
+            }
+            else if (cdata.Length < 6)
+            {
+                return null;
             }
             else
             {
