@@ -79,6 +79,7 @@ namespace Analyser.Tests
             CMDSampleInfo other = new CMDSampleInfo(0, null, 0, 0, 0, 0, CommandCode.CmdStartMeasure);
             Assert.Equal(CommandCode.CmdInvalidCmd, other.CmdCode);
             Assert.Null(CMDSampleInfo.CreateCmdScanConfigInfo(other.CommandDatas));
+            Assert.Null(CMDSampleInfo.CreateCmdScanConfigInfo(new byte[] { 0xAA, 0, 0x1a, 12, 0, 0, 0, 0, 100, 0, 0, 0, 8, 244, 1, 0, 0, 20, 0, 0xFF }));
         }
 
         [Theory]

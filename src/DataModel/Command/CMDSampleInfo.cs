@@ -119,9 +119,9 @@ namespace DataModel.Command
         public static CMDSampleInfo CreateCmdScanConfigInfo(byte[] datas)
         {
             CommandInfo cmd = CommandInfo.CreateCmd(datas);
-            // Ten bytes is the minimum only with zero channels plus nine of the fixed fields; the
-            // channel count is not checked against the payload length.
-            if (cmd == null ||cmd.CmdData==null|| cmd.CmdData.Length < 10)
+            // Fourteen bytes is the minimum with zero channels; the channel count is checked
+            // against the payload length.
+            if (cmd == null ||cmd.CmdData==null|| cmd.CmdData.Length < 14 || cmd.CmdData.Length < cmd.CmdData[0] + 14)
             {
                 return null;
             }
