@@ -162,6 +162,10 @@ namespace DataModel.Command
                 cmdinfo.CmdData = new byte[this.CmdData.Length];
                 this.CmdData.CopyTo(cmdinfo.CmdData,0);
             }
+            else
+            {
+                cmdinfo.CmdData = null;
+            }
             cmdinfo.DataLength = this.DataLength;
             // Passes true so subclasses rebuild the frame from the copied CmdData and do not
             // re-encode their own fields.
