@@ -25,9 +25,9 @@ namespace DataModel
         /// <returns></returns>
         public static UInt16 VoltageToWord(double voltage)
         {
-            // The unchecked cast wraps codes above 65535, so inputs at or above 4.096 V do not
+            // Codes are limited to 0..65535, so inputs at or above 4.096 V or below 0 V
             // saturate.
-            UInt16 value = (UInt16)DMDataConverter.VoltageTo(voltage);
+            UInt16 value = (UInt16)Math.Max(0, Math.Min(UInt16.MaxValue, DMDataConverter.VoltageTo(voltage)));
             return value;
         }
         /// <summary>
@@ -37,8 +37,8 @@ namespace DataModel
         /// <returns></returns>
         public static Int16 VoltageToSWord(double voltage)
         {
-            // Codes above 32767 (2.048 V and up) wrap to negative values in this cast.
-            Int16 value = (Int16)DMDataConverter.VoltageTo(voltage);
+            // Codes are limited to -32768..32767, so inputs at or above 2.048 V saturate.
+            Int16 value = (Int16)Math.Max(Int16.MinValue, Math.Min(Int16.MaxValue, DMDataConverter.VoltageTo(voltage)));
             return value;
         }
 

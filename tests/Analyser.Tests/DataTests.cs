@@ -132,6 +132,9 @@ namespace Analyser.Tests
         {
             Assert.Equal(16000, DMDataConverter.VoltageToWord(1.0));
             Assert.Equal(-8000, DMDataConverter.VoltageToSWord(-0.5));
+            Assert.Equal(65535, DMDataConverter.VoltageToWord(4.096));
+            Assert.Equal(0, DMDataConverter.VoltageToWord(-0.5));
+            Assert.Equal(32767, DMDataConverter.VoltageToSWord(4.096));
             Assert.Equal(1.0, DMDataConverter.WordToVoltage(16000));
             Assert.Equal(-0.5, DMDataConverter.SWordToVoltage(-8000));
         }
