@@ -807,7 +807,7 @@ namespace DataModel
 				if(dn!=null)
 					mn.AppendChild(dn);
 				// List items are written under the domain's node.
-				if(dd.GetType()==typeof(ListDomain))
+				if((dn!=null)&&(dd.GetType()==typeof(ListDomain)))
 				{
 					foreach(ListDomainItem ldi in ((ListDomain)dd).ItemList)
 					{
