@@ -284,7 +284,7 @@ namespace DataModel
 			
 			for(int i=0;i<attributes.Count-1;i++)
 			{
-				for(int k=i+1;k<attributes.Count;k++)
+				for(int k=1;k<attributes.Count-i;k++)
 				{
 					if(((Attribute)attributes[k]).Index < ((Attribute)attributes[k-1]).Index)
 					{
@@ -337,7 +337,8 @@ namespace DataModel
 			if(!Attributes.Contains(ab))
 			{
 				Attributes.Add(ab);	
-				OnAttributeAdded(this.id.ToString() , ab.Id);
+				if(OnAttributeAdded != null)
+					OnAttributeAdded(this.id.ToString() , ab.Id);
 			}
 		}
 
@@ -347,7 +348,8 @@ namespace DataModel
 			if(!parameters.Contains(param))
 			{
 				parameters.Add(param);
-				OnParameterAdded(this.id.ToString() , param);
+				if(OnParameterAdded != null)
+					OnParameterAdded(this.id.ToString() , param);
 			}
 		}
 
