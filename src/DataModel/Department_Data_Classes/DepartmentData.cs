@@ -246,7 +246,10 @@ namespace DataModel.Department_Data_Classes
                     SendClose = true;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
         }
     }
