@@ -101,18 +101,18 @@ namespace Epos.Tests
         {
             WithForm(new Product { Vat = 20, CaseQty = 6 }, true, form =>
             {
-                // No margin: 12.00 / 1.20 = 10.00 ex VAT, VAT 2.00, retail 12.00 + 2.00 = 14.00.
+                // No margin: 12.00 / 1.20 = 10.00 ex VAT, VAT 2.00, retail the cost itself, 12.00.
                 Type(form, "txtCostPrice", "12.00");
                 Type(form, "txtMargin", "");
                 Run(form, "button6_Click");
-                Near(new[] { 14.0, 10.0, 2.0, 10.0, 60.0 },
+                Near(new[] { 12.0, 10.0, 2.0, 10.0, 60.0 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.CostPriceExcl, form._Products.CasePriceExc);
-                Assert.Equal("14.00", Box(form, "txtRetail"));
+                Assert.Equal("12.00", Box(form, "txtRetail"));
 
-                // Margin 50 on 10.00 gives 15.00, VAT 3.00, retail 18.00; ex-VAT cost 12.00 - 3.00.
+                // Margin 50 on 10.00 gives 15.00, VAT 3.00, retail 18.00; ex-VAT cost 12.00 / 1.20.
                 Type(form, "txtMargin", "50");
                 Run(form, "button6_Click");
-                Near(new[] { 18.0, 15.0, 3.0, 9.0 },
+                Near(new[] { 18.0, 15.0, 3.0, 10.0 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.CostPriceExcl);
                 Assert.Equal("18.00", Box(form, "txtRetail"));
             });
@@ -130,10 +130,10 @@ namespace Epos.Tests
                 Near(new[] { 18.0, 15.0, 3.0, 12.0 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.Cost);
 
-                // Zero VAT with a margin: retail 15.00 and the cost is set to the marked-up price.
+                // Zero VAT with a margin: retail 15.00 and the cost stays the ex-VAT cost, 10.00.
                 form._Products.Vat = 0;
                 Run(form, "button6_Click");
-                Near(new[] { 15.0, 15.0, 0.0, 15.0 },
+                Near(new[] { 15.0, 15.0, 0.0, 10.0 },
                     form._Products.Retail, form._Products.RetailEx, form._Products.VatAmt, form._Products.Cost);
             });
         }

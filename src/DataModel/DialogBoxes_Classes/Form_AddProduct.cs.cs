@@ -517,10 +517,10 @@ namespace DataModel.DialogBoxes_Classes
                                     // = 10.00.
                                     double Exc_V = _Products.Cost / _Vat;
                                     double vatamt = _Products.Cost - Exc_V;
-                                    // Retail is the cost plus the VAT found inside it. For cost
-                                    // 12.00 at 20%, 2.00 + 12.00 gives Retail 14.00, RetailEx
-                                    // 10.00 and VatAmt 2.00.
-                                    double _Retail = (_Products.Cost - Exc_V) + _Products.Cost;
+                                    // Retail is the VAT-inclusive cost itself. For cost 12.00 at
+                                    // 20%, this gives Retail 12.00, RetailEx 10.00 and VatAmt
+                                    // 2.00.
+                                    double _Retail = _Products.Cost;
 
 
                                     _Products.Retail = Math.Round(_Retail, 2);
@@ -570,10 +570,9 @@ namespace DataModel.DialogBoxes_Classes
                                     _Products.Retail = Math.Round(newprice, 2);
                                     _Products.RetailEx = Math.Round(newprice - vatamt, 2);
                                     _Products.VatAmt = Math.Round(vatamt, 2);
-                                    // Here the VAT on the selling price is taken from the
-                                    // inclusive cost. With the numbers above this gives 12.00 -
-                                    // 3.00 = 9.00, not the 10.00 found by dividing out VAT.
-                                    _Products.CostPriceExcl = Math.Round(_Products.Cost - vatamt, 2);
+                                    // The ex-VAT cost is the inclusive cost with VAT divided
+                                    // out, 10.00 with the numbers above.
+                                    _Products.CostPriceExcl = Math.Round(Exc_V, 2);
                                     _Products.CasePriceExc = _Products.CostPriceExcl * _Products.CaseQty;
                                 }
                                 else
@@ -675,10 +674,9 @@ namespace DataModel.DialogBoxes_Classes
                                 {
                                     _Products.Retail = Math.Round(_Retail, 2);
                                     _Products.RetailEx = Math.Round(_Retail, 2);
-                                    // At zero VAT with a margin, Cost is set to the marked-up
-                                    // price, not the ex-VAT cost. Running this again from the cost
-                                    // boxes will build on that value.
-                                    _Products.Cost = Math.Round(_Retail, 2);
+                                    // At zero VAT with a margin, Cost equals the ex-VAT cost, not
+                                    // the marked-up price.
+                                    _Products.Cost = Math.Round(_Products.CostPriceExcl, 2);
                                     _Products.VatAmt = 0;
                                     _Products.CasePriceExc = _Products.CostPriceExcl * _Products.CaseQty;
 
