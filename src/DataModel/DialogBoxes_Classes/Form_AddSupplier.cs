@@ -64,9 +64,9 @@ namespace DataModel.DialogBoxes_Classes
                     Dispose();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(this, ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
