@@ -39,7 +39,7 @@ namespace DataModel {
         /// </summary>
         public override double? sMaxColumnLength {
             get {
-                if ( BitRun.Bit.sMDOut != null )
+                if ( BitRun != null && BitRun.Bit != null && BitRun.Bit.sMDOut != null )
                     return BitRun.Bit.sMDOut;
                 double Result = 0;
                 foreach ( PipesSection pipeSection in PipesSections ) {

@@ -107,6 +107,18 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void DrillStringOfABitRunEnteredBeforeItsBit()
+        {
+            MudFixture f = new MudFixture();
+            f.Run.EndDate = new DateTime(2021, 5, 3);
+            RigActivity run = RigActivity.NewBitRun(f.dm, f.AWD);
+            PipesSection dp = (MudFixture.One(run.BitRun, "BitRun_DrillString") as DrillString).PipeSections.New() as PipesSection;
+
+            // without a bit (so no MDOut) the first section takes what the others leave: nothing
+            Assert.Equal(0, dp.GetDouble("Length", true));
+        }
+
+        [Fact]
         public void BusinessRulesOfAProductADesignRangeAnIntervalAndAReport()
         {
             MudFixture f = new MudFixture();
