@@ -32,7 +32,7 @@ namespace DataModel
                 foreach (var item in (IEnumerable)obj)
                 {
                     
-                    string itemString = ObjectToString(item);
+                    string itemString = item is string || item is ValueType ? item.ToString() : ObjectToString(item);
                     result.Append(itemString);
                 }
                 return result.ToString();
@@ -49,7 +49,7 @@ namespace DataModel
                 JsonPropertyAttribute jsonPropertyAttribute = prop.GetCustomAttribute<JsonPropertyAttribute>();
                 if (jsonPropertyAttribute != null)
                 {
-                    propName = jsonPropertyAttribute.PropertyName;
+                    propName = jsonPropertyAttribute.PropertyName ?? prop.Name;
                 }
                 // A JsonProperty name takes priority over the property name, then underscores
                 // become spaces, e.g. "Post_Code" shows as "Post Code".
