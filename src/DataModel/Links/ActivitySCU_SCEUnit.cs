@@ -28,13 +28,13 @@ namespace DataModel.Links
 		}
 
 		/// <summary>
-		/// Rejects a unit that any activity in the same list already uses, the current one
-		/// included, so each unit appears only once per list.
+		/// Rejects a unit that any other activity in the same list already uses, so each
+		/// unit appears only once per list.
 		/// </summary>
 		protected override bool InternalCanBeUsed(DMObject aObject)
 		{
 			foreach (ActivitySCU activity in (this.Owner as ActivitySCU).List) {
-				if (activity.SCEUnit == (aObject as SCEUnit))
+				if ((object)activity != (object)this.Owner && activity.SCEUnit == (aObject as SCEUnit))
 					return false;
 			}
 			return true;
