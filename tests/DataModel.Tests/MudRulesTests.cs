@@ -48,6 +48,14 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void ReportDrillingIntervalCanBeCleared()
+        {
+            f.AtReportTime(f.Report1, 1000);
+            f.Report1.DrillingInterval = null;
+            Assert.Null(f.Report1.DrillingInterval);
+        }
+
+        [Fact]
         public void PitActionsBeyondAPitsCapacityOrTheWaterPresentAreRefused()
         {
             f.AtReportTime(f.Report1, 1000);

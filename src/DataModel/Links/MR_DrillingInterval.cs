@@ -26,6 +26,8 @@ namespace DataModel.Links
 		/// </summary>
 		public void UpdateMudProperties(MudProperties mps)
 		{
+			if (this.MudReport.DrillingInterval == null)
+				return;
 			if (this.MudReport.DrillingInterval.FluidBase.ID == DMConstants.fbt_Oil)
 				mps.Childs("MudProperties_WBDetail").Clear();
 			else if (this.MudReport.DrillingInterval.FluidBase.ID == DMConstants.fbt_Water)
