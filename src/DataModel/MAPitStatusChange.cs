@@ -101,6 +101,10 @@ namespace DataModel
                 // Leaving status 3000 releases the held products and volumes into the system's
                 // unhold totals before the hold record is deleted. This relies on HoldVolume
                 // existing.
+                if (NewStatus.ID == 3000)
+                {
+                    return;
+                }
                 if (NewStatus.ID == 1000)
                 {
                     throw new ObjectCustomException(this, "Pit status can't be changed directly from Nonactive to Active");

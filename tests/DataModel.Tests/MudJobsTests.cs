@@ -199,6 +199,22 @@ namespace DataModel.Tests
         }
 
         [Fact]
+        public void PitPutOnHoldTwiceCanBeTakenOffHold()
+        {
+            MudFixture f = new MudFixture();
+            f.AtReportTime(f.Report1, 1000);
+            foreach (long status in new[] { PitStatus.Nonactive, PitStatus.Nonactive, PitStatus.Reserve })
+            {
+                CustomActionDetail change = f.Act(f.Report1, 1);
+                change.GetLink("MAPitStatusChange_Pit").Object = f.Rig.Pits[2];
+                change.GetLink("MAPitStatusChange_NewStatus").Object = PitStatus.GetInstance(f.dm, status);
+            }
+
+            Assert.Equal(string.Empty, (f.Report1.Childs("MudReport_CirculationData") as DMCalcObjectList).Error);
+            Assert.Equal(PitStatus.Reserve, (f.Report1.CirculationSystem.Pits[2] as Pit).PitStatusLink.ObjectID);
+        }
+
+        [Fact]
         public void ActivePitOfAnEmptySystemCostsNothingNextDay()
         {
             MudFixture f = new MudFixture();
