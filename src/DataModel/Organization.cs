@@ -53,29 +53,29 @@ namespace DataModel
 
         public bool IsService
         {
-            // These role checks throw when no organisation type is set; HasRoleInCountry checks
-            // for null instead.
-            get { return OrganizationType.ID == DMConstants.id_ot_Service; }
+            // These role checks give false when no organisation type is set, as HasRoleInCountry
+            // does.
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_Service; }
         }
         public bool IsSupplier
         {
-            get { return OrganizationType.ID == DMConstants.id_ot_Supplier; }
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_Supplier; }
         }
         public bool IsOperator
         {
-            get { return OrganizationType.ID == DMConstants.id_ot_Operator; }
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_Operator; }
         }
         public bool IsContractor
         {
-            get { return OrganizationType.ID == DMConstants.id_ot_Contractor; }
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_Contractor; }
         }
         public bool IsManufacturer
         {
-            get { return OrganizationType.ID == DMConstants.id_ot_Manufacturer; }
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_Manufacturer; }
         }
         public bool IsRepresentativeOffice
         {
-            get { return OrganizationType.ID == DMConstants.id_ot_RepresentativeOffice; }
+            get { return OrganizationType != null && OrganizationType.ID == DMConstants.id_ot_RepresentativeOffice; }
         }
         public bool HasRoleInCountry(long roleID, Country country)
         {

@@ -121,5 +121,13 @@ namespace DataModel.Tests
             recipe.sInitialVolume = -1;
             Assert.Equal("The Initial Volume of Fluid Maintenance should be not less than zero", recipe["FinalVolume"]);
         }
+
+        [Fact]
+        public void ManufacturerPickListSkipsAnOrganisationWithoutAType()
+        {
+            Organization maker = f.New<Organization>("DM_Organizations");
+            maker.OrganizationType = f.dm.GetObjects("DM_OrganizationTypes").GetObject(DMConstants.id_ot_Manufacturer) as OrganizationType;
+            Assert.Equal(new DMObject[] { maker }, PumpModel.New(f.dm).GetLink("PumpModel_Manufacturer").GetVariants());
+        }
     }
 }
