@@ -121,14 +121,18 @@ namespace DataModel
         public static double? PressureLoss( DMObjectList aList, string aRelationShip)
         {
             double? result = null;
+            bool started = false;
             PLData aPLData;
             foreach ( DMObject obj in aList )
             {
                 aPLData = obj.Childs(aRelationShip).First as PLData;
                 if ( aPLData != null )
                 {
-                    if (!result.HasValue)
+                    if (!started)
+                    {
                         result = aPLData.sPressureLoss;
+                        started = true;
+                    }
                     else
                         result += (aPLData.sPressureLoss);
                 }
