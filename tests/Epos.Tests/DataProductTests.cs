@@ -243,10 +243,14 @@ namespace Epos.Tests
             });
             var import = new ImportProductData();
             var rows = await import.ImpProducts(file);
+            // A VAT rate written with a decimal point is stored as that rate, not as 0.
+            rows[1].Vat = "20.0";
+            rows[1].VatType = "Standard";
             import.Insert(rows);
             string barcodes = Unique + "%";
             Assert.Equal(2, Column<int>("SELECT COUNT(*) FROM tblProducts WHERE Barcode LIKE @barcodes", new { barcodes }));
             Assert.Equal(1.2, Column<double>("SELECT Retail FROM tblProducts WHERE Barcode = @b", new { b = Unique + "1" }));
+            Assert.Equal(20, Column<double>("SELECT Vat FROM tblProducts WHERE Barcode = @b", new { b = Unique + "2" }));
             Assert.Equal("Drinks " + Unique, Column<string>("SELECT c.Category FROM tblProducts p JOIN tblCategory c ON c.CategoryID = p.CategoryID WHERE p.Barcode = @b", new { b = Unique + "1" }));
 
             import.InsertSkipExist(rows);

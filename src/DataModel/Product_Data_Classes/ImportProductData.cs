@@ -210,13 +210,13 @@ namespace DataModel.Product_Data_Classes
                             }
 
 
-                            int Vat = 0;
+                            double Vat = 0;
 
-                            // Text that is not a whole number becomes 0. For example "20" gives
-                            // 20, while "20.0" or "abc" gives 0.
+                            // Text that is not a number becomes 0. For example "20" or "17.5"
+                            // gives that rate, while "abc" gives 0.
                             try
                             {
-                                Vat = Convert.ToInt32(_list[i].Vat);
+                                Vat = Convert.ToDouble(_list[i].Vat);
                             }
                             catch
                             {
@@ -420,11 +420,11 @@ namespace DataModel.Product_Data_Classes
                             }
 
 
-                            int Vat = 0;
+                            double Vat = 0;
 
                             try
                             {
-                                Vat = Convert.ToInt32(_list[i].Vat);
+                                Vat = Convert.ToDouble(_list[i].Vat);
                             }
                             catch
                             {
