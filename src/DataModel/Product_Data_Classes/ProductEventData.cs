@@ -209,9 +209,9 @@ namespace DataModel.Product_Data_Classes
             {
                 _RepProduct = new ProductsData();
 
-                // The task is discarded, not awaited. SendClose becomes true right away and a
-                // failure in PriceChange never reaches this catch.
-                _ = _RepProduct.PriceChange(_Products);
+                // The task is awaited. SendClose becomes true only after PriceChange completes and a
+                // failure in PriceChange reaches this catch.
+                await _RepProduct.PriceChange(_Products);
                 SendClose = true;
             }
             catch (Exception ex)
