@@ -31,11 +31,12 @@ namespace DataModel
 		/// </summary>
 		public object GetVolumePerStroke()
 		{
-			// The pump, its model and the model's pump type must be set, or this throws before any
+			// The pump, its model and the model's pump type and action must be set, or this throws before any
 			// arithmetic.
 			ObjectRSNotSpecifiedException.Check(this, "PumpMode_Pump");
 			ObjectRSNotSpecifiedException.Check(Pump, "Pump_PumpModel");
 			ObjectRSNotSpecifiedException.Check(Pump.PumpModel, "PumpModel_PumpType");
+			ObjectRSNotSpecifiedException.Check(Pump.PumpModel, "PumpModel_PumpAction");
 			
 			Double eff = sEffeciency;
 			// The liner and rod are converted from millimetres and the stroke length from
@@ -190,7 +191,7 @@ namespace DataModel.Links
 			{
 				foreach (PumpMode pMode in pumpMode.List)
 				{
-					if (pMode.Pump == pump)
+					if (pMode != pumpMode && pMode.Pump == pump)
 						return false;
 				}
 			}
