@@ -94,7 +94,9 @@ namespace DataModel
 		public void AddDataSourceInfo(DataSource ds)
 		{
 			XmlElement node = info.DocumentElement;
-			XmlNode dataSourcesNode = node.SelectSingleNode("/Region/DataSources");
+			XmlNode dataSourcesNode = node.SelectSingleNode("/region/DataSources");
+			if(dataSourcesNode == null)
+				dataSourcesNode = node.AppendChild(info.CreateElement("DataSources"));
 			XmlElement dataSourceNode = info.CreateElement("DataSource");
 			XmlElement postionNode = info.CreateElement("Position");
 			XmlAttribute atbId =info.CreateAttribute("Id");
