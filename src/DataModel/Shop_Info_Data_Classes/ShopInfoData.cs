@@ -55,9 +55,10 @@ namespace DataModel.Shop_Info_Data_Classes
                 }
                 // Runs the procedure with operator 2 before writing, which the surrounding
                 // description gives as clearing the old record. The clear and the write that
-                // follows are separate calls with no transaction, so if the second call fails the
-                // record is left empty.
-                await db.ExecuteAsync("sp_ShopInformation", new { OperatorId = 2 }, commandType: CommandType.StoredProcedure);
+                // follows run in one transaction, so if the second call fails the clear is
+                // rolled back.
+                using IDbTransaction tran = db.BeginTransaction();
+                await db.ExecuteAsync("sp_ShopInformation", new { OperatorId = 2 }, transaction: tran, commandType: CommandType.StoredProcedure);
                 var p = new DynamicParameters();
                 p.AddDynamicParams(new
                 {
@@ -75,7 +76,9 @@ namespace DataModel.Shop_Info_Data_Classes
                 });
                 // Returns the affected-row count that the procedure reports for the write with
                 // operator 1, not the count from the clear above.
-                return await db.ExecuteAsync("sp_ShopInformation", p, commandType: CommandType.StoredProcedure);
+                var result = await db.ExecuteAsync("sp_ShopInformation", p, transaction: tran, commandType: CommandType.StoredProcedure);
+                tran.Commit();
+                return result;
             }
         }
     }
