@@ -50,7 +50,7 @@ namespace DataModel
                                                                 (double)GetSaltWaterSG());
         }
         /// <summary>
-        /// DSSG is checked but unused here; the low-gravity density passed is a fixed 2.4.
+        /// DSSG is checked and passed as the low-gravity density.
         /// </summary>
         public Object GetLGSVolP()
         {
@@ -60,15 +60,12 @@ namespace DataModel
             return CalcLibrary.SolidsAnalysis.WBM.LGSContent((double)GetCorrectedSolids(),
                                                              Owner.Owner.WMSG.Value,
                                                              (double)GetSolidsAvgSG(), 
-                                                             2.4);
+                                                             Owner.Owner.DSSG.Value);
         }
-        /// <summary>
-        /// Converts with the mean of DSSG and 2.4, e.g. DSSG 2.6 gives (2.6 + 2.4) / 2 = 2.5.
-        /// </summary>
         public Object GetLGSConc()
         {
             ObjectValueIsNullException.Check(Owner.Owner, "DSSG");
-            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetLGSVolP(), (Owner.Owner.DSSG.Value + 2.4) / 2);
+            return CalcLibrary.SolidsAnalysis.VolP_to_kgm3((double)GetLGSVolP(), Owner.Owner.DSSG.Value);
         }
 
         public Object GetHGSVolP()

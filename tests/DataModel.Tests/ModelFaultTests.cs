@@ -173,8 +173,8 @@ namespace DataModel.Tests
 
         /// <summary>
         /// 1200 kg/m3 mud, 88 % fresh water, no oil: solids 12 %, average SG (120 - 88) / 12, LGS
-        /// 12 * (4.2 - 2.667) / (4.2 - 2.4) = 10.222 %; MBT 5 meq/100 ml gives bentonite
-        /// (50 - 70/9/100 * 10.222 * 26) / ((70 - 70/9) / 100) / 26 = 1.8129 %, whatever system it is entered in.
+        /// 12 * (4.2 - 2.667) / (4.2 - 2.6) = 11.5 %; MBT 5 meq/100 ml gives bentonite
+        /// (50 - 70/9/100 * 11.5 * 26) / ((70 - 70/9) / 100) / 26 = 1.6532 %, whatever system it is entered in.
         /// </summary>
         [Fact]
         public void BentoniteFromTheMudCECIsTheSameInBothUnitSystems()
@@ -190,9 +190,9 @@ namespace DataModel.Tests
             UseUS();
             wb.SetValue("CECMud", 5.0);
 
-            Assert.Equal(1.8129, wb.SA.GetDouble("BentoniteVolP").Value, 4);
+            Assert.Equal(1.6532, wb.SA.GetDouble("BentoniteVolP").Value, 4);
             dm.UnitSystem = dm.GetUnitSystem(1000);
-            Assert.Equal(1.8129, wb.SA.GetDouble("BentoniteVolP").Value, 4);
+            Assert.Equal(1.6532, wb.SA.GetDouble("BentoniteVolP").Value, 4);
         }
 
         /// <summary>

@@ -328,10 +328,10 @@ namespace DataModel.Tests
             mud.WMSG = 4.2;
             (MudFixture.One(mud, "MudProperties_WBDetail") as MPWaterBase).SetValue("Chlorides", 20000.0, true);
             // salt water 85 (1 + 5.88e-8 * 20000^1.2) = 85.7245 %, its SG 1 + 1.94e-6 * 20000^0.95 = 1.02365;
-            // solids 14.2755 % of average SG (130 - 85.7245 * 1.02365) / 14.2755 = 2.9595: LGS 14.2755 (4.2 - 2.9595) / (4.2 - 2.4)
+            // solids 14.2755 % of average SG (130 - 85.7245 * 1.02365) / 14.2755 = 2.9595: LGS 14.2755 (4.2 - 2.9595) / (4.2 - 2.6)
             Assert.Equal(14.2755, MudProperties.SolidsAnalysisAdapter.GetCorrectedSolids(mud).Value, 4);
-            Assert.Equal(9.8382, MudProperties.SolidsAnalysisAdapter.GetLGSVolP(mud).Value, 4);
-            Assert.Equal(14.2755 - 9.8382, MudProperties.SolidsAnalysisAdapter.GetHGSVolP(mud).Value, 4);
+            Assert.Equal(11.068, MudProperties.SolidsAnalysisAdapter.GetLGSVolP(mud).Value, 4);
+            Assert.Equal(14.2755 - 11.068, MudProperties.SolidsAnalysisAdapter.GetHGSVolP(mud).Value, 4);
             // PV = R600 - R300, YP = R300 - PV
             Assert.Equal(20, mud.MudRheology.GetDouble("PV", true));
             Assert.Equal(10, mud.MudRheology.GetDouble("YP", true));
