@@ -30,10 +30,11 @@ namespace DataModel
                 dbConnection.Open();
 
                 // A ParametersClass supplies its filled parameters and a DynamicParameters is used
-                // as is. Any other object, including an anonymous one, becomes null, and the
-                // command runs with no parameters.
+                // as is. Any other object, including an anonymous one, is used as a template for
+                // new DynamicParameters.
                 DynamicParameters dynamicParameters = (parameters as ParametersClass)?.GetFilledParameters() ??
-                                                       parameters as DynamicParameters;
+                                                       parameters as DynamicParameters ??
+                                                       (parameters == null || parameters is ParametersClass ? null : new DynamicParameters(parameters));
 
                 switch (operationType)
                 {
