@@ -12,15 +12,19 @@ namespace DataModel
     {
         WaitFormCustom wait;
         Thread loadthread;
+        ManualResetEvent ready;
 
         public void Show(Form parent)
         {
+            ready = new ManualResetEvent(false);
             loadthread = new Thread(new ParameterizedThreadStart(LoadingProcess));
             loadthread.Start(parent);
         }
 
         public void Close()
         {
+            if (loadthread != null)
+                ready.WaitOne();
 
             if (wait != null)
             {
@@ -43,6 +47,7 @@ namespace DataModel
         {
             Form parentForm = parent as Form; 
             wait = new  WaitFormCustom(parentForm);
+            wait.Shown += delegate { ready.Set(); };
             wait.ShowDialog();
         }
     }

@@ -90,6 +90,12 @@ namespace Epos.Tests
             Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<WaitFormCustom>().Any(f => f.Visible)));
             wait.Close();
             Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<WaitFormCustom>().Any()));
+
+            // Closed straight after Show, before its thread has made the box: the box still goes.
+            wait.Show(null);
+            wait.Close();
+            System.Threading.Thread.Sleep(1000);
+            Assert.True(Ui.WaitFor(() => !Application.OpenForms.OfType<WaitFormCustom>().Any()));
         }
 
         [Fact]
