@@ -11,15 +11,19 @@ namespace DataModel
     {
         Form_WaitFormBig wait;
         Thread loadthread;
+        ManualResetEvent loaded;
 
         public void Show()
         {
+            loaded = new ManualResetEvent(false);
             loadthread = new Thread(LoadingProcess);
             loadthread.Start();
         }
 
         public void Close()
         {
+            if (loaded != null)
+                loaded.WaitOne();
             if (wait != null)
             {
                 // The close is marshalled to the form's thread, and clearing wait makes a repeated
@@ -32,7 +36,9 @@ namespace DataModel
 
         void LoadingProcess()
         {
+            ManualResetEvent ready = loaded;
             wait = new Form_WaitFormBig();
+            wait.HandleCreated += (s, e) => ready.Set();
             wait.ShowDialog();
         }
 
