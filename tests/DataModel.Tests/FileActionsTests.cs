@@ -27,8 +27,10 @@ namespace DataModel.Tests
         private void Answer(string aPath)
         {
             // Mono's dialog opens in the folder it used last (kept in ~/.mono/mwf_config); once that folder is gone it
-            // refuses every name typed in, so it is sent to the test's folder.
-            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", folder });
+            // refuses every name typed in, so it is sent to an empty folder of the test's: where it shows an image, its
+            // thumbnail thread and its Save button can wait on each other for ever.
+            string start = Directory.CreateDirectory(Path.Combine(folder, Guid.NewGuid().ToString())).FullName;
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", start });
             Timer timer = new Timer() { Interval = 100 };
             timer.Tick += (s, e) =>
             {
