@@ -148,8 +148,7 @@ namespace DataModel.DialogBoxes_Classes
             {
                 // Filling the list selects its first row, so the product's own choice is kept first.
                 var sid = _Products.SupplierID;
-                var _RepSupplier = new SupplierData();
-                cmbSupplier.Properties.DataSource = (await _RepSupplier.GetAll()).ToList();
+                cmbSupplier.Properties.DataSource = (await new SupplierData().GetAll()).ToList();
                 cmbSupplier.EditValue = sid;
             }
             catch
@@ -162,10 +161,9 @@ namespace DataModel.DialogBoxes_Classes
         {
             try
             {
-                var sid = _Products.DID;
-                var _RepDepartment = new DepartmentData();
-                cmbDep.Properties.DataSource = (await _RepDepartment.GetAllDepartment()).ToList();
-                cmbDep.EditValue = sid;
+                var did = _Products.DID;
+                cmbDep.Properties.DataSource = (await new DepartmentData().GetAllDepartment()).ToList();
+                cmbDep.EditValue = did;
             }
             catch
             {
@@ -178,8 +176,7 @@ namespace DataModel.DialogBoxes_Classes
             try
             {
                 var vid = _Products.VatTypeID;
-                var _RepVatType = new VatTypeData();
-                cmbVatTypes.DataSource = (await _RepVatType.GetAllVatTypes()).ToList();
+                cmbVatTypes.DataSource = (await new VatTypeData().GetAllVatTypes()).ToList();
                 cmbVatTypes.SelectedValue = vid;
             }
             catch
