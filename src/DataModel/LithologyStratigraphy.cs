@@ -111,10 +111,10 @@ namespace DataModel
         /// </summary>
         public static void AddToList(DMObjectList aList, double aBottom, DMObjectList aDataSource )
         {
-            double kPrewTopMDMD = (aList.Last != null) ? (aList.Last as LithologyStratigraphy).sBottomMD : 0.0;
+            double lastBottomMD = (aList.Last != null) ? (aList.Last as LithologyStratigraphy).sBottomMD : 0.0;
             foreach (LithologyStratigraphy Interval in aDataSource)
             {
-                if (Interval.sBottomMD > kPrewTopMDMD && Interval.sTopMD < aBottom)
+                if (Interval.sBottomMD > lastBottomMD && Interval.sTopMD < aBottom)
                 {
                     LithologyStratigraphy FormationInterval2 = aList.New() as LithologyStratigraphy;
                     Interval.CopyTo(FormationInterval2,false);
