@@ -7,7 +7,7 @@ namespace DataModel.DialogBoxes_Classes
     /// </summary>
     public partial class Form_NoKeyboard : Form
     {
-        private const string Keys_ = "789456123.0";
+        private const string PadKeys = "789456123.0";
         private bool firstKey = true;
 
         public Form_NoKeyboard()
@@ -26,7 +26,7 @@ namespace DataModel.DialogBoxes_Classes
 
         private void AddKeys()
         {
-            foreach (char c in Keys_)
+            foreach (char c in PadKeys)
             {
                 Button key = new Button();
                 key.BackColor = Color.FromArgb(24, 65, 95);
