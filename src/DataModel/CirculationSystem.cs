@@ -54,7 +54,7 @@ namespace DataModel
       double res = 0;
       res += ActiveSytem.sVolume;
       foreach (Pit pit in Pits)
-        if (pit.PitStatus.ID == 2000)
+        if (pit.PitStatus.ID == PitStatus.Reserve)
           res += pit.sVolume;
       return res;
     }
@@ -69,7 +69,7 @@ namespace DataModel
       double sumActiveTanksCapacity = 0;
       double sumWaitForActiveTanksCapacity = 0;
       foreach (Pit pit in Pits)
-        if (pit.PitStatus.ID == 1000)
+        if (pit.PitStatus.ID == PitStatus.Active)
           if (pit.PitTypeLink.ObjectID == 8000) // Pump In
             sumWaitForActiveTanksCapacity += pit.sCapacity;
           else
@@ -86,7 +86,7 @@ namespace DataModel
       double f;  // Коэффициент наполнения
       ProductContent am;
       foreach (Pit pit in Pits)
-        if (pit.PitStatus.ID == 1000)
+        if (pit.PitStatus.ID == PitStatus.Active)
         {
           // The pit's products are rebuilt from scratch on every recalculation.
           pit.Products.Clear();

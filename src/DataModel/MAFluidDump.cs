@@ -25,7 +25,7 @@ namespace DataModel
 		/// </summary>
 		public override void ApplyToCS(CirculationSystem aSystem)
 		{
-			if (Pit == null || Pit.PitStatus.ID == 1000)
+			if (Pit == null || Pit.PitStatus.ID == PitStatus.Active)
 			{
 				aSystem.ActiveSytem.TransfereVolume(sVolume, null, Owner);
 				aSystem.RecalculateActiveTanksLevel();

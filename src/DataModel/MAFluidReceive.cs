@@ -106,14 +106,14 @@ namespace DataModel
           Pit aPit = Pit.Find(aSystem.Pits, aPitVolume.Pit.Name);
           // Status 1000 rows go to the active system instead, and tank levels are recalculated
           // once after the loop.
-          if (aPit.PitStatus.ID == 1000L)
+          if (aPit.PitStatus.ID == PitStatus.Active)
           {
             aPit = aSystem.ActiveSytem;
             aRecalculateNeeded = true;
           }
           // Status 3000 tanks also keep the received mud as a held product; the receipt totals
           // skip them.
-          if (aPit.PitStatus.ID == 3000L)
+          if (aPit.PitStatus.ID == PitStatus.Nonactive)
           {
             ProductAmountEx.AddProductAmount(aPit.HoldProducts, MudType, MudPackage, AddToCost, MudPackage.GetQuantity(aPitVolume.sVolume));
           }
@@ -143,7 +143,7 @@ namespace DataModel
             // total cost.
             aPit.Cost += aPitVolume.sVolume / this.sTotalVolume * aFinalTotalCost;
           }
-          if (aPit.PitStatus.ID == 3000L)
+          if (aPit.PitStatus.ID == PitStatus.Nonactive)
           {
             aPit.HoldVolume.sMudRecieved += aPitVolume.sVolume;
           }
@@ -165,7 +165,7 @@ namespace DataModel
         {
           ObjectRSNotSpecifiedException.Check(aPitVolume, RelationShips.PitVolume_Pit);
           // Volume sent to status 3000 tanks is not reported as received here.
-          if (MudAction.GetPitStatus(aPitVolume.Pit.Name, Owner).ID != 3000L)
+          if (MudAction.GetPitStatus(aPitVolume.Pit.Name, Owner).ID != PitStatus.Nonactive)
           {
             aSum += aPitVolume.sVolume;
           }
@@ -190,7 +190,7 @@ namespace DataModel
         ObjectRSNotSpecifiedException.Check(aPitVolume, RelationShips.PitVolume_Pit);
         // Uses the same status 3000 exclusion as AddToReceivedMuds, so both reports show the same
         // received volume.
-        if (MudAction.GetPitStatus(aPitVolume.Pit.Name, Owner).ID != 3000L)
+        if (MudAction.GetPitStatus(aPitVolume.Pit.Name, Owner).ID != PitStatus.Nonactive)
         {
           aVolumeAccounting.sMudRecieved += aPitVolume.sVolume;
         }

@@ -76,7 +76,7 @@ namespace DataModel {
         /// </summary>
         public override void ApplyToCS(CirculationSystem aSystem) {
             if (this.Pit == null ||
-                this.Pit.PitStatus.ID == 1000) {
+                this.Pit.PitStatus.ID == PitStatus.Active) {
                 aSystem.ActiveSytem.TransfereVolume(sVolume, null, Owner);
                 aSystem.RecalculateActiveTanksLevel();
             } else {

@@ -53,7 +53,7 @@ namespace DataModel
             Pit pit = Pit.Find(aSystem.Pits, Pit.Name);
             // Joining the active system: capacity is added before the volume moves, and the pit's
             // products are cleared, because they now belong to the active system.
-            if (pit.PitStatus.ID == 2000 && NewStatus.ID == 1000)
+            if (pit.PitStatus.ID == PitStatus.Reserve && NewStatus.ID == PitStatus.Active)
             {
                 aSystem.ActiveSytem.sCapacity += pit.sCapacity;
                 pit.TransfereVolume(pit.sVolume, aSystem.ActiveSytem, Owner);
@@ -67,7 +67,7 @@ namespace DataModel
             // Leaving the active system: the cost share is computed first, from the pit's volume
             // over the active volume. Example: an active cost of 1000 over 200, with the pit at
             // 50, gives the pit 250. An active volume of 0 gives a cost of 0.
-            if (pit.PitStatus.ID == 1000 && NewStatus.ID == 2000)
+            if (pit.PitStatus.ID == PitStatus.Active && NewStatus.ID == PitStatus.Reserve)
             {
                 pit.Cost = aSystem.ActiveSytem.sVolume == 0 ? 0 : aSystem.ActiveSytem.Cost * pit.sVolume / aSystem.ActiveSytem.sVolume;
                 pit.PitStatus = NewStatus;
@@ -77,11 +77,11 @@ namespace DataModel
                 aSystem.ActiveSytem.sCapacity -= pit.sCapacity;
                 return;
             }
-            else if (pit.PitStatus.ID == 1000 && NewStatus.ID == 3000)
+            else if (pit.PitStatus.ID == PitStatus.Active && NewStatus.ID == PitStatus.Nonactive)
             {
                 throw new ObjectCustomException(this, "Impossable to change pit status from Active to Nonactive");
             }
-            else if (pit.PitStatus.ID == 2000 && NewStatus.ID == 3000)
+            else if (pit.PitStatus.ID == PitStatus.Reserve && NewStatus.ID == PitStatus.Nonactive)
             {
                 // A pit can reach status 3000 only when empty, and it gets a HoldVolume record if
                 // it has none.
@@ -96,16 +96,16 @@ namespace DataModel
                 pit.PitStatus = NewStatus;
                 return;
             }
-            else if (pit.PitStatus.ID == 3000)
+            else if (pit.PitStatus.ID == PitStatus.Nonactive)
             {
                 // Leaving status 3000 releases the held products and volumes into the system's
                 // unhold totals before the hold record is deleted. This relies on HoldVolume
                 // existing.
-                if (NewStatus.ID == 3000)
+                if (NewStatus.ID == PitStatus.Nonactive)
                 {
                     return;
                 }
-                if (NewStatus.ID == 1000)
+                if (NewStatus.ID == PitStatus.Active)
                 {
                     throw new ObjectCustomException(this, "Pit status can't be changed directly from Nonactive to Active");
                 }

@@ -56,13 +56,13 @@ namespace DataModel
 
             // A status-1000 destination pit is handled like the active system, so the volume goes
             // to ActiveSytem rather than to that pit.
-            if ((ToPit == null) || (ToPit.PitStatus.ID == 1000))
+            if ((ToPit == null) || (ToPit.PitStatus.ID == PitStatus.Active))
             {
                 if (FromPit != null)
                 {
                     // A status-1000 source with a status-1000 or null destination is a move from
                     // the active system to itself, so it is skipped.
-                    if (FromPit.PitStatus.ID == 1000) return;
+                    if (FromPit.PitStatus.ID == PitStatus.Active) return;
                     // Pits are looked up by name in the system being calculated, so the transfer
                     // changes that system's pit copies and not the linked objects.
                     Pit.Find(aSystem.Pits, FromPit.Name).TransfereVolume(sVolume, aSystem.ActiveSytem, Owner);
@@ -72,7 +72,7 @@ namespace DataModel
                     return;
                 }
             }
-            if ((FromPit == null) || (FromPit.PitStatus.ID == 1000))
+            if ((FromPit == null) || (FromPit.PitStatus.ID == PitStatus.Active))
             {
                 if (ToPit != null)
                 {
@@ -100,7 +100,7 @@ namespace Links
         /// </summary>
         protected override bool InternalCanBeUsed(DMObject aObject)
         {
-            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == 2000) &&
+            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == PitStatus.Reserve) &&
                    ((Owner as MAFluidTransfere).ToPit != aObject);
         }
     }
@@ -116,7 +116,7 @@ namespace Links
         /// </summary>
         protected override bool InternalCanBeUsed(DMObject aObject)
         {
-            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == 2000) && 
+            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == PitStatus.Reserve) && 
                    ((Owner as MAFluidTransfere).FromPit != aObject);
         }
     }
@@ -158,7 +158,7 @@ namespace Links
             Pit pit = Pit == null ? aSystem.ActiveSytem : DataModel.Pit.Find(aSystem.Pits, Pit.Name);
             // Status 3000 marks a hold pit; its stock and volumes are tracked in HoldProducts and
             // HoldVolume instead of the daily totals.
-            bool toHold = pit.PitStatus.ID == 3000;
+            bool toHold = pit.PitStatus.ID == PitStatus.Nonactive;
 
             foreach (FPComponent component in Products)
             {
@@ -301,7 +301,7 @@ namespace Links
         /// </summary>
         public override void AddToProductsCost(DMObjectList aProductsCost)
         {
-            if ((Pit == null) || (DataModel.MudAction.GetPitStatus(Pit.Name, Owner).ID != 3000))
+            if ((Pit == null) || (DataModel.MudAction.GetPitStatus(Pit.Name, Owner).ID != PitStatus.Nonactive))
             {
                 foreach (FPComponent component in Products)
                 {
@@ -329,7 +329,7 @@ namespace Links
         /// </summary>
         public override void AddToVolumeAccounting(VolumeAccounting aVolumeAccounting)
         {
-            if ((Pit == null) || (DataModel.MudAction.GetPitStatus(Pit.Name, Owner).ID != 3000))
+            if ((Pit == null) || (DataModel.MudAction.GetPitStatus(Pit.Name, Owner).ID != PitStatus.Nonactive))
             {
                 InternalAddToVolumeAccounting(aVolumeAccounting);
             }
@@ -382,7 +382,7 @@ namespace Links
         /// </summary>
         protected override bool InternalCanBeUsed(DMObject aObject)
         {
-            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID != 1000);
+            return (MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID != PitStatus.Active);
         }
     }
 }

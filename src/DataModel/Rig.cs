@@ -98,8 +98,8 @@ namespace DataModel
                 switch (o.List.Descriptor.Code)
                 {
                     case "Rig_Pits":
-                        // New pits get the pit status with ID 2000 by default.
-                        o.GetLink("Pit_PitStatus").Object = List.DataManager.GetObjects("DM_PitStatuses").GetObject(2000);
+                        // New pits get the Reserve pit status by default.
+                        o.GetLink("Pit_PitStatus").Object = List.DataManager.GetObjects("DM_PitStatuses").GetObject(PitStatus.Reserve);
                         break;
                 }
         }

@@ -42,7 +42,7 @@ namespace DataModel.CalcLists
                     {
                         lCS.Childs("CirculationSystem_Active").New();
                         lCS.ActiveSytem.Name = "Active System";
-                        lCS.ActiveSytem.PitStatus = DataManager.GetObjects("DM_PitStatuses").GetObject(1000) as PitStatus;
+                        lCS.ActiveSytem.PitStatus = DataManager.GetObjects("DM_PitStatuses").GetObject(PitStatus.Active) as PitStatus;
                     }
                     else
                     {
@@ -76,7 +76,7 @@ namespace DataModel.CalcLists
                         (lCS.Pits[li] as Pit).Products.Clear();
                         // Pit status 1000 is the same status given to the new active system; such
                         // pits add their capacity to it.
-                        if ((lCS.Pits[li] as Pit).PitStatus.ID == 1000)
+                        if ((lCS.Pits[li] as Pit).PitStatus.ID == PitStatus.Active)
                         {
                             lCS.ActiveSytem.sCapacity += (lCS.Pits[li] as Pit).sCapacity;
                         }

@@ -73,7 +73,7 @@ namespace DataModel.CalcLists
 			{
 				// Only pits with status 3000 add held products. Oil-base and water-base fluid
 				// products are left out of this list.
-				if (pit.PitStatus.ID == 3000)
+				if (pit.PitStatus.ID == PitStatus.Nonactive)
 					foreach (ProductAmount productamount in pit.HoldProducts)
 					{
 						if (productamount.Product.GroupID != DMConstants.pg_OilBaseFluidTypes && productamount.Product.GroupID != DMConstants.pg_WaterBaseFluidTypes)// Считается в другом месте

@@ -14,7 +14,7 @@ namespace DataModel.Links
 		/// </summary>
 		protected override bool InternalCanBeUsed(DMObject aObject)
 		{
-			return MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == 2000;
+			return MudAction.GetPitStatus((aObject as Pit).Name, Owner.Owner as MudAction).ID == PitStatus.Reserve;
 		}
 	}
 }

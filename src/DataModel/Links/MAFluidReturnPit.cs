@@ -14,7 +14,7 @@ namespace DataModel.Links {
         protected override bool InternalCanBeUsed(DMObject aObject) {
             Pit pit = aObject as Pit;
             return MudAction.GetPitStatus(pit.Name, base.Owner.Owner as MudAction).ID
-                     == 2000;
+                     == PitStatus.Reserve;
         }
     }
 }

@@ -44,13 +44,13 @@ namespace DataModel.Links
         {
             if (Owner.Pit != null && aObject != Owner.OldStatus)
             {
-                if (aObject.ID == 3000)
+                if (aObject.ID == PitStatus.Nonactive)
                 {
-                    return Owner.OldStatus.ID == 2000;
+                    return Owner.OldStatus.ID == PitStatus.Reserve;
                 }
-                else if (aObject.ID == 1000)
+                else if (aObject.ID == PitStatus.Active)
                 {
-                    return Owner.OldStatus.ID != 3000;
+                    return Owner.OldStatus.ID != PitStatus.Nonactive;
                 }
                 return true;
             }
