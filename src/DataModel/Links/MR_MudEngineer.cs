@@ -15,7 +15,7 @@ namespace DataModel.Links
 		protected override bool InternalCanBeUsed(DMObject aObject)
 		{
 			// Only employees with job role 4000 qualify.
-			return aObject.GetLink("Employee_JobRole").ObjectID == 4000;
+			return aObject.GetLink("Employee_JobRole").ObjectID == DMConstants.jr_MudEngineer;
 		}
 
 		protected override void OnLinkChanged(DMObject aOldValue)

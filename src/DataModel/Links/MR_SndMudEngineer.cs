@@ -14,7 +14,7 @@ namespace DataModel.Links
 		{
 			// Same role rule as the first engineer, and the person must not be the current first
 			// engineer.
-			return aObject.GetLink("Employee_JobRole").ObjectID == 4000 && !((object)MudReport.MudEngineer == (object)aObject);
+			return aObject.GetLink("Employee_JobRole").ObjectID == DMConstants.jr_MudEngineer && !((object)MudReport.MudEngineer == (object)aObject);
 		}
 
 

@@ -16,7 +16,7 @@ namespace DataModel.Links
 		protected override bool InternalCanBeUsed(DMObject aObject)
 		{
 			// Only employees with job role 2000 qualify.
-			return aObject.GetLink("Employee_JobRole").ObjectID == 2000;
+			return aObject.GetLink("Employee_JobRole").ObjectID == DMConstants.jr_TechnicalRepresentative;
 		}
 
 		public override DMObjectList GetList()
