@@ -18,13 +18,12 @@ namespace DataModel.BusinessRules
     {
         public bool Check(DMObject aObject, Kernel.Description.Attribute aAttribute, object aNewValue)
         {
-            DMObject lObject = aObject as DMObject;
-            if (!(lObject is ITimeInterval))
-                throw new BRCantBeApliedException(lObject.DataManager.DataModel.BusinessRules["BR_TI_StartDateEarlyEndDate"], lObject);
+            if (!(aObject is ITimeInterval))
+                throw new BRCantBeApliedException(aObject.DataManager.DataModel.BusinessRules["BR_TI_StartDateEarlyEndDate"], aObject);
             
             // A null new value is accepted only for the last item; any non-null value always
             // passes.
-            return aNewValue != null || lObject == lObject.List.Last;
+            return aNewValue != null || aObject == aObject.List.Last;
         }
         //
         public override string GetMessage(Kernel.Description.BusinessRule aBusinessRule, object aDataSource)
@@ -47,16 +46,15 @@ namespace DataModel.BusinessRules
     {
         public bool Check(DMObject aObject, Kernel.Description.Attribute aAttribute, object aNewValue)
         {
-            DMObject lObject = aObject as DMObject;
-            if (!(lObject is ITimeInterval))
-                throw new BRCantBeApliedException(lObject.DataManager.DataModel.BusinessRules["BR_TI_StartDateLaterPreviousEndDate"], lObject);
+            if (!(aObject is ITimeInterval))
+                throw new BRCantBeApliedException(aObject.DataManager.DataModel.BusinessRules["BR_TI_StartDateLaterPreviousEndDate"], aObject);
 
             // The first item has no predecessor and always passes. For the others, the previous
             // item's end is cast to DateTime, so a null end there throws; a null new value
             // returns false.
-            return lObject == aObject.List.First ||
+            return aObject == aObject.List.First ||
                    (aNewValue != null &&
-                   ((DateTime)lObject.List[lObject.Index - 1].GetValue((lObject as ITimeInterval).End, true) < (DateTime)aNewValue));
+                   ((DateTime)aObject.List[aObject.Index - 1].GetValue((aObject as ITimeInterval).End, true) < (DateTime)aNewValue));
         }
 
         public override string GetMessage(Kernel.Description.BusinessRule aBusinessRule, object aDataSource)
@@ -78,14 +76,13 @@ namespace DataModel.BusinessRules
     {
         public bool Check(DMObject aObject, Kernel.Description.Attribute aAttribute, object aNewValue)
         {
-            DMObject lObject = aObject as DMObject;
-            if (!(lObject is ITimeInterval))
-                throw new BRCantBeApliedException(lObject.DataManager.DataModel.BusinessRules["BR_TI_EndDateYearlyNextStartDate"], lObject);
+            if (!(aObject is ITimeInterval))
+                throw new BRCantBeApliedException(aObject.DataManager.DataModel.BusinessRules["BR_TI_EndDateYearlyNextStartDate"], aObject);
 
             // A null end passes here because BR_TI_EmptyEndDate governs empty ends; the last item
             // has no successor, so it always passes.
-            return aNewValue == null || lObject == aObject.List.Last ||
-                   ((DateTime)lObject.List[lObject.Index + 1].GetValue((lObject as ITimeInterval).Start, true) > (DateTime)aNewValue);
+            return aNewValue == null || aObject == aObject.List.Last ||
+                   ((DateTime)aObject.List[aObject.Index + 1].GetValue((aObject as ITimeInterval).Start, true) > (DateTime)aNewValue);
         }
 
         public override string GetMessage(Kernel.Description.BusinessRule aBusinessRule, object aDataSource)
