@@ -93,13 +93,12 @@ namespace DataModel
 
         protected override void InternalFillNewChild(DMObject aChild)
         {
-            DMObject o = aChild as DMObject;
-            if (o != null)
-                switch (o.List.Descriptor.Code)
+            if (aChild != null)
+                switch (aChild.List.Descriptor.Code)
                 {
                     case "Rig_Pits":
                         // New pits get the Reserve pit status by default.
-                        o.GetLink("Pit_PitStatus").Object = List.DataManager.GetObjects("DM_PitStatuses").GetObject(PitStatus.Reserve);
+                        aChild.GetLink("Pit_PitStatus").Object = List.DataManager.GetObjects("DM_PitStatuses").GetObject(PitStatus.Reserve);
                         break;
                 }
         }
