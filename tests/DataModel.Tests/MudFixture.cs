@@ -123,7 +123,7 @@ namespace DataModel.Tests
             MudM3 = NewPackage(Mud, 1, 230000, 232000, 100);
             Water = NewProduct("Drill water", 1, DMConstants.pg_BaseFluidsWater);
             WaterM3 = NewPackage(Water, 1, 230000, 232000, 2);
-            Polymer = NewProduct("PAC", 1.5, 15000);
+            Polymer = NewProduct("PAC", 1.5, DMConstants.pg_Viscosifiers);
             Polymer.GetLink("Product_ProductType").Object = dm.GetObjects("DM_ProductTypes").GetObject(DMConstants.productType_Dry);
             Sack = NewPackage(Polymer, 25, 100000, 101000, 40);
 

@@ -122,7 +122,7 @@ namespace DataModel.Tests
         public void BusinessRulesOfAProductADesignRangeAnIntervalAndAReport()
         {
             MudFixture f = new MudFixture();
-            Product barite = f.NewProduct("Barite", 0, 16000);
+            Product barite = f.NewProduct("Barite", 0, DMConstants.pg_WeightingAgent);
             string msg = null;
             Assert.False(barite.CheckAttributeBusinesRulles("SpecificGravity", ref msg));
             Assert.Equal("Specific Gravity of product 'Barite' should be greater than zero", msg);
@@ -388,12 +388,12 @@ namespace DataModel.Tests
 
             Country country = Country.Objects(f.dm).New() as Country;
             Organization supplier = f.New<Organization>("DM_Organizations");
-            supplier.GetLink("Organization_Type").Object = f.dm.GetObjects("DM_OrganizationTypes").GetObject(6000);
+            supplier.GetLink("Organization_Type").Object = f.dm.GetObjects("DM_OrganizationTypes").GetObject(DMConstants.id_ot_Supplier);
             supplier.GetLink("Organization_Country").Object = country;
             Assert.True(supplier.IsSupplier);
             Assert.False(supplier.IsOperator);
-            Assert.True(supplier.HasRoleInCountry(6000, country));
-            Assert.False(supplier.HasRoleInCountry(6000, Country.Objects(f.dm).New() as Country));
+            Assert.True(supplier.HasRoleInCountry(DMConstants.id_ot_Supplier, country));
+            Assert.False(supplier.HasRoleInCountry(DMConstants.id_ot_Supplier, Country.Objects(f.dm).New() as Country));
         }
 
         [Fact]
@@ -406,7 +406,7 @@ namespace DataModel.Tests
             recipe.sInitialVolume = 100;
             recipe.sInitialDensity = 1200;
             recipe.sDesiredDensity = 1300;
-            Product barite = f.NewProduct("Barite", 4.2, 16000);
+            Product barite = f.NewProduct("Barite", 4.2, DMConstants.pg_WeightingAgent);
             recipe.WeightingMaterial.ProductLink.Object = barite;
             recipe.WeightingMaterial.PackageLink.Object = f.NewPackage(barite, 1000, 100000, 101000, 200);
             ProductVolume water = recipe.DilutionProducts.New() as ProductVolume;
