@@ -24,7 +24,7 @@ namespace DataModel.Tests
             Product brine = dm.GetObjects("DM_Products").New() as Product;
             ProductPackage tank = brine.Packages.New() as ProductPackage;
             tank.ProductQuantity = 0.16;
-            tank.QuantityMU = dm.GetObjects("Measures").GetObject(230000).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
+            tank.QuantityMU = dm.GetObjects("Measures").GetObject(DMConstants.m_Volume).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
             ProductPrice price = contract.ProductPrices.New() as ProductPrice;
             price.Product = brine;
             price.ProductPackage = tank;

@@ -112,7 +112,7 @@ namespace DataModel.Tests
             brine.SetValue("Name", "Brine");
             ProductPackage tank = brine.Packages.New() as ProductPackage;
             tank.ProductQuantity = 0.16;
-            tank.QuantityMU = dm.GetObjects("Measures").GetObject(230000).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
+            tank.QuantityMU = dm.GetObjects("Measures").GetObject(DMConstants.m_Volume).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
             received.ProductLink.Object = brine;
             received.PackageLink.Object = tank;
 

@@ -104,7 +104,7 @@ namespace DataModel.Tests
         private Checkpoint NewDrillingCheckpoint()
         {
             PumpMode mode = NewPumpMode();
-            dm.UnitSystem = dm.GetUnitSystem(1000);
+            dm.UnitSystem = dm.GetUnitSystem(DMConstants.uss_Default);
             AWD awd = mode.Checkpoint.AWD;
             Rig rig = awd.Rig;
             RigType rigType = dm.GetObjects("DM_RigTypes").New() as RigType;
@@ -191,7 +191,7 @@ namespace DataModel.Tests
             wb.SetValue("CECMud", 5.0);
 
             Assert.Equal(1.6532, wb.SA.GetDouble("BentoniteVolP").Value, 4);
-            dm.UnitSystem = dm.GetUnitSystem(1000);
+            dm.UnitSystem = dm.GetUnitSystem(DMConstants.uss_Default);
             Assert.Equal(1.6532, wb.SA.GetDouble("BentoniteVolP").Value, 4);
         }
 
@@ -209,7 +209,7 @@ namespace DataModel.Tests
             lubricant.SetValue("ConcentrationType", (byte)1);
             ProductPackage drum = lubricant.Packages.New() as ProductPackage;
             drum.ProductQuantity = 0.208;
-            drum.QuantityMU = dm.GetObjects("Measures").GetObject(230000).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
+            drum.QuantityMU = dm.GetObjects("Measures").GetObject(DMConstants.m_Volume).Childs("Measure_MeasureUnits").GetObject(232000) as MeasureUnit;
             ProductConcentration treatment = recipe.Childs("FluidMaintenance_ProductsConcentration").New() as ProductConcentration;
             treatment.ProductLink.Object = lubricant;
             treatment.PackageLink.Object = drum;
@@ -379,7 +379,7 @@ namespace DataModel.Tests
             Product barite = dm.GetObjects("DM_Products").New() as Product;
             barite.SetValue("SpecificGravity", 4.2, true);
             content.Product = barite;
-            content.MeasureUnit = dm.GetObjects("Measures").GetObject(50000).Childs("Measure_MeasureUnits").GetObject(58000) as MeasureUnit;
+            content.MeasureUnit = dm.GetObjects("Measures").GetObject(DMConstants.m_Density).Childs("Measure_MeasureUnits").GetObject(58000) as MeasureUnit;
             UseUS();
             content.SetValue("Concentration", 100.0);
 

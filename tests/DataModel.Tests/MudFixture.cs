@@ -120,12 +120,12 @@ namespace DataModel.Tests
             Interval.HoleSize = Hole;
             Interval.FluidBase = dm.GetObjects("DM_FluidBaseTypes").GetObject(DMConstants.fbt_Water) as FluidBaseType;
             Interval.FluidType = Mud = NewProduct("KCl polymer", 1.1, DMConstants.pg_WaterBaseFluidTypes);
-            MudM3 = NewPackage(Mud, 1, 230000, 232000, 100);
+            MudM3 = NewPackage(Mud, 1, DMConstants.m_Volume, 232000, 100);
             Water = NewProduct("Drill water", 1, DMConstants.pg_BaseFluidsWater);
-            WaterM3 = NewPackage(Water, 1, 230000, 232000, 2);
+            WaterM3 = NewPackage(Water, 1, DMConstants.m_Volume, 232000, 2);
             Polymer = NewProduct("PAC", 1.5, DMConstants.pg_Viscosifiers);
             Polymer.GetLink("Product_ProductType").Object = dm.GetObjects("DM_ProductTypes").GetObject(DMConstants.productType_Dry);
-            Sack = NewPackage(Polymer, 25, 100000, 101000, 40);
+            Sack = NewPackage(Polymer, 25, DMConstants.m_Mass, 101000, 40);
 
             Run = RigActivity.NewBitRun(dm, AWD);
             Run.WellSection = Section;

@@ -408,7 +408,7 @@ namespace DataModel.Tests
             recipe.sDesiredDensity = 1300;
             Product barite = f.NewProduct("Barite", 4.2, DMConstants.pg_WeightingAgent);
             recipe.WeightingMaterial.ProductLink.Object = barite;
-            recipe.WeightingMaterial.PackageLink.Object = f.NewPackage(barite, 1000, 100000, 101000, 200);
+            recipe.WeightingMaterial.PackageLink.Object = f.NewPackage(barite, 1000, DMConstants.m_Mass, 101000, 200);
             ProductVolume water = recipe.DilutionProducts.New() as ProductVolume;
             water.ProductLink.Object = f.Water;
             water.PackageLink.Object = f.WaterM3;
