@@ -60,36 +60,36 @@ namespace DataModel
         /// <summary>
         /// 滤纸加热温度
         /// </summary>
-        public double FilterPaperTemp = 25.00;
+        public double FilterPaperTemp = GlobalDefine.MeasureConfig_FilterPaperTemp;
         /// <summary>
         /// 最低保护流量
         /// </summary>
-        public double ProtectFlow = 0.20;
+        public double ProtectFlow = GlobalDefine.MeasureConfig_ProtectFlow;
         /// <summary>
         /// 体积
         /// </summary>
-        public double VolumeSet = 10.00;
+        public double VolumeSet = GlobalDefine.MeasureConfig_VolumeSet;
         private byte _WorkModel = 0;
         /// <summary>
         /// 富集时间
         /// </summary>
-        public int TimeSet = 1440;
+        public int TimeSet = GlobalDefine.MeasureConfig_TimeSet;
         /// <summary>
         /// 恒定流量
         /// </summary>
-        public double ConstantFlow = 0.50;
+        public double ConstantFlow = GlobalDefine.MeasureConfig_ConstantFlow;
         /// <summary>
         /// 温控模块通信口
         /// </summary>
-        public byte TempControlComIndex = 11;
+        public byte TempControlComIndex = GlobalDefine.MeasureConfig_TempControlComIndex;
         /// <summary>
         /// 温湿度模块的通信口
         /// </summary>
-        public byte TempHumidityComIndex = 10;
+        public byte TempHumidityComIndex = GlobalDefine.MeasureConfig_TempHumidityComIndex;
         /// <summary>
         /// X光管预热时间
         /// </summary>
-        public int XPreHeatTime = 30;
+        public int XPreHeatTime = GlobalDefine.MeasureConfig_XPreHeatTime;
          /// <summary>
         /// 要测量的元素列表，同时包含一套系数,以字典的方式存储
         /// </summary>

@@ -9,7 +9,7 @@ namespace DataModel
     /// </summary>
     public class MeasureConfigRange : ConfigBase
     {
-        private double _FilterPaperHeatTemperatureMin = 0, _FilterPaperHeatTemperatureMax = 80;
+        private double _FilterPaperHeatTemperatureMin = GlobalDefine.MeasureConfigRange_FilterPaperHeatTemperatureMin, _FilterPaperHeatTemperatureMax = GlobalDefine.MeasureConfigRange_FilterPaperHeatTemperatureMax;
         public double FilterPaperHeatTemperatureMin
         {
             get { return _FilterPaperHeatTemperatureMin; }
@@ -19,7 +19,7 @@ namespace DataModel
             get { return _FilterPaperHeatTemperatureMax; }
         }
 
-        private int _XPreheatTimeMin = 1, _XPreheatTimeMax = 60;
+        private int _XPreheatTimeMin = GlobalDefine.MeasureConfigRange_XPreheatTimeMin, _XPreheatTimeMax = GlobalDefine.MeasureConfigRange_XPreheatTimeMax;
         public int XPreheatTimeMin
         {
             get { return _XPreheatTimeMin; }
@@ -29,7 +29,7 @@ namespace DataModel
             get { return _XPreheatTimeMax; }
         }
 
-        private int _EnrichmentTimeMin = 720, _EnrichmentTimeMax = 1380;
+        private int _EnrichmentTimeMin = GlobalDefine.MeasureConfigRange_EnrichmentTimeMin, _EnrichmentTimeMax = GlobalDefine.MeasureConfigRange_EnrichmentTimeMax;
         public int EnrichmentTimeMin
         {
             get { return _EnrichmentTimeMin; }
@@ -39,7 +39,7 @@ namespace DataModel
             get { return _EnrichmentTimeMax; }
         }
 
-        private double _ConstantFlowMin = 1, _ConstantFlowMax = 20;
+        private double _ConstantFlowMin = GlobalDefine.MeasureConfigRange_ConstantFlowMin, _ConstantFlowMax = GlobalDefine.MeasureConfigRange_ConstantFlowMax;
         public double ConstantFlowMin
         {
             get { return _ConstantFlowMin; }
@@ -49,7 +49,7 @@ namespace DataModel
             get { return _ConstantFlowMax; }
         }
 
-        private double _ProtectFlowMin = 0, _ProtectFlowMax = 20;
+        private double _ProtectFlowMin = GlobalDefine.MeasureConfigRange_ProtectFlowMin, _ProtectFlowMax = GlobalDefine.MeasureConfigRange_ProtectFlowMax;
         public double ProtectFlowMin
         {
             get { return _ProtectFlowMin; }
@@ -59,7 +59,7 @@ namespace DataModel
             get { return _ProtectFlowMax; }
         }
 
-        private double _VolumeMin = 1, _VolumeMax = 27600;
+        private double _VolumeMin = GlobalDefine.MeasureConfigRange_VolumeMin, _VolumeMax = GlobalDefine.MeasureConfigRange_VolumeMax;
         public double VolumeMin
         {
             get { return _VolumeMin; }
