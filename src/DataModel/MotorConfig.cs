@@ -22,8 +22,8 @@ namespace DataModel
         /// <summary>
         /// Defaults below are used when the config file is missing or has no motors.
         /// </summary>
-        public ushort RotaryEncoderStep = 229;         
-        public int ConvolveUseTimes = 100;
+        public ushort RotaryEncoderStep = GlobalDefine.MotorConfig_RotaryEncoderStep;         
+        public int ConvolveUseTimes = GlobalDefine.MotorConfig_ConvolveUseTimes;
         /// <summary>
         /// Six entries but four physical motors: entries 2–4 share motor index 2 as three filter
         /// positions.
@@ -86,41 +86,41 @@ namespace DataModel
             for (int i = 0; i < this.motors.Length; i++)
             {
                 this.motors[i] = new MotorMoveInfo();
-                this.motors[i].StartFrequence = 300;
-                this.motors[i].StopFrequence = 1000;
-                this.motors[i].AddSubtractStep = 16;
-                this.motors[i].WaitMoveTime = 10;
+                this.motors[i].StartFrequence = GlobalDefine.MotorConfig_StartFrequence;
+                this.motors[i].StopFrequence = GlobalDefine.MotorConfig_StopFrequence;
+                this.motors[i].AddSubtractStep = GlobalDefine.MotorConfig_AddSubtractStep;
+                this.motors[i].WaitMoveTime = GlobalDefine.MotorConfig_WaitMoveTime;
                 // Always sets entry 0; the other entries keep the field default, which is also
                 // true.
                 this.motors[0].ResetPosition = true;
             }
             //0号电机--滤纸预紧
-            this.motors[0].MotorIndexs = 0;
+            this.motors[0].MotorIndexs = GlobalDefine.MotorConfig_PaperFilterMotorIndex;
             this.motors[0].MotorName = "滤纸预紧电机";
-            this.motors[0].Steps = 2000;
+            this.motors[0].Steps = GlobalDefine.MotorConfig_PaperFilterStep;
 
             //1号电机--卷纸
-            this.motors[1].MotorIndexs = 1;
+            this.motors[1].MotorIndexs = GlobalDefine.MotorConfig_ConvolveMotorIndex;
             this.motors[1].MotorName = "卷纸电机";
-            this.motors[1].Steps = 5000;
+            this.motors[1].Steps = GlobalDefine.MotorConfig_ConvolveMotorStep;
 
             // 2号电机--滤光片
-            this.motors[2].MotorIndexs = 2;
+            this.motors[2].MotorIndexs = GlobalDefine.MotorConfig_FilterMotorIndex;
             this.motors[2].MotorName = "滤光片电机-1";
-            this.motors[2].Steps = 1550;
+            this.motors[2].Steps = GlobalDefine.MotorConfig_FilterStepOne;
 
-            this.motors[3].MotorIndexs = 2;
+            this.motors[3].MotorIndexs = GlobalDefine.MotorConfig_FilterMotorIndex;
             this.motors[3].MotorName = "滤光片电机-2";
-            this.motors[3].Steps = 3050;
+            this.motors[3].Steps = GlobalDefine.MotorConfig_FilterStepTwo;
 
-            this.motors[4].MotorIndexs = 2;
+            this.motors[4].MotorIndexs = GlobalDefine.MotorConfig_FilterMotorIndex;
             this.motors[4].MotorName = "滤光片电机-3";
-            this.motors[4].Steps = 4550;
+            this.motors[4].Steps = GlobalDefine.MotorConfig_FilterStepThree;
 
             //3号电机--标样
-            this.motors[5].MotorIndexs = 3;
+            this.motors[5].MotorIndexs = GlobalDefine.MotorConfig_StandardSampleMotorIndex;
             this.motors[5].MotorName = "标样电机";
-            this.motors[5].Steps = 4500;
+            this.motors[5].Steps = GlobalDefine.MotorConfig_StandardSampleStep;
         }
 
 
