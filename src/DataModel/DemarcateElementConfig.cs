@@ -42,13 +42,13 @@ namespace DataModel
             get { return _Line; }
         }
 
-        private int _StartChannel = 0x3e8;
+        private int _StartChannel = GlobalDefine.DemarcateElementConfig_StartChannel;
         public int StartChannel
         {
             get { return _StartChannel; }
         }
 
-        private int _EndChannel = 0x4b0;
+        private int _EndChannel = GlobalDefine.DemarcateElementConfig_EndChannel;
         public int EndChannel
         {
             get { return _EndChannel; }

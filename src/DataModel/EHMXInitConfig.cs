@@ -40,7 +40,7 @@ namespace DataModel
         }
 
         //统一驱动道址
-        private int _Channel = 0x229;
+        private int _Channel = GlobalDefine.EHMXInitConfig_Channel;
         public int Channel
         {
             get { return _Channel; }
@@ -54,7 +54,7 @@ namespace DataModel
         }
 
         //自进行范围限制的上限道址点
-        private int _StopChannel = 0x7ff;
+        private int _StopChannel = GlobalDefine.EHMXInitConfig_StopChannel;
         public int StopChannel
         {
             get { return _StopChannel; }
@@ -95,7 +95,7 @@ namespace DataModel
         /// Settable at runtime but not taken by SaveConfig's parameters; the current value is still
         /// written.
         /// </summary>
-        private int _FineGain = 0x206C;
+        private int _FineGain = GlobalDefine.EHMXInitConfig_FineGain;
         public int FineGain
         {
             get { return _FineGain; }

@@ -27,7 +27,7 @@ namespace DataModel
         }
 
         #region 扫描条件配置
-        private double _TubVoltage = 35.00;
+        private double _TubVoltage = GlobalDefine.ScanConfig_TubVoltage;
         /// <summary>
         /// 管压
         /// </summary>
@@ -35,7 +35,7 @@ namespace DataModel
         {
             get { return _TubVoltage; }
         }
-        private double _TubCurrent = 600;
+        private double _TubCurrent = GlobalDefine.ScanConfig_TubCurrent;
         /// <summary>
         /// 管流
         /// </summary>
@@ -44,7 +44,7 @@ namespace DataModel
             get { return _TubCurrent; }
         }
         
-        private int _ScanTime = 1800;
+        private int _ScanTime = GlobalDefine.ScanConfig_ScanTime;
         /// <summary>
         /// 扫描时间
         /// </summary>
