@@ -15,7 +15,7 @@ namespace DataModel
         private static double VoltageTo(double voltage)
         {
             //数模转换公式 码值=实际电压输出 × 2 16 / 4.096V
-            double convertValue = Math.Round(voltage * Math.Pow(2, 16) / 4.096, 0);
+            double convertValue = Math.Round(voltage * Math.Pow(2, 16) / GlobalDefine.ADDAConfig_DAMaxValue, 0);
             return convertValue;
         }
         /// <summary>
@@ -50,7 +50,7 @@ namespace DataModel
         private static double WToVoltage(int word)
         {
             // Inverse of VoltageTo: a word of 16000 gives 16000 × 4.096 / 65536 = 1.0 V.
-            return 4.096 * word / (Math.Pow(2, 16));
+            return GlobalDefine.ADDAConfig_DAMaxValue * word / (Math.Pow(2, 16));
         }
         /// <summary>
         /// 将Word类型转换为电压值
