@@ -77,7 +77,7 @@ namespace DataModel
         {
             // Fields are tab-separated to match the header; tabs or line breaks inside Message
             // shift or split the columns.
-            return this.LogTime.ToString("yyyy-MM-dd HH:mm:ss") + "\t"
+            return this.LogTime.ToString(GlobalDefine.TimeToStringFormat) + "\t"
                 + Operation + "\t" + OperationStatus + "\t" + Message;
         }
     }
