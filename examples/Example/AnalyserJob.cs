@@ -25,14 +25,14 @@ namespace Example
             MeasureConfig config = MeasureConfig.MeasureConfigV;
             try
             {
-                config.SaveConfig(30, 0.5, 20, 0, 1440, 2, 15, new Dictionary<string, Filters>(), 11, 10, "", 0, null);
+                config.SaveConfig(30, 0.5, 20, 0, GlobalDefine.MeasureConfig_TimeSet, 2, 15, new Dictionary<string, Filters>(), GlobalDefine.MeasureConfig_TempControlComIndex, GlobalDefine.MeasureConfig_TempHumidityComIndex, "", 0, null);
             }
             catch (Exception ex)
             {
                 Console.WriteLine("Analyser: enrichment time 1440 refused: {0}", ex.Message);
             }
             config.SaveConfig(30, 0.5, 20, 0, 800, 2, 15,
-                new Dictionary<string, Filters> { { "Pb", Filters.One }, { "Cd", Filters.Two } }, 11, 10, "Cond1", 1,
+                new Dictionary<string, Filters> { { "Pb", Filters.One }, { "Cd", Filters.Two } }, GlobalDefine.MeasureConfig_TempControlComIndex, GlobalDefine.MeasureConfig_TempHumidityComIndex, "Cond1", 1,
                 new[] { SaveSpectrum.EnrichOne });
             Console.WriteLine("Analyser: saved {0}", GlobalDefine.MeasureConfig_ConfigFileName);
             Console.Write(File.ReadAllText(GlobalDefine.MeasureConfig_ConfigFileName));
