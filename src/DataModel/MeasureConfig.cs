@@ -390,8 +390,7 @@ namespace DataModel
             byte tempControlComIndex,byte tempHumidityComIndex,string conditionName,int methodID,
         SaveSpectrum[] saveSpecs)
         {
-            // Fields are assigned one by one as they pass; a later range failure throws with the
-            // earlier fields already changed in memory but not saved.
+            // Fields are assigned one by one as they pass; SaveConfig runs this on a copy first.
             FilterPaperTemp = CheckRange<double>(filterPaperTemp,
                 MeasureConfigRange.MConfigR.FilterPaperHeatTemperatureMin,
                 MeasureConfigRange.MConfigR.FilterPaperHeatTemperatureMax,
@@ -442,6 +441,11 @@ namespace DataModel
             byte tempControlComIndex,byte tempHumidityComIndex,string conditionName,int methodID, 
             SaveSpectrum[] saveSpecs)
         {
+            // The values are checked on a copy first, so a rejected one leaves this configuration
+            // as it was.
+            ((MeasureConfig)MemberwiseClone()).SetMeasureConfig(filterPaperTemp, protectFlow, volumeSet, workmode,
+                timeSet, constantFlow, xpreheatTime, measureElements, tempControlComIndex,tempHumidityComIndex,conditionName,methodID, 
+                saveSpecs);
             SetMeasureConfig(filterPaperTemp, protectFlow, volumeSet, workmode,
                 timeSet, constantFlow, xpreheatTime, measureElements, tempControlComIndex,tempHumidityComIndex,conditionName,methodID, 
                 saveSpecs);

@@ -45,6 +45,9 @@ namespace Analyser.Tests
         {
             Exception ex = Assert.Throws<Exception>(() => SaveMeasure(800, 1, 2));
             Assert.Equal("总体积模式时最体保护流量必须小于恒定流量！", ex.Message);
+            // The rejected save leaves the configuration in use as it was.
+            Assert.Equal(1440, MeasureConfig.MeasureConfigV.TimeSet);
+            Assert.Equal(WorkModel.TimeModel, MeasureConfig.MeasureConfigV.WorkModelV);
         }
 
         [Fact]
