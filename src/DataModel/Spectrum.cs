@@ -39,6 +39,7 @@ namespace DataModel
         public Spectrum(ConditionInfo condition, int[] datas)
         {
             this.ConditionInfoV = condition;
+            this.DataBak = (int[])datas.Clone();
             this.Data = datas;
         }
 
@@ -247,11 +248,10 @@ namespace DataModel
 
         public void Save(string fileName)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(fileName)))
+            // A plain file name has no directory part and is saved in the current directory.
+            if (Path.GetDirectoryName(fileName) != "" && !Directory.Exists(Path.GetDirectoryName(fileName)))
             {
-                // Splits on the last backslash only, so a path using forward slashes may not be
-                // handled here.
-                Directory.CreateDirectory(fileName.Substring(0, fileName.LastIndexOf("\\")));
+                Directory.CreateDirectory(Path.GetDirectoryName(fileName));
             }
             XmlDocument xmldoc = new XmlDocument();
             XmlNode definition = xmldoc.CreateNode(XmlNodeType.XmlDeclaration, "", "");
@@ -433,10 +433,13 @@ namespace DataModel
             {
                 if (this.Data != null && this.Data.Length > 0)
                 {
+                    // Each pass reads the counts of the pass before, not the channels it has just
+                    // rewritten.
+                    int[] last = (int[])this.Data.Clone();
                     //5 points smoothing
                     for (k = 3; k < this.Data.Length - 3; k++)
                     {
-                        this.Data[k] = (Data[k - 2] + 4*Data[k-1] +6*Data[k] +4*Data[k+1] + Data[k+2] )/16;
+                        this.Data[k] = (last[k - 2] + 4*last[k-1] +6*last[k] +4*last[k+1] + last[k+2] )/16;
                     }
                 }
             }

@@ -52,7 +52,20 @@ namespace Analyser.Tests
             sp.Smooth();
             Assert.Equal(once, sp.Data);
             Assert.True(sp.Data[10] < 1600 && sp.Data[9] > 0 && sp.Data[11] > 0);
+            // The 5-point kernel is symmetric, so a single peak spreads evenly to both sides.
+            Assert.Equal(sp.Data[9], sp.Data[11]);
             Assert.Equal(1600, sp.DataBak[10]);
+        }
+
+        [Fact]
+        public void SpectrumMadeFromCountsSavesThemUnderAPlainFileName()
+        {
+            Spectrum sp = new Spectrum(new ConditionInfo { MeasureTime = 180 }, new[] { 5, 9, 7 });
+            sp.Save("plain.spe");
+            Spectrum back = new Spectrum();
+            Assert.True(back.Open("plain.spe"));
+            File.Delete("plain.spe");
+            Assert.Equal(new[] { 5, 9, 7 }, back.DataBak);
         }
 
         [Fact]
