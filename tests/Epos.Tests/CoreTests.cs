@@ -153,7 +153,7 @@ namespace Epos.Tests
         }
 
         [Fact]
-        public void ImportLineWithTooFewFieldsStopsTheRead()
+        public void ImportLineWithAQuotedCommaOrTooFewFieldsIsStillRead()
         {
             string file = Path.GetTempFileName();
             try
@@ -161,11 +161,16 @@ namespace Epos.Tests
                 File.WriteAllLines(file, new[]
                 {
                     "Barcode,ProductName,Cost,Retail,Category,SKU,KgPrice",
-                    "5012345678900,Tea 80 bags,1.10,2.49,Drinks,TEA80,0",
+                    "5012345678900,\"Tea, 80 bags\",1.10,2.49,Drinks,TEA80,0",
+                    "",
                     "5098765432109,Bananas,0.12",
                 });
+                var rows = new ImportProductData().ImpProducts(file).Result;
 
-                Assert.Throws<IndexOutOfRangeException>(() => new ImportProductData().ImpProducts(file).Result);
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(new[] { "Tea, 80 bags", "1.10", "Drinks" }, new[] { rows[0].ProductName, rows[0].Cost, rows[0].CategoryID });
+                Assert.Equal("0.12", rows[1].Cost);
+                Assert.Null(rows[1].KgPrice);
             }
             finally
             {

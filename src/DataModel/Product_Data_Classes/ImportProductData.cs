@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 namespace DataModel.Product_Data_Classes
@@ -57,10 +58,15 @@ namespace DataModel.Product_Data_Classes
             {
                 string[] items;
 
-                // This is a plain comma split with no quote handling. A product name such as "Tea,
-                // 80 bags" shifts every later column, and a line with fewer than seven fields
-                // throws IndexOutOfRangeException.
-                items = readText[i].Split(char.Parse(","));
+                // A blank line holds no product.
+                if (string.IsNullOrWhiteSpace(readText[i]))
+                    continue;
+
+                // Commas inside double quotes belong to the field, so a quoted product name such
+                // as "Tea, 80 bags" stays one column. A line with fewer than seven fields leaves
+                // the missing columns null.
+                items = Regex.Split(readText[i], ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(f => f.Trim('"')).ToArray();
+                Array.Resize(ref items, Math.Max(items.Length, 7));
 
                 // Only these seven columns are read. SupplierID, DepartmentID, Vat, VatType, Stock
                 // and CaseQty stay at their defaults, so the lookups in Insert depend on whatever
