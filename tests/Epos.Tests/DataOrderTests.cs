@@ -84,7 +84,9 @@ namespace Epos.Tests
             var standing = new Order { CustomerID = customer.CustomerID, TotalAmt = 4 };
             int standingID = await data.InsertStand(standing, new BindingList<OrderDetail> { Line(0, 2, 2) }, customer);
             var delivery = new Order { CustomerID = customer.CustomerID, IsDelivery = true, DeliveryDate = "2026-01-31" };
-            int deliveryID = await data.InsertStand(delivery, new BindingList<OrderDetail> { Line(0, 1, 5) }, customer);
+            var deliveryLine = Line(0, 1, 5);
+            deliveryLine.ProductName = Guid.NewGuid().ToString("N");
+            int deliveryID = await data.InsertStand(delivery, new BindingList<OrderDetail> { deliveryLine }, customer);
 
             var standingOnes = (await data.GetAllExistStOrders(customer.CustomerID)).Select(o => o.OrderID).ToList();
             Assert.Contains(standingID, standingOnes);
@@ -94,6 +96,9 @@ namespace Epos.Tests
             Assert.DoesNotContain(deliveries, o => o.OrderID == standingID);
             Assert.Equal(2, (await data.GetAllOrders(customer.CustomerID)).Count(o => o.OrderID == standingID || o.OrderID == deliveryID));
             Assert.Equal(2, Assert.Single(await data.GetAllExistStOrderDetails(standingID)).Qty);
+            // Requirements count only the orders dated in the period asked for.
+            Assert.Empty(await data.GetAllRequirementDetails("2000-01-01", "2000-01-31"));
+            Assert.Contains(await data.GetAllRequirementDetails("2026-01-31", "2026-01-31"), d => d.ProductName == deliveryLine.ProductName && d.Total == 5);
 
             // Taken off both schedules, the standing order goes.
             await data.DeleteStandOrd(new Order { OrderID = standingID, CustomerID = customer.CustomerID });
@@ -136,12 +141,14 @@ namespace Epos.Tests
             var customer = new Customer { CustomerID = 0 };
             var data = new OrderData();
 
-            int wholeID = await Sell(customer, new[] { Line(productID, 2, 3) }, new List<SplitPayment> { Pay(1, 6) });
+            // The damaged line of two does not go back to stock.
+            int wholeID = await Sell(customer, new[] { Line(productID, 2, 3), Line(productID, 1, 3) }, new List<SplitPayment> { Pay(1, 9) });
             var sold = await data.GetAllOrdersDetail(wholeID);
-            var whole = new Order { OrderID = wholeID, TotalAmt = 6, Reason = "Faulty", _Whole = true };
-            Assert.True(await data.Refund(whole, new BindingList<OrderDetail>(sold), new List<SplitPayment> { Pay(1, 6) }, customer, null, null, "") > 0);
-            Assert.Equal(new[] { 10 }, Db.Batches(productID));
-            Assert.Equal(6, Assert.Single(await data.GetAllRefundPayments(wholeID)).Amount);
+            sold[1].Damage = true;
+            var whole = new Order { OrderID = wholeID, TotalAmt = 9, Reason = "Faulty", _Whole = true };
+            Assert.True(await data.Refund(whole, new BindingList<OrderDetail>(sold), new List<SplitPayment> { Pay(1, 9) }, customer, null, null, "") > 0);
+            Assert.Equal(new[] { 9 }, Db.Batches(productID));
+            Assert.Equal(9, Assert.Single(await data.GetAllRefundPayments(wholeID)).Amount);
             Assert.Equal(2, (await data.GetAllOrdersByOrderID(wholeID)).RefundStatusID);
 
             // One of three given back: a refund line of 1, the sold line keeps 2.
@@ -150,7 +157,7 @@ namespace Epos.Tests
             line.MainQty = 3; line.Qty = 1; line.Total = 3; line.ActualQty = 2; line.ActualRTotal = 6;
             var part = new Order { OrderID = partID, TotalAmt = 3, Reason = "Changed mind" };
             await data.Refund(part, new BindingList<OrderDetail> { line }, new List<SplitPayment> { Pay(1, 3) }, customer, null, null, "");
-            Assert.Equal(new[] { 8 }, Db.Batches(productID));
+            Assert.Equal(new[] { 7 }, Db.Batches(productID));
             Assert.Equal(1, Assert.Single(await data.GetAllOrdersDetailRef(partID)).Qty);
             Assert.Equal(2, Assert.Single(await data.GetAllOrdersDetailNoRef(partID)).Qty);
         }

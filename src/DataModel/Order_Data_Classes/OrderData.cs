@@ -106,7 +106,7 @@ namespace DataModel.Order_Data_Classes
             using (IDbConnection db = new SqlConnection(SqlCon.ReadCon()))
             {
                 if (db.State == ConnectionState.Closed) db.Open();
-                return (await db.QueryAsync<OrderDetail>("sp_OrderStand", commandType: CommandType.StoredProcedure, param: new { id1 = 10, OrderID = 0, PO = 0 })).ToList();
+                return (await db.QueryAsync<OrderDetail>("sp_OrderStand", commandType: CommandType.StoredProcedure, param: new { id1 = 10, OrderID = 0, PO = 0, From = fromdate, To = todate })).ToList();
             }
         }
 
@@ -1492,12 +1492,12 @@ namespace DataModel.Order_Data_Classes
                                             if (RefundDet.SizeID > 0)
                                                 await db.ExecuteAsync("sp_Size", commandType: CommandType.StoredProcedure, param: new { id1 = 6, RefundDet.SizeID, RefundDet.Qty }, transaction: tr);
                                         }
-                                        // The order's batch links are read and credited back, then
-                                        // deleted with sp_OrderStock 3.
+                                        // The line's batch links are read and credited back, then
+                                        // deleted with sp_OrderStock 7.
                                         var stocks = await db.QueryAsync<OrderStock>("sp_OrderStock", commandType: CommandType.StoredProcedure, param: new
                                         {
-                                            id1 = 6,
-                                            OrderID = _Refund.OrderID
+                                            id1 = 2,
+                                            OrderDetailID = RefundDet.OrderDetailID
                                         }, transaction: tr);
                                         foreach (var itemSto in stocks.ToList())
                                         {
@@ -1508,9 +1508,7 @@ namespace DataModel.Order_Data_Classes
                                                 Qty = itemSto.Qty
                                             }, transaction: tr);
                                         }
-                                        // Once the links are deleted, the next line in this loop
-                                        // finds no links left.
-                                        await db.ExecuteAsync("sp_OrderStock", commandType: CommandType.StoredProcedure, param: new { id1 = 3, OrderID = _Refund.OrderID }, transaction: tr);
+                                        await db.ExecuteAsync("sp_OrderStock", commandType: CommandType.StoredProcedure, param: new { id1 = 7, OrderDetailID = RefundDet.OrderDetailID }, transaction: tr);
                                     }
                                 }
                             }

@@ -720,6 +720,7 @@ CREATE OR REPLACE PROCEDURE sp_OrderStand(
     IN `DiscountType` INT,
     IN `DisDes` VARCHAR(500),
     IN `DisReasonID` INT,
+    IN `From` DATE,
     IN `HourTime` VARCHAR(500),
     IN `IsDelivery` TINYINT(1),
     IN `JobID` INT,
@@ -755,6 +756,7 @@ CREATE OR REPLACE PROCEDURE sp_OrderStand(
     IN `StatusID` INT,
     IN `StockID` INT,
     IN `TableName` VARCHAR(500),
+    IN `To` DATE,
     IN `Token` INT,
     IN `Total` DOUBLE,
     IN `TotalAmt` DOUBLE,
@@ -799,10 +801,12 @@ BEGIN
     ELSEIF id1 = 9 THEN
         INSERT INTO tblStandSchedule (StandOrderID, CustomerID, ScheduleID, MainOrderID)
             SELECT o.OrderID, o.CustomerID, 0, MainOrderID FROM tblStandOrder o WHERE o.OrderID = StandOrderID;
-    -- What the standing and delivery orders need, summed by product.
+    -- What the standing and delivery orders dated From to To need, summed by product.
     ELSEIF id1 = 10 THEN
         SELECT d.ProductID, d.ProductCode, d.ProductName, SUM(d.Qty) AS Qty, SUM(d.Total) AS Total
-        FROM tblStandOrderDetails d GROUP BY d.ProductID, d.ProductCode, d.ProductName ORDER BY d.ProductName;
+        FROM tblStandOrderDetails d JOIN tblStandOrder o ON o.OrderID = d.OrderID
+        WHERE DATE(o.DeliveryDate) >= `From` AND DATE(o.DeliveryDate) <= `To`
+        GROUP BY d.ProductID, d.ProductCode, d.ProductName ORDER BY d.ProductName;
     END IF;
 END//
 
@@ -817,14 +821,10 @@ BEGIN
     -- The stock batch (StockID) a quantity of an order line was taken from.
     IF id1 = 1 THEN
         INSERT INTO tblOrderStock (ProductID, StockID, OrderDetailID, OrderID, Qty) VALUES (ProductID, StockID, OrderDetailID, OrderID, Qty);
-    -- The batches of one line (2, 8) or of a whole order (6).
+    -- The batches of one line.
     ELSEIF id1 = 2 OR id1 = 8 THEN
         SELECT s.* FROM tblOrderStock s WHERE s.OrderDetailID = OrderDetailID ORDER BY s.ID;
-    ELSEIF id1 = 6 THEN
-        SELECT s.* FROM tblOrderStock s WHERE s.OrderID = OrderID ORDER BY s.ID;
-    -- The batch links of a whole order (3) or of one line (7), once their stock is back.
-    ELSEIF id1 = 3 THEN
-        DELETE FROM tblOrderStock WHERE tblOrderStock.OrderID = OrderID;
+    -- The batch links of one line, once their stock is back.
     ELSEIF id1 = 7 THEN
         DELETE FROM tblOrderStock WHERE tblOrderStock.OrderDetailID = OrderDetailID;
     END IF;
