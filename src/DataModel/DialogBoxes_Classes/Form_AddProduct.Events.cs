@@ -814,7 +814,7 @@ namespace DataModel.DialogBoxes_Classes
             try
             {
                 // Picking offers replaces the product's offer list completely. Cancelling the
-                // dialog clears it too, so existing offers are lost unless OK is pressed.
+                // dialog leaves it as it was.
                 using (frmSelectOffer offers = new frmSelectOffer())
                 {
                     offers.ProductID = _Products.ProductID;
@@ -833,10 +833,6 @@ namespace DataModel.DialogBoxes_Classes
                             };
                             _Products._offerDetail.Add(offer);
                         }
-                    }
-                    else
-                    {
-                        _Products._offerDetail = new List<OfferDetails>();
                     }
                 }
             }
