@@ -49,7 +49,8 @@ namespace DataModel
 			{
 				return state;
 			}
-			// A value equal to the current state is ignored. Any other value ends up stored.
+			// A value equal to the current state is ignored. From CREATE only DELETE has an effect,
+			// giving CREATE_DELETE. Any other value ends up stored.
 			set
 			{
 				if(state == value)
@@ -61,6 +62,7 @@ namespace DataModel
 					{
 						state = STATE_CREATE_DELETE;
 					} 
+					return;
 				}
 				if(state == STATE_MODIFY || state == STATE_FINISH)
 				{
